@@ -1,0 +1,55 @@
+using UnityEngine;
+using ActionStreetMap.Core;
+using engine.integrations;
+using engine.unity;
+
+/// <summary>
+/// Keeps isInputBlockProcess true while a window or enemy portal is shown, and false otherwise.
+/// </summary>
+public sealed class BlockInputProcess : BaseProcess
+{
+    public override void Init(ProcessSharedData data)
+    {
+        base.Init(data);
+
+        // Starts unblocked whatever an earlier player left in the flag.
+        _data.isInputBlockProcess = false;
+
+        // The subscriptions are never removed in Destroy.
+        WindowController.Get.Subscribe(OnShowFirstWindow, WindowController.EventType.SHOW_FIRST_WINDOW);
+        WindowController.Get.Subscribe(OnHideLastWindow, WindowController.EventType.HIDE_LAST_WINDOW);
+
+        MapUnitsController.Get.Subscribe(MapUnitsController.EventType.ENEMY_PORTAL_APPEAR, OnAppearEnemyPortal);
+        MapUnitsController.Get.Subscribe(MapUnitsController.EventType.ENEMY_PORTAL_DISAPPEAR, OnDisappearEnemyPortal);
+    }
+
+
+
+    public override void Update()
+    {
+    }
+
+    void OnShowFirstWindow()
+    {
+        _data.isInputBlockProcess = true;
+    }
+
+    void OnHideLastWindow()
+    {
+        _data.isInputBlockProcess = false;
+    }
+
+
+    /// <summary>
+    /// Window and portal events share one flag, so whichever event comes last decides it.
+    /// </summary>
+    void OnAppearEnemyPortal(MapUnitsController.MapUnitsEventArgs args)
+    {
+        _data.isInputBlockProcess = true;
+    }
+
+    void OnDisappearEnemyPortal(MapUnitsController.MapUnitsEventArgs args)
+    {
+        _data.isInputBlockProcess = false;
+    }
+}

@@ -1,0 +1,7 @@
+public static class ChekSkillNeed
+{
+    public static bool Check(NeedData data)
+    {
+        return true;
+    }
+}

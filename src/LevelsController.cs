@@ -1,0 +1,33 @@
+using engine.data;
+using engine.storages;
+
+using engine.datamodel.LevelInfo;
+
+using UnityEngine;
+
+public sealed class LevelsController
+{
+    #region singleton
+    private static LevelsController _instance = null;
+    private LevelsController() { }
+
+    public static LevelsController Get
+    {
+        get
+        {
+            return _instance ?? (_instance = new LevelsController());
+        }
+    }
+    #endregion
+
+    public LevelData GetLevelDataByLevel(int level)
+    {
+        return LevelStorageData.Get.Search<int>(0, level)[0];
+    }
+
+    public float GetHPbyLevel(int level)
+    {
+        LevelData data = GetLevelDataByLevel(level);
+        return data != null ? (float)data.HPonLevel : 0.0f;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Component type for the UIInit prefab.
+/// </summary>
+public class UIInit:MonoBehaviour {
+}
