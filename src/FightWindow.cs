@@ -121,7 +121,7 @@ public class FightWindow : engine.unity.BaseGameWindow
                 string.Empty,
                 () =>
                 {
-                    ChoosePixelmonWindow.Show(new ChoosePixelmonWindowParams(listTeam1));
+                    ChoosePixelmonWindow.Show(new ChoosePixelmonWindowParams(listTeam1, null));
                 }
                 , "OK"
                 , null

@@ -90,7 +90,7 @@ public class QuadController : MonoBehaviour
             
             quads[indx] = tmpQuad;
 
-            Texture tmpTexture = (Utility.GetDayTime() == Utility.DayTime.Day) ? MapDayNightController.quadDayTexture : MapDayNightController.quadNightTexture;
+            Texture tmpTexture = (Utility.GetDayTime() == ActionStreetMap.Explorer.Themes.DayTime.Day) ? MapDayNightController.quadDayTexture : MapDayNightController.quadNightTexture;
             MeshRenderer tmpMr = tmpQuad.GetComponent<MeshRenderer>();
             if (tmpMr != null)
             {

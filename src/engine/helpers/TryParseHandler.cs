@@ -1,0 +1,24 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Unity.Controllers;
+using engine.controllers;
+using engine.data;
+using engine.events;
+using engine.filesystem;
+using engine.helpers.load;
+using engine.input;
+using engine.integrations;
+using engine.network;
+using engine.operations;
+using engine.system;
+using engine.system.threading;
+using engine.unity;
+
+namespace engine.helpers
+{
+    // (data holder / marker; see members)
+    public delegate bool TryParseHandler<T>(string value, out T result);
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Unity.Controllers;
+using engine.controllers;
+using engine.data;
+using engine.events;
+using engine.filesystem;
+using engine.helpers;
+using engine.helpers.load;
+using engine.input;
+using engine.network;
+using engine.operations;
+using engine.system;
+using engine.system.threading;
+using engine.unity;
+
+namespace engine.integrations
+{
+    // Base event passed to integrations; TypeEvent (IntegrationEventType). Subclasses are singletons reached by static Get.
+    public class IntegrationEvent
+    {
+        public IntegrationEventType TypeEvent { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Unity.Controllers;
+using engine.controllers;
+using engine.data;
+using engine.events;
+using engine.filesystem;
+using engine.helpers;
+using engine.helpers.load;
+using engine.input;
+using engine.network;
+using engine.operations;
+using engine.system;
+using engine.system.threading;
+using engine.unity;
+
+namespace engine.integrations
+{
+    // Singleton purchase-success event: ProductId, TransactionId, ActualPrice, CurrencyCode (strings).
+    public class IntegrationEventPurchaseInappComplete : engine.integrations.IntegrationEvent
+    {
+        public static IntegrationEventPurchaseInappComplete Get { get; set; }
+        public string ActualPrice;
+        public string CurrencyCode;
+        public string ProductId;
+        public string TransactionId;
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Unity.Controllers;
+using engine.controllers;
+using engine.data;
+using engine.events;
+using engine.filesystem;
+using engine.helpers;
+using engine.helpers.load;
+using engine.input;
+using engine.integrations;
+using engine.network;
+using engine.system;
+using engine.system.threading;
+using engine.unity;
+
+namespace engine.operations
+{
+    // Loads a scene (name, additive flag) and reports progress through ProgressDispather.Subscribe(Action<float>).
+    public class LoadLevelOperation : engine.operations.BaseOperation
+    {
+        public LoadLevelOperation(string sceneName, bool additive) { }
+        public ProgressDispatcher ProgressDispather { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for ActionStreetMap: MultipolygonProcessor, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using ActionStreetMap.Core;
+using ActionStreetMap.Core.Scene;
+using ActionStreetMap.Core.Scene.Models;
+using ActionStreetMap.Core.Utilities;
+using ActionStreetMap.Explorer;
+using ActionStreetMap.Explorer.Infrastructure;
+using ActionStreetMap.Explorer.Themes;
+using ActionStreetMap.Infrastructure.Config;
+using ActionStreetMap.Infrastructure.Dependencies;
+using ActionStreetMap.Infrastructure.Diagnostic;
+using ActionStreetMap.Infrastructure.IO;
+using ActionStreetMap.Infrastructure.Utilities;
+using ActionStreetMap.Osm.Entities;
+using ActionStreetMap.Osm.Visitors;
+
+namespace ActionStreetMap.Osm.Helpers
+{
+    public static class MultipolygonProcessor
+    {
+        public static void FillAreas(ActionStreetMap.Osm.Entities.Relation relation, List<Area> areas) { throw new System.NotImplementedException(); }
+    }
+}

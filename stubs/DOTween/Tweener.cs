@@ -1,0 +1,17 @@
+// Stand-in for DOTween (DG.Tweening): Tweener, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+namespace DG.Tweening
+{
+    public abstract class Tweener
+    {
+    }
+}

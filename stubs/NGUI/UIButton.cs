@@ -1,0 +1,16 @@
+// Stand-in for NGUI: UIButton, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using DG.Tweening;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+public class UIButton : UnityEngine.MonoBehaviour
+{
+    public bool isEnabled { get; set; }
+}

@@ -1,0 +1,17 @@
+// Stand-in for NGUI: UIRect, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using DG.Tweening;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+public class UIRect : UnityEngine.MonoBehaviour
+{
+    public float alpha { get; set; }
+    public Transform cachedTransform { get; set; }
+}

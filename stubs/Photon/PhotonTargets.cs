@@ -1,0 +1,17 @@
+// Stand-in for Photon PUN / ExitGames: PhotonTargets, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using DG.Tweening;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+public enum PhotonTargets
+{
+    All,
+    MasterClient,
+}

@@ -1,0 +1,16 @@
+// Stand-in for Unity engine: Behaviour, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public class Behaviour : UnityEngine.Component
+    {
+        public bool enabled { get; set; }
+    }
+}

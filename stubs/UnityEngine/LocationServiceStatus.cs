@@ -1,0 +1,18 @@
+// Stand-in for Unity engine: LocationServiceStatus, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public enum LocationServiceStatus
+    {
+        Failed,
+        Initializing,
+        Stopped,
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for Unity engine: SphereCollider, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public class SphereCollider : UnityEngine.Collider
+    {
+        public float radius { get; set; }
+        public Vector3 center { get; set; }
+    }
+}

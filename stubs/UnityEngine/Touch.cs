@@ -1,0 +1,16 @@
+// Stand-in for Unity engine: Touch, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public struct Touch
+    {
+        public Vector2 position { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for UnityThreadHelper plug-in: UnityThreadHelper, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using DG.Tweening;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+public class UnityThreadHelper : UnityEngine.MonoBehaviour
+{
+    public static void EnsureHelper() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,15 @@
+// Stand-in for WP8 native (Stan's Assets WP8 Native): WPNFeaturePreview, headless, with only the members the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using AnimationOrTween;
+using DG.Tweening;
+using ExitGames.Client.Photon;
+using Photon;
+using Tastybits.CamCap;
+
+public class WPNFeaturePreview : UnityEngine.MonoBehaviour
+{
+}

@@ -1,0 +1,10 @@
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void GameAssemblyLoads()
+    {
+        Assert.NotNull(typeof(AppController).Assembly);
+    }
+}
