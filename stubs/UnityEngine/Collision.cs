@@ -1,15 +1,11 @@
-// Stand-in for Unity engine: Collision, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Collision, what OnCollisionEnter tells of a new contact.
 namespace UnityEngine
 {
     public class Collision
     {
+        internal Collision(Collider other) { collider = other; }
+
+        /// <summary>The other object's collider.</summary>
+        public Collider collider { get; private set; }
     }
 }

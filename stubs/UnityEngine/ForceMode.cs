@@ -1,16 +1,8 @@
-// Stand-in for Unity engine: ForceMode, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: ForceMode, how Rigidbody.AddForce/AddTorque apply their vector.
 namespace UnityEngine
 {
     public enum ForceMode
     {
-        Impulse,
+        Impulse = 1,
     }
 }

@@ -14,6 +14,7 @@ namespace UnityEngine
         public bool activeSelf { get; set; }
         public Component AddComponent(Type componentType) { throw new System.NotImplementedException(); }
         public GameObject gameObject { get; set; }
+        public int layer { get; set; }
         public GameObject(string name) { }
         public static GameObject Find(string name) { throw new System.NotImplementedException(); }
         public static GameObject FindGameObjectWithTag(string tag) { throw new System.NotImplementedException(); }

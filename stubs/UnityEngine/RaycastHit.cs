@@ -1,17 +1,12 @@
-// Stand-in for Unity engine: RaycastHit, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: RaycastHit, one collider that Physics.RaycastAll met.
 namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Collider collider { get; set; }
+        public Collider collider { get; internal set; }
         public Vector3 point { get; set; }
+        /// <summary>From the ray's origin to point.</summary>
+        public float distance { get; set; }
+        public Transform transform { get { return collider.transform; } }
     }
 }

@@ -1,21 +1,35 @@
-// Stand-in for Unity engine: Rigidbody, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Rigidbody, a body of mass 1 that moves by its velocity and gravity each
+// physics step (Physics.Step, run before each frame's Update). No drag; unit inertia for torque.
 namespace UnityEngine
 {
     public class Rigidbody : UnityEngine.Component
     {
-        public bool useGravity { get; set; }
-        public float maxAngularVelocity { get; set; }
+        static Rigidbody() { EngineHost.BeforeUpdate += Physics.Step; }
+
+        public bool useGravity { get; set; } = true;
+        public float maxAngularVelocity { get; set; } = 7f;
+        /// <summary>In radians per second about each world axis.</summary>
         public Vector3 angularVelocity { get; set; }
         public Vector3 velocity { get; set; }
-        public void AddForce(Vector3 force, ForceMode mode) { throw new System.NotImplementedException(); }
-        public void AddTorque(Vector3 torque, ForceMode mode) { throw new System.NotImplementedException(); }
+
+        /// <summary>An impulse on mass 1 changes the velocity by force.</summary>
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
+
+        public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += torque; }
+
+        internal void Integrate(float dt)
+        {
+            if (useGravity)
+                velocity += Physics.gravity * dt;
+            transform.position += velocity * dt;
+            var w = angularVelocity;
+            if (w.magnitude > maxAngularVelocity)
+                angularVelocity = w = w.normalized * maxAngularVelocity;
+            if (w != Vector3.zero)
+            {
+                w = w * (dt * Mathf.Rad2Deg);
+                transform.Rotate(w.x, w.y, w.z, Space.World);
+            }
+        }
     }
 }
