@@ -1,16 +1,9 @@
-// Stand-in for Unity engine: Animator, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Animator; art is blank (no rig, no states), so there is no pose to reset.
 namespace UnityEngine
 {
     public class Animator : UnityEngine.Behaviour
     {
-        public void Rebind() { throw new System.NotImplementedException(); }
+        /// <summary>Resets the pose to the rig's bind pose; a blank rig has none.</summary>
+        public void Rebind() { }
     }
 }

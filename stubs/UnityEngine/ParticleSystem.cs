@@ -1,18 +1,15 @@
-// Stand-in for Unity engine: ParticleSystem, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: ParticleSystem; art is blank, so it emits nothing and only keeps its state.
 namespace UnityEngine
 {
     public class ParticleSystem : UnityEngine.Component
     {
-        public float duration { get; set; }
+        /// <summary>Length of one cycle in seconds (Unity's default 5).</summary>
+        public float duration { get; set; } = 5f;
+        /// <summary>Start rotation of the particles, in radians.</summary>
         public float startRotation { get; set; }
-        public void Play() { throw new System.NotImplementedException(); }
+        /// <summary>Set by Play; a system loops (Unity's default), so it plays on.</summary>
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = true; }
     }
 }
