@@ -1,22 +1,34 @@
-// Stand-in for Tastybits.CamCap: CameraCaptureUI, headless, with only the members the game calls.
+// Stand-in for Tastybits.CamCap: CameraCaptureUI, the entry point that starts and stops the capture
+// controller on its object.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
 
 namespace Tastybits.CamCap
 {
     public class CameraCaptureUI : UnityEngine.MonoBehaviour
     {
-        public CameraCaptureController controller { get; set; }
-        public static CameraCaptureUI instance { get; set; }
-        public void Awake() { throw new System.NotImplementedException(); }
-        public void SetActiveAndStartCapture(bool active, Action<bool> callback) { throw new System.NotImplementedException(); }
-        public void StopCamera() { throw new System.NotImplementedException(); }
+        public static CameraCaptureUI instance { get; private set; }
+
+        public CameraCaptureController controller { get; private set; }
+
+        /// <summary>Safe to call again by hand (the game does, before deactivating the object).</summary>
+        public void Awake()
+        {
+            instance = this;
+            if (controller == null)
+                controller = GetComponent<CameraCaptureController>();
+            if (controller == null)
+                controller = gameObject.AddComponent<CameraCaptureController>();
+        }
+
+        /// <summary>Starts the camera and tells callback whether it started. active asks for the
+        /// plug-in's own preview UI, which a headless run has not got.</summary>
+        public void SetActiveAndStartCapture(bool active, Action<bool> callback)
+        {
+            var ok = controller.StartCamera();
+            if (callback != null)
+                callback(ok);
+        }
+
+        public void StopCamera() { controller.StopCamera(); }
     }
 }

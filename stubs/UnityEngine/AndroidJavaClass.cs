@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: AndroidJavaClass, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: AndroidJavaClass, a Java class; no Android here (see AndroidJavaObject).
 namespace UnityEngine
 {
     public class AndroidJavaClass : UnityEngine.AndroidJavaObject

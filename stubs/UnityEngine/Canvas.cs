@@ -1,16 +1,9 @@
-// Stand-in for Unity engine: Canvas, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Canvas; headless it draws nothing and only keeps its settings.
 namespace UnityEngine
 {
     public sealed class Canvas : UnityEngine.Behaviour
     {
-        public float planeDistance { get; set; }
+        /// <summary>Distance from the camera to the plane the canvas is drawn on (Unity's default 100).</summary>
+        public float planeDistance { get; set; } = 100f;
     }
 }

@@ -1,18 +1,16 @@
-// Stand-in for Unity engine: Color, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Color, an RGBA colour with components 0..1.
 namespace UnityEngine
 {
     public struct Color
     {
-        public Color(float r, float g, float b, float a) { }
-        public static Color green { get; set; }
-        public static Color white { get; set; }
+        public float r;
+        public float g;
+        public float b;
+        public float a;
+
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+        public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
     }
 }

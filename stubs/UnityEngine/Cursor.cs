@@ -1,17 +1,9 @@
-// Stand-in for Unity engine: Cursor, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Cursor; headless there is no pointer to show, only its settings.
 namespace UnityEngine
 {
     public static class Cursor
     {
-        public static bool visible { get; set; }
+        public static bool visible { get; set; } = true;
         public static CursorLockMode lockState { get; set; }
     }
 }

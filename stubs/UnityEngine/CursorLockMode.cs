@@ -1,17 +1,9 @@
-// Stand-in for Unity engine: CursorLockMode, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: CursorLockMode.
 namespace UnityEngine
 {
     public enum CursorLockMode
     {
-        Locked,
         None,
+        Locked,
     }
 }

@@ -1,17 +1,10 @@
-// Stand-in for Unity engine: GUI, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: immediate-mode GUI; headless there is no GUI input, so no button is ever pressed.
 namespace UnityEngine
 {
     public static class GUI
     {
-        public static bool Button(Rect position, string text) { throw new System.NotImplementedException(); }
-        public static Color color { get; set; }
+        public static Color color { get; set; } = Color.white;
+
+        public static bool Button(Rect position, string text) { return false; }
     }
 }

@@ -1,17 +1,22 @@
-// Stand-in for Unity engine: Material, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for Unity engine: Material, a plain holder of its shader, texture and named colours.
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 namespace UnityEngine
 {
     public class Material : UnityEngine.Object
     {
+        readonly Dictionary<string, Color> _colors = new Dictionary<string, Color>();
+
+        public Shader shader { get; set; }
         public Texture mainTexture { get; set; }
-        public void SetColor(string name, Color value) { throw new System.NotImplementedException(); }
+
+        public void SetColor(string name, Color value) { _colors[name] = value; }
+
+        public Color GetColor(string name)
+        {
+            Color value;
+            _colors.TryGetValue(name, out value);
+            return value;
+        }
     }
 }

@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: MeshRenderer, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: MeshRenderer, a Renderer for a mesh (blank art here).
 namespace UnityEngine
 {
     public class MeshRenderer : UnityEngine.Renderer

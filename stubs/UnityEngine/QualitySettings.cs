@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: QualitySettings, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: QualitySettings; headless nothing is drawn, the setting is only kept.
 namespace UnityEngine
 {
     public static class QualitySettings

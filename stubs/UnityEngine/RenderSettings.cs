@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: RenderSettings, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: RenderSettings; headless nothing is drawn, the settings are only kept.
 namespace UnityEngine
 {
     public static class RenderSettings

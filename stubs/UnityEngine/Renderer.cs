@@ -1,16 +1,20 @@
-// Stand-in for Unity engine: Renderer, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Renderer; headless it draws nothing and only keeps its material.
 namespace UnityEngine
 {
     public class Renderer : UnityEngine.Component
     {
-        public Material material { get; set; }
+        Material _material;
+
+        /// <summary>This renderer's own material, a blank one until set.</summary>
+        public Material material
+        {
+            get
+            {
+                if (_material == null)
+                    _material = new Material();
+                return _material;
+            }
+            set { _material = value; }
+        }
     }
 }

@@ -1,16 +1,10 @@
-// Stand-in for Unity engine: TextAsset, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: TextAsset, a text file of the project's assets.
 namespace UnityEngine
 {
     public class TextAsset : UnityEngine.Object
     {
-        public string text { get; set; }
+        public TextAsset(string text) { this.text = text; }
+
+        public string text { get; private set; }
     }
 }

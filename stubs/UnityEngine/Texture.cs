@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: Texture, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Texture, a blank image that has only a size.
 namespace UnityEngine
 {
     public class Texture : UnityEngine.Object

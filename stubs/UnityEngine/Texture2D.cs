@@ -1,15 +1,12 @@
-// Stand-in for Unity engine: Texture2D, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for Unity engine: Texture2D, a blank 2D image of a given size.
 namespace UnityEngine
 {
     public sealed class Texture2D : UnityEngine.Texture
     {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
     }
 }

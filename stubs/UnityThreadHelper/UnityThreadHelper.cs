@@ -1,16 +1,17 @@
-// Stand-in for UnityThreadHelper plug-in: UnityThreadHelper, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for the UnityThreadHelper plug-in: the helper object on the main loop that work from
+// other threads is dispatched to.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class UnityThreadHelper : UnityEngine.MonoBehaviour
 {
-    public static void EnsureHelper() { throw new System.NotImplementedException(); }
+    static UnityThreadHelper _instance;
+
+    /// <summary>Creates the helper object once; it lives across scene loads.</summary>
+    public static void EnsureHelper()
+    {
+        if (_instance != null)
+            return;
+        _instance = new GameObject("[UnityThreadHelper]").AddComponent<UnityThreadHelper>();
+        DontDestroyOnLoad(_instance.gameObject);
+    }
 }

@@ -1,17 +1,10 @@
-// Stand-in for WP8 native (Stan's Assets WP8 Native): WP8InAppPurchasesManager, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for WP8 native (Stan's Assets WP8 Native): WP8InAppPurchasesManager. There is no Windows
+// Phone store here, so it knows no products.
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class WP8InAppPurchasesManager
 {
-    public List<WP8ProductTemplate> Products { get; set; }
-    public static WP8InAppPurchasesManager Instance { get; set; }
+    public static WP8InAppPurchasesManager Instance { get; } = new WP8InAppPurchasesManager();
+
+    public List<WP8ProductTemplate> Products { get; } = new List<WP8ProductTemplate>();
 }

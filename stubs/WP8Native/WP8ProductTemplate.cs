@@ -1,15 +1,4 @@
-// Stand-in for WP8 native (Stan's Assets WP8 Native): WP8ProductTemplate, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for WP8 native (Stan's Assets WP8 Native): WP8ProductTemplate, a store product.
 public class WP8ProductTemplate
 {
 }

@@ -1,15 +1,4 @@
-// Stand-in for WP8 native (Stan's Assets WP8 Native): WPNFeaturePreview, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for WP8 native (Stan's Assets WP8 Native): WPNFeaturePreview, base of the plug-in's preview scripts.
 public class WPNFeaturePreview : UnityEngine.MonoBehaviour
 {
 }

@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: Image, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-
+// Stand-in for Unity engine UI: Image, a UI element that shows a sprite (nothing is drawn headless).
 namespace UnityEngine.UI
 {
     public class Image : UnityEngine.MonoBehaviour
