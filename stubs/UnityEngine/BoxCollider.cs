@@ -11,5 +11,6 @@ namespace UnityEngine
 {
     public class BoxCollider : UnityEngine.Collider
     {
+        public Vector3 size { get; set; }
     }
 }

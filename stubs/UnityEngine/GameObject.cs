@@ -12,6 +12,7 @@ namespace UnityEngine
     public sealed class GameObject : UnityEngine.Object
     {
         public bool activeSelf { get; set; }
+        public int layer { get; set; }
         public Component AddComponent(Type componentType) { throw new System.NotImplementedException(); }
         public GameObject gameObject { get; set; }
         public GameObject(string name) { }
