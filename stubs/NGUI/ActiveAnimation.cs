@@ -1,16 +1,16 @@
-// Stand-in for NGUI: ActiveAnimation, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: ActiveAnimation, the helper component that plays an Animation clip in a direction.
 using UnityEngine;
 using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class ActiveAnimation : UnityEngine.MonoBehaviour
+public class ActiveAnimation : MonoBehaviour
 {
-    public static ActiveAnimation Play(Animation anim, string clipName, Direction playDirection) { throw new System.NotImplementedException(); }
+    // Plays the clip forward on the animation's object, adding the helper there as NGUI does.
+    public static ActiveAnimation Play(Animation anim, string clipName, Direction playDirection)
+    {
+        ActiveAnimation aa = anim.GetComponent<ActiveAnimation>();
+        if (aa == null)
+            aa = anim.gameObject.AddComponent<ActiveAnimation>();
+        anim.Play(clipName);
+        return aa;
+    }
 }

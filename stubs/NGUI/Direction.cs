@@ -1,18 +1,8 @@
-// Stand-in for NGUI: Direction, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for NGUI: AnimationOrTween.Direction, the play direction of ActiveAnimation.
 namespace AnimationOrTween
 {
     public enum Direction
     {
-        Forward,
+        Forward = 1,
     }
 }

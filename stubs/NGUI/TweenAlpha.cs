@@ -1,15 +1,15 @@
-// Stand-in for NGUI: TweenAlpha, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: TweenAlpha, tweens the alpha of the UIRect on its object.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class TweenAlpha : UITweener
 {
+    public float from = 1f;
+    public float to = 1f;
+
+    protected override void OnUpdate(float factor)
+    {
+        UIRect rect = GetComponent<UIRect>();
+        if (rect != null)
+            rect.alpha = from + (to - from) * factor;
+    }
 }

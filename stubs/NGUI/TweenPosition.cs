@@ -1,15 +1,13 @@
-// Stand-in for NGUI: TweenPosition, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: TweenPosition, tweens the local position of its object.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class TweenPosition : UITweener
 {
+    public Vector3 from;
+    public Vector3 to;
+
+    protected override void OnUpdate(float factor)
+    {
+        transform.localPosition = from + (to - from) * factor;
+    }
 }

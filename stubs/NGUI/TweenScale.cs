@@ -1,15 +1,13 @@
-// Stand-in for NGUI: TweenScale, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: TweenScale, tweens the local scale of its object.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class TweenScale : UITweener
 {
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+
+    protected override void OnUpdate(float factor)
+    {
+        transform.localScale = from + (to - from) * factor;
+    }
 }

@@ -1,16 +1,11 @@
-// Stand-in for NGUI: UIButton, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIButton. Enabled state is the component's enabled flag (no collider here).
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIButton : UnityEngine.MonoBehaviour
+public class UIButton : MonoBehaviour
 {
-    public bool isEnabled { get; set; }
+    public bool isEnabled
+    {
+        get { return enabled; }
+        set { enabled = value; }
+    }
 }

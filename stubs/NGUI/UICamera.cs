@@ -1,16 +1,7 @@
-// Stand-in for NGUI: UICamera, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UICamera. The selected object is the UI object last pressed; the host sets it.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UICamera : UnityEngine.MonoBehaviour
+public class UICamera : MonoBehaviour
 {
     public static GameObject selectedObject { get; set; }
 }

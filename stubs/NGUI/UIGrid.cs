@@ -1,16 +1,27 @@
-// Stand-in for NGUI: UIGrid, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for NGUI: UIGrid, lays out its active children left to right in cells, maxPerLine to a
+// row (0: one row), rows going down.
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIGrid : UnityEngine.MonoBehaviour
+public class UIGrid : MonoBehaviour
 {
-    public void Reposition() { throw new System.NotImplementedException(); }
+    public float cellWidth = 200f;
+    public float cellHeight = 200f;
+    public int maxPerLine;
+
+    public void Reposition()
+    {
+        List<Transform> list = NGUITools.ActiveChildren(transform);
+        int x = 0;
+        int y = 0;
+        foreach (Transform t in list)
+        {
+            t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
+            if (++x >= maxPerLine && maxPerLine > 0)
+            {
+                x = 0;
+                ++y;
+            }
+        }
+    }
 }

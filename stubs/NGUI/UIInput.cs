@@ -1,16 +1,13 @@
-// Stand-in for NGUI: UIInput, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIInput, an input field holding the typed text.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIInput : UnityEngine.MonoBehaviour
+public class UIInput : MonoBehaviour
 {
-    public string value { get; set; }
+    private string _value = "";
+
+    public string value
+    {
+        get { return _value; }
+        set { _value = value ?? ""; }
+    }
 }

@@ -1,16 +1,11 @@
-// Stand-in for NGUI: UILabel, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for NGUI: UILabel, a widget holding its text (never null, as in NGUI).
 public class UILabel : UIWidget
 {
-    public string text { get; set; }
+    private string _text = "";
+
+    public string text
+    {
+        get { return _text; }
+        set { _text = value ?? ""; }
+    }
 }

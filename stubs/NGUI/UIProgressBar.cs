@@ -1,16 +1,13 @@
-// Stand-in for NGUI: UIProgressBar, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIProgressBar, holding its value clamped to 0..1.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIProgressBar : UnityEngine.MonoBehaviour
+public class UIProgressBar : MonoBehaviour
 {
-    public float value { get; set; }
+    private float _value = 1f;
+
+    public float value
+    {
+        get { return _value; }
+        set { _value = Mathf.Clamp01(value); }
+    }
 }

@@ -1,17 +1,12 @@
-// Stand-in for NGUI: UIRect, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIRect, the base of the widgets.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIRect : UnityEngine.MonoBehaviour
+public abstract class UIRect : MonoBehaviour
 {
-    public float alpha { get; set; }
-    public Transform cachedTransform { get; set; }
+    public abstract float alpha { get; set; }
+
+    public Transform cachedTransform
+    {
+        get { return transform; }
+    }
 }

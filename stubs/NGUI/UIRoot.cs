@@ -1,16 +1,12 @@
-// Stand-in for NGUI: UIRoot, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIRoot as a constrained root whose UI height is the manual height at any screen.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIRoot : UnityEngine.MonoBehaviour
+public class UIRoot : MonoBehaviour
 {
-    public int activeHeight { get; set; }
+    public int manualHeight = 720;
+
+    public int activeHeight
+    {
+        get { return manualHeight; }
+    }
 }

@@ -1,17 +1,13 @@
-// Stand-in for NGUI: UIScrollView, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIScrollView. Nothing is dragged headless; resetting scrolls back to the top.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
-public class UIScrollView : UnityEngine.MonoBehaviour
+public class UIScrollView : MonoBehaviour
 {
     public UIProgressBar verticalScrollBar;
-    public void ResetPosition() { throw new System.NotImplementedException(); }
+
+    public void ResetPosition()
+    {
+        if (verticalScrollBar != null)
+            verticalScrollBar.value = 0f;
+    }
 }

@@ -1,14 +1,5 @@
-// Stand-in for NGUI: UITexture, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UITexture, a widget showing a texture.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class UITexture : UIWidget
 {

@@ -1,19 +1,24 @@
-// Stand-in for NGUI: UIWidget, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for NGUI: UIWidget, a rectangle of the UI with a size and a colour whose alpha is the
+// widget's alpha.
 using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 public class UIWidget : UIRect
 {
-    public Color color { get; set; }
-    public int height { get; set; }
-    public int width { get; set; }
-    public void ResizeCollider() { throw new System.NotImplementedException(); }
+    public Color color { get; set; } = Color.white;
+    public int width { get; set; } = 100;
+    public int height { get; set; } = 100;
+
+    public override float alpha
+    {
+        get { return color.a; }
+        set { Color c = color; c.a = value; color = c; }
+    }
+
+    // Fits the object's box collider to the widget's size, as NGUI does.
+    public void ResizeCollider()
+    {
+        BoxCollider box = GetComponent<BoxCollider>();
+        if (box != null)
+            box.size = new Vector3(width, height, 0f);
+    }
 }
