@@ -1,19 +1,18 @@
-// Stand-in for DOTween (DG.Tweening): ShortcutExtensions, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+// Stand-in for DOTween (DG.Tweening): ShortcutExtensions, the tweens started from a Transform.
 using UnityEngine;
-using AnimationOrTween;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        public static Tweener DOScale(this Transform target, float endValue, float duration) { throw new System.NotImplementedException(); }
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) { throw new System.NotImplementedException(); }
+        public static Tweener DOScale(this Transform target, float endValue, float duration)
+        {
+            return DOScale(target, new Vector3(endValue, endValue, endValue), duration);
+        }
+
+        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        {
+            return new Tweener(target, () => target.localScale, v => target.localScale = v, endValue, duration);
+        }
     }
 }

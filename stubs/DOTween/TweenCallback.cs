@@ -1,14 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): TweenCallback, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for DOTween (DG.Tweening): TweenCallback, the callback of a tween.
 namespace DG.Tweening
 {
     public delegate void TweenCallback();

@@ -1,18 +1,12 @@
-// Stand-in for DOTween (DG.Tweening): TweenSettingsExtensions, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for DOTween (DG.Tweening): TweenSettingsExtensions, the chained settings of a tween.
 namespace DG.Tweening
 {
     public static class TweenSettingsExtensions
     {
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tweener { throw new System.NotImplementedException(); }
+        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tweener
+        {
+            t.onComplete = action;
+            return t;
+        }
     }
 }
