@@ -1,15 +1,4 @@
-// Stand-in for Flurry analytics SDK (namespace Analytics): EventRecordStatus, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for the Flurry analytics SDK (namespace Analytics): EventRecordStatus, the answer to LogEvent.
 namespace Analytics
 {
     public enum EventRecordStatus

@@ -1,23 +1,48 @@
-// Stand-in for Flurry analytics SDK (namespace Analytics): Flurry, headless, with only the members the game calls.
+// Stand-in for the Flurry analytics SDK (namespace Analytics): Flurry. It keeps what the game tells
+// it (session, app version, user id, log level) and records every event, writing each as one line to
+// stdout; tests read Events.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
 
 namespace Analytics
 {
-    public sealed class Flurry : Analytics.MonoSingleton<Analytics.Flurry>
+    public sealed class Flurry : MonoSingleton<Flurry>
     {
-        public EventRecordStatus LogEvent(string eventName, Dictionary<string, string> parameters) { throw new System.NotImplementedException(); }
-        public void LogAppVersion(string version) { throw new System.NotImplementedException(); }
-        public void LogUserID(string userId) { throw new System.NotImplementedException(); }
-        public void SetLogLevel(LogLevel level) { throw new System.NotImplementedException(); }
-        public void StartSession(string iOSApiKey, string androidApiKey) { throw new System.NotImplementedException(); }
+        public readonly List<KeyValuePair<string, Dictionary<string, string>>> Events = new List<KeyValuePair<string, Dictionary<string, string>>>();
+
+        public bool SessionStarted { get; private set; }
+        public string AppVersion { get; private set; }
+        public string UserId { get; private set; }
+        public LogLevel Level { get; private set; }
+
+        public void SetLogLevel(LogLevel level)
+        {
+            Level = level;
+        }
+
+        public void StartSession(string iOSApiKey, string androidApiKey)
+        {
+            SessionStarted = true;
+        }
+
+        public void LogAppVersion(string version)
+        {
+            AppVersion = version;
+        }
+
+        public void LogUserID(string userId)
+        {
+            UserId = userId;
+        }
+
+        public EventRecordStatus LogEvent(string eventName, Dictionary<string, string> parameters)
+        {
+            Events.Add(new KeyValuePair<string, Dictionary<string, string>>(eventName, parameters));
+            List<string> pairs = new List<string>();
+            foreach (KeyValuePair<string, string> p in parameters)
+                pairs.Add(p.Key + "=" + p.Value);
+            Console.WriteLine("Flurry event {0} {1}", eventName, string.Join(" ", pairs));
+            return EventRecordStatus.Recorded;
+        }
     }
 }

@@ -1,15 +1,4 @@
-// Stand-in for Flurry analytics SDK (namespace Analytics): LogLevel, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for the Flurry analytics SDK (namespace Analytics): LogLevel, the SDK's own log verbosity.
 namespace Analytics
 {
     public enum LogLevel
