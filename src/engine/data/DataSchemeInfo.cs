@@ -1,28 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
+using ProtoBuf;
 
 namespace engine.data
 {
-    // One entry of DataScheme.dataInfo: `type` (string, data class full name) and `mtime` (file version passed to FileName).
-    public class DataSchemeInfo
+    /// <summary>
+    /// One table file: type is the full name of its data class, mtime the file's version.
+    /// </summary>
+    [ProtoContract]
+    public sealed class DataSchemeInfo
     {
-        public long mtime;
+        [ProtoMember(1)]
         public string type;
+
+        [ProtoMember(2)]
+        public long mtime;
     }
 }

@@ -1,25 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.data
 {
-    // Non-generic view of every storage: Clear(), InitData() (user storages: load from SQLite) and InitData(object) (static storages: take the deserialized Dictionary<TKey,TValue>).
+    /// <summary>
+    /// What StorageController needs of every storage: InitData(object) takes a static table,
+    /// InitData() loads a user table (or leaves a static one empty).
+    /// </summary>
     public interface IStorageData
     {
         void Clear();

@@ -1,34 +1,67 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
+using System.Linq;
+using System.Reflection;
 
 namespace engine.data
 {
-    // Base of per-user SQLite-backed storages (direct base of each user storage, keyed by int Id): NewObject(), SaveObject(obj), RemoveObject(id), BeginTransaction()/CommitTransaction(); rows serialized with Serializer into table TableName.
-    public abstract class UserLocalStorageData<TValue> : engine.data.StorageData<int, TValue>, engine.data.IUserLocalStorageData
+    /// <summary>
+    /// Base of a user table kept in SQLite: table TableName holds one row per object, keyed by the
+    /// object's public int field "id" (or "Id") and holding the object serialized with Serializer.
+    /// NewObject gives the next free id; an object is stored by SaveObject.
+    /// </summary>
+    public abstract class UserLocalStorageData<TValue> : StorageData<int, TValue>, IUserLocalStorageData
     {
+        static readonly FieldInfo _idField = typeof(TValue).GetField("id") ?? typeof(TValue).GetField("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+
+        int _lastId;
+
         public string TableName { get; set; }
+
         public SQLiteDBConnection SqlConnect { get; set; }
+
         public IProtobufDataSerializer Serializer { get; set; }
-        public TValue NewObject() { throw new System.NotImplementedException(); }
-        public void BeginTransaction() { throw new System.NotImplementedException(); }
-        public void CommitTransaction() { throw new System.NotImplementedException(); }
-        public void RemoveObject(int id) { throw new System.NotImplementedException(); }
-        public void SaveObject(TValue obj) { throw new System.NotImplementedException(); }
+
+        public override void InitData()
+        {
+            Clear();
+            SqlConnect.CreateTable(TableName);
+            foreach (var row in SqlConnect.SelectAll(TableName))
+            {
+                var obj = Serializer.Deserialize<TValue>(row.Value);
+                _idField.SetValue(obj, row.Key);
+                Data[row.Key] = obj;
+            }
+            _lastId = Data.Count > 0 ? Data.Keys.Max() : 0;
+        }
+
+        public TValue NewObject()
+        {
+            var obj = Activator.CreateInstance<TValue>();
+            _idField.SetValue(obj, ++_lastId);
+            return obj;
+        }
+
+        public void SaveObject(TValue obj)
+        {
+            var id = (int)_idField.GetValue(obj);
+            Data[id] = obj;
+            SqlConnect.Save(TableName, id, Serializer.Serialize(obj));
+        }
+
+        public void RemoveObject(int id)
+        {
+            Data.Remove(id);
+            SqlConnect.Delete(TableName, id);
+        }
+
+        public void BeginTransaction()
+        {
+            SqlConnect.BeginTransaction();
+        }
+
+        public void CommitTransaction()
+        {
+            SqlConnect.CommitTransaction();
+        }
     }
 }
