@@ -1,29 +1,74 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.data;
+using System.Text.Json;
+
 using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
 using engine.network;
-using engine.operations;
 using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.controllers
 {
-    // Game-server client: BaseEvent<NetworkEventArgs> dispatcher keyed by NetworkEventType; ProcessAuth(serverUserId) and ProcessGetDeployVersion(serverUserId) send requests to SrvInfo endpoints and dispatch *_COMPLETE / *_ERROR with NetworkEventArgs.
-    public class NetworkController : engine.events.BaseEvent<engine.events.NetworkEventArgs>
+    /// <summary>
+    /// Requests to the game server. Each answer is a JSON object with "status" (0 = success) and
+    /// the request's own fields; it is dispatched on a later frame as *_COMPLETE, or as *_ERROR
+    /// with the server's status (-1 when there is no valid answer).
+    /// </summary>
+    public sealed class NetworkController : BaseEvent<NetworkEventArgs>
     {
-        public static NetworkController Get { get; set; }
-        public void ProcessAuth(int serverUserId) { throw new System.NotImplementedException(); }
-        public void ProcessGetDeployVersion(int serverUserId) { throw new System.NotImplementedException(); }
+        static NetworkController _instance;
+
+        private NetworkController()
+        {
+        }
+
+        public static NetworkController Get
+        {
+            get { return _instance ?? (_instance = new NetworkController()); }
+        }
+
+        /// <summary>
+        /// GET {enter}?userId=N answers "userId" (a new one for 0) and "time" (unix seconds).
+        /// </summary>
+        public void ProcessAuth(int serverUserId)
+        {
+            Request(BaseAppController.Instance.SrvInfo.EnterPath, serverUserId, NetworkEventType.AUTH_COMPLETE, NetworkEventType.AUTH_ERROR, (answer, args) =>
+            {
+                args.ServerUserId = answer.GetProperty("userId").GetInt32();
+                args.serverTimeStamp = answer.GetProperty("time").GetInt64();
+            });
+        }
+
+        /// <summary>
+        /// GET {deploy}?userId=N answers "deploy_version".
+        /// </summary>
+        public void ProcessGetDeployVersion(int serverUserId)
+        {
+            Request(BaseAppController.Instance.SrvInfo.DeployPath, serverUserId, NetworkEventType.GET_DEPLOY_COMPLETE, NetworkEventType.GET_DEPLOY_ERROR, (answer, args) =>
+            {
+                args.deploy_version = answer.GetProperty("deploy_version").GetString();
+            });
+        }
+
+        private void Request(string path, int serverUserId, NetworkEventType complete, NetworkEventType error, Action<JsonElement, NetworkEventArgs> read)
+        {
+            var url = BaseAppController.Instance.SrvInfo.GetUrl(path) + "?userId=" + serverUserId;
+            HttpRequest.Send(url, (text) =>
+            {
+                var args = new NetworkEventArgs { StatusCode = -1 };
+                try
+                {
+                    using (var json = JsonDocument.Parse(text))
+                    {
+                        args.StatusCode = json.RootElement.GetProperty("status").GetInt32();
+                        if (args.StatusCode == 0)
+                            read(json.RootElement, args);
+                    }
+                }
+                catch (Exception)
+                {
+                    args.StatusCode = -1;
+                }
+                Dispatch(args, args.StatusCode == 0 ? complete : error);
+            });
+        }
     }
 }

@@ -1,27 +1,61 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
+using System.Threading.Tasks;
 
 namespace engine.filesystem
 {
-    // Downloaded/cached asset handle: IsLoaded; non-generic base so raw files can be stored in one dictionary.
+    /// <summary>
+    /// A file that ResourcesManager fetches on a task. The bytes are taken over on the main loop
+    /// the first time IsLoaded is read (waiting for them if they are still on their way), then
+    /// parsed by OnLoad and kept at LocalPath with the file's mtime as its write time.
+    /// </summary>
     public class BaseAssetFile
     {
-        public bool IsLoaded { get; set; }
+        Task<byte[]> _loading;
+        bool _isLoaded;
+
+        public bool IsLoaded
+        {
+            get
+            {
+                if (_loading != null)
+                    TakeOver();
+                return _isLoaded;
+            }
+        }
+
+        internal string LocalPath { get; set; }
+
+        internal DateTime Mtime { get; set; }
+
+        internal void Start(Task<byte[]> loading)
+        {
+            _loading = loading;
+        }
+
+        protected virtual void OnLoad(byte[] bytes)
+        {
+        }
+
+        void TakeOver()
+        {
+            try
+            {
+                var bytes = _loading.GetAwaiter().GetResult();
+                OnLoad(bytes);
+                if (!File.Exists(LocalPath) || File.GetLastWriteTimeUtc(LocalPath) != Mtime)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(LocalPath));
+                    File.WriteAllBytes(LocalPath, bytes);
+                    File.SetLastWriteTimeUtc(LocalPath, Mtime);
+                }
+                _isLoaded = true;
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("[BaseAssetFile] {0}: {1}", LocalPath, e.Message);
+            }
+            _loading = null;
+        }
     }
 }

@@ -1,28 +1,44 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
+
 using engine.network;
-using engine.operations;
 using engine.system;
-using engine.system.threading;
-using engine.unity;
+using UnityEngine;
 
 namespace engine.filesystem
 {
-    // Singleton loader/cache of remote files: Load<T>(url, version, localPath) and Load<T>(FileName) (must be a public generic method with exactly one FileName parameter; looked up by reflection) returning an asset file that finishes loading asynchronously.
-    public class ResourcesManager
+    /// <summary>
+    /// Loads files from the game server. A file already kept under Application.persistentDataPath
+    /// with the same mtime is read from there instead.
+    /// </summary>
+    public sealed class ResourcesManager
     {
-        public static ResourcesManager Get { get; set; }
-        public T Load<T>(string url, int version, string localPath) where T : BaseAssetFile { throw new System.NotImplementedException(); }
+        static ResourcesManager _instance;
+
+        private ResourcesManager()
+        {
+        }
+
+        public static ResourcesManager Get
+        {
+            get { return _instance ?? (_instance = new ResourcesManager()); }
+        }
+
+        public T Load<T>(string url, int version, string localPath) where T : BaseAssetFile, new()
+        {
+            return Load<T>(new FileName(url, version, localPath));
+        }
+
+        public T Load<T>(FileName fileName) where T : BaseAssetFile, new()
+        {
+            var file = new T();
+            file.LocalPath = Application.persistentDataPath + fileName.LocalPath;
+            file.Mtime = DateTimeOffset.FromUnixTimeSeconds(fileName.Mtime).UtcDateTime;
+            if (File.Exists(file.LocalPath) && File.GetLastWriteTimeUtc(file.LocalPath) == file.Mtime)
+                file.Start(File.ReadAllBytesAsync(file.LocalPath));
+            else
+                file.Start(HttpRequest.Client.GetByteArrayAsync(BaseAppController.Instance.SrvInfo.GetUrl(fileName.Path)));
+            return file;
+        }
     }
 }

@@ -1,28 +1,30 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.network
 {
-    // Server connection settings built in AppController: ctor(serverUrl, authPath "enter", deployPath "deploy", appKey); AppKey read by SharedSettings and the SQLite file name.
-    public class ServerInfo
+    /// <summary>
+    /// Where the game server is: its URL, the paths of the auth and deploy version requests, and
+    /// the app key.
+    /// </summary>
+    public sealed class ServerInfo
     {
-        public ServerInfo(string serverUrl, string enterPath, string deployPath, string appKey) { }
+        public ServerInfo(string serverUrl, string enterPath, string deployPath, string appKey)
+        {
+            ServerUrl = serverUrl.TrimEnd('/');
+            EnterPath = enterPath;
+            DeployPath = deployPath;
+            AppKey = appKey;
+        }
+
+        public string ServerUrl { get; private set; }
+
+        public string EnterPath { get; private set; }
+
+        public string DeployPath { get; private set; }
+
         public string AppKey;
+
+        public string GetUrl(string path)
+        {
+            return ServerUrl + "/" + path;
+        }
     }
 }

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+using UnityEngine;
+
+namespace engine.network
+{
+    /// <summary>
+    /// GET requests to the game server on a task; Send hands each answer (null on failure) over on
+    /// the main loop, in the Update of the first frame that finds it arrived.
+    /// </summary>
+    public sealed class HttpRequest : MonoBehaviour
+    {
+        public static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        static HttpRequest _instance;
+
+        List<KeyValuePair<Task<string>, Action<string>>> _requests = new List<KeyValuePair<Task<string>, Action<string>>>();
+
+        public static void Send(string url, Action<string> callback)
+        {
+            if (_instance == null)
+            {
+                var go = new GameObject("HttpRequest");
+                DontDestroyOnLoad(go);
+                _instance = go.AddComponent<HttpRequest>();
+            }
+            _instance._requests.Add(new KeyValuePair<Task<string>, Action<string>>(Client.GetStringAsync(url), callback));
+        }
+
+        void Update()
+        {
+            var done = _requests.FindAll((request) => request.Key.IsCompleted);
+            _requests.RemoveAll(done.Contains);
+            foreach (var request in done)
+            {
+                if (request.Key.IsFaulted)
+                    Console.Error.WriteLine("[HttpRequest] {0}", request.Key.Exception.InnerException.Message);
+                request.Value(request.Key.IsCompletedSuccessfully ? request.Key.Result : null);
+            }
+        }
+    }
+}
