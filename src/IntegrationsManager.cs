@@ -1,16 +1,79 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+
 using engine.integrations;
 
-// Global-namespace singleton hub for IIntegration objects: Init() creates/initialises integrations, SendEvent(IntegrationEvent) routes to integrations that process its type, AddListener/RemoveListener(IntegrationEventType, Action<IIntegration, IntegrationEvent>) for results sent with SendCallback.
-public class IntegrationsManager
+/// <summary>
+/// Holds one instance of every IIntegration in the game, routes events to the integrations that
+/// process their type, and passes the integrations' answers to the listeners of that type.
+/// </summary>
+public sealed class IntegrationsManager
 {
-    public static IntegrationsManager Get { get; set; }
-    public void AddListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback) { throw new System.NotImplementedException(); }
-    public void Init() { throw new System.NotImplementedException(); }
-    public void RemoveListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback) { throw new System.NotImplementedException(); }
-    public void SendEvent(IntegrationEvent evnt) { throw new System.NotImplementedException(); }
+    #region singleton
+    private static IntegrationsManager _instance = null;
+    private IntegrationsManager() { }
+
+    public static IntegrationsManager Get
+    {
+        get { return _instance ?? (_instance = new IntegrationsManager()); }
+    }
+    #endregion
+
+    private List<IIntegration> _integrations = new List<IIntegration>();
+    private Dictionary<IntegrationEventType, List<Action<IIntegration, IntegrationEvent>>> _listeners = new Dictionary<IntegrationEventType, List<Action<IIntegration, IntegrationEvent>>>();
+
+    /// <summary>
+    /// Creates and inits each integration not yet running; one whose Init fails marks the app's
+    /// init as failed and is tried again on the next Init.
+    /// </summary>
+    public void Init()
+    {
+        foreach (Type type in typeof(IIntegration).Assembly.GetTypes())
+        {
+            if (type.IsAbstract || !type.IsSubclassOf(typeof(IIntegration)) || _integrations.Exists(integration => integration.GetType() == type))
+                continue;
+
+            IIntegration integration = (IIntegration)Activator.CreateInstance(type);
+            if (integration.Init())
+                _integrations.Add(integration);
+            else
+                AppController.Get.InitAppComponentFail();
+        }
+    }
+
+    public void SendEvent(IntegrationEvent evnt)
+    {
+        foreach (IIntegration integration in _integrations.ToArray())
+        {
+            if (integration.ProcessingEvents().Contains(evnt.TypeEvent))
+                integration.OnEvent(evnt);
+        }
+    }
+
+    public void AddListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback)
+    {
+        List<Action<IIntegration, IntegrationEvent>> listeners;
+        if (!_listeners.TryGetValue(eventType, out listeners))
+            _listeners.Add(eventType, listeners = new List<Action<IIntegration, IntegrationEvent>>());
+        listeners.Add(callback);
+    }
+
+    public void RemoveListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback)
+    {
+        List<Action<IIntegration, IntegrationEvent>> listeners;
+        if (_listeners.TryGetValue(eventType, out listeners))
+            listeners.Remove(callback);
+    }
+
+    /// <summary>
+    /// Listeners may remove themselves while they are called.
+    /// </summary>
+    internal void SendCallback(IIntegration integration, IntegrationEvent evnt)
+    {
+        List<Action<IIntegration, IntegrationEvent>> listeners;
+        if (!_listeners.TryGetValue(evnt.TypeEvent, out listeners))
+            return;
+        foreach (Action<IIntegration, IntegrationEvent> callback in listeners.ToArray())
+            callback(integration, evnt);
+    }
 }

@@ -1,12 +1,39 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+using engine.data;
 using UnityEngine;
 
-// Game's BaseSharedSettings subclass singleton: Init(appKey), GetValue<T>(key, default), SetValue<T>(key, value, save) (inherited from src BaseSharedSettings).
-public class SharedSettings : engine.data.BaseSharedSettings
+/// <summary>
+/// The game's settings: a JSON file "settings" + app key under Application.persistentDataPath,
+/// mirrored in PlayerPrefs under the same name.
+/// </summary>
+public sealed class SharedSettings : BaseSharedSettings
 {
-    public static SharedSettings Get { get; set; }
-    public void Init(string appKey) { throw new System.NotImplementedException(); }
+    #region singleton
+    private static SharedSettings _instance = null;
+
+    private SharedSettings()
+    {
+        _listReadWriters = new IReadWriterShredSettings[] { new JSONReadWriterSharedSettings(this), new PlayerPrefsWriterSharedSettings(this) };
+    }
+
+    public static SharedSettings Get
+    {
+        get { return _instance ?? (_instance = new SharedSettings()); }
+    }
+    #endregion
+
+    private string _fileName = "settings";
+
+    public override string FileName { get { return _fileName; } set { _fileName = value; } }
+
+    public override string PathToDir { get { return Application.persistentDataPath; } set { } }
+
+    /// <summary>
+    /// Names the settings after the app key and reads them again from the stores.
+    /// </summary>
+    public void Init(string appKey)
+    {
+        _fileName = "settings" + appKey;
+        _data = new engine.helpers.DictionarySerialize();
+        Load();
+    }
 }

@@ -1,30 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Where an ad is shown (AdsController.ShowAd argument); member names listed below.
+    /// <summary>
+    /// Where an ad was asked for; the reward follows it.
+    /// </summary>
     public enum IntegrationEventAdPlace
     {
-        BANK,
         COMMON,
         MAP_POINT,
         SHOP,
+        BANK
     }
 }

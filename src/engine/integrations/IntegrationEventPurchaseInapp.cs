@@ -1,28 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton purchase-request event carrying ProductId.
-    public class IntegrationEventPurchaseInapp : engine.integrations.IntegrationEvent
+    public sealed class IntegrationEventPurchaseInapp : IntegrationEvent
     {
-        public static IntegrationEventPurchaseInapp Get { get; set; }
+        static IntegrationEventPurchaseInapp _instance;
+
         public string ProductId;
+
+        private IntegrationEventPurchaseInapp() : base(IntegrationEventType.PURCHASE_INAPP)
+        {
+        }
+
+        public static IntegrationEventPurchaseInapp Get
+        {
+            get { return _instance ?? (_instance = new IntegrationEventPurchaseInapp()); }
+        }
     }
 }

@@ -1,31 +1,21 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton purchase-success event: ProductId, TransactionId, ActualPrice, CurrencyCode (strings).
-    public class IntegrationEventPurchaseInappComplete : engine.integrations.IntegrationEvent
+    public sealed class IntegrationEventPurchaseInappComplete : IntegrationEvent
     {
-        public static IntegrationEventPurchaseInappComplete Get { get; set; }
-        public string ActualPrice;
-        public string CurrencyCode;
+        static IntegrationEventPurchaseInappComplete _instance;
+
         public string ProductId;
         public string TransactionId;
+        public string ActualPrice;
+        public string CurrencyCode;
+
+        private IntegrationEventPurchaseInappComplete() : base(IntegrationEventType.PURCHASE_INAPP_COMPLETE)
+        {
+        }
+
+        public static IntegrationEventPurchaseInappComplete Get
+        {
+            get { return _instance ?? (_instance = new IntegrationEventPurchaseInappComplete()); }
+        }
     }
 }

@@ -1,28 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton purchase-failure event: ProductId.
-    public class IntegrationEventPurchaseInappFail : engine.integrations.IntegrationEvent
+    public sealed class IntegrationEventPurchaseInappFail : IntegrationEvent
     {
-        public static IntegrationEventPurchaseInappFail Get { get; set; }
+        static IntegrationEventPurchaseInappFail _instance;
+
         public string ProductId;
+
+        private IntegrationEventPurchaseInappFail() : base(IntegrationEventType.PURCHASE_INAPP_FAIL)
+        {
+        }
+
+        public static IntegrationEventPurchaseInappFail Get
+        {
+            get { return _instance ?? (_instance = new IntegrationEventPurchaseInappFail()); }
+        }
     }
 }

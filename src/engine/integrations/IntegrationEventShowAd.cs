@@ -1,27 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton show-ad request event.
-    public class IntegrationEventShowAd : engine.integrations.IntegrationEvent
+    public sealed class IntegrationEventShowAd : IntegrationEvent
     {
-        public static IntegrationEventShowAd Get { get; set; }
+        static IntegrationEventShowAd _instance;
+
+        private IntegrationEventShowAd() : base(IntegrationEventType.SHOW_AD)
+        {
+        }
+
+        public static IntegrationEventShowAd Get
+        {
+            get { return _instance ?? (_instance = new IntegrationEventShowAd()); }
+        }
     }
 }

@@ -1,27 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton 'meters walked' event.
-    public class IntegrationPersWalkedEvent : engine.integrations.IntegrationEvent
+    public sealed class IntegrationPersWalkedEvent : IntegrationEvent
     {
-        public static IntegrationPersWalkedEvent Get { get; set; }
+        static IntegrationPersWalkedEvent _instance;
+
+        private IntegrationPersWalkedEvent() : base(IntegrationEventType.METERS_WALKED)
+        {
+        }
+
+        public static IntegrationPersWalkedEvent Get
+        {
+            get { return _instance ?? (_instance = new IntegrationPersWalkedEvent()); }
+        }
     }
 }

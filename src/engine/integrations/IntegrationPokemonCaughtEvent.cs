@@ -1,27 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton 'creature caught' event.
-    public class IntegrationPokemonCaughtEvent : engine.integrations.IntegrationEvent
+    public sealed class IntegrationPokemonCaughtEvent : IntegrationEvent
     {
-        public static IntegrationPokemonCaughtEvent Get { get; set; }
+        static IntegrationPokemonCaughtEvent _instance;
+
+        private IntegrationPokemonCaughtEvent() : base(IntegrationEventType.POKEMON_CAUGHT)
+        {
+        }
+
+        public static IntegrationPokemonCaughtEvent Get
+        {
+            get { return _instance ?? (_instance = new IntegrationPokemonCaughtEvent()); }
+        }
     }
 }

@@ -1,27 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.integrations
 {
-    // Singleton 'trainer fight' event.
-    public class IntegrationTrainerFightEvent : engine.integrations.IntegrationEvent
+    public sealed class IntegrationTrainerFightEvent : IntegrationEvent
     {
-        public static IntegrationTrainerFightEvent Get { get; set; }
+        static IntegrationTrainerFightEvent _instance;
+
+        private IntegrationTrainerFightEvent() : base(IntegrationEventType.TRAINER_FIGHT)
+        {
+        }
+
+        public static IntegrationTrainerFightEvent Get
+        {
+            get { return _instance ?? (_instance = new IntegrationTrainerFightEvent()); }
+        }
     }
 }
