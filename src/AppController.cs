@@ -33,7 +33,7 @@ public sealed class AppController : BaseAppController
     {
         SrvInfo = new ServerInfo
         (
-            "http://game-server.example",
+            System.Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://game-server.example",
             "enter",
             "deploy",
             "APP_KEY_PLACEHOLDER"
