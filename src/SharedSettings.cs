@@ -23,9 +23,9 @@ public sealed class SharedSettings : BaseSharedSettings
 
     private string _fileName = "settings";
 
-    public override string FileName { get { return _fileName; } set { _fileName = value; } }
+    public override string FileName { get { return _fileName; } }
 
-    public override string PathToDir { get { return Application.persistentDataPath; } set { } }
+    public override string PathToDir { get { return Application.persistentDataPath; } }
 
     /// <summary>
     /// Names the settings after the app key and reads them again from the stores.

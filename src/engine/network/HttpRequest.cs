@@ -11,7 +11,7 @@ namespace engine.network
     /// GET requests to the game server on a task; Send hands each answer (null on failure) over on
     /// the main loop, in the Update of the first frame that finds it arrived.
     /// </summary>
-    public sealed class HttpRequest : MonoBehaviour
+    internal sealed class HttpRequest : MonoBehaviour
     {
         public static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
