@@ -1,13 +1,17 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Static item row: id, artikulType, imagePath (icon under ImageDefinitions.PathToIcons).
+// Static item. The sub-data of its kind is set (creature, trainer, cube, lure, map bonus), the rest is null.
+[ProtoContract]
 public class ArtikulData
 {
-    public ArtikulType artikulType;
-    public int id;
-    public string imagePath;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public ArtikulType artikulType;
+    [ProtoMember(3)] public string imagePath;
+    [ProtoMember(4)] public PixelMonData pixelMon;
+    [ProtoMember(5)] public TrainerData trainer;
+    [ProtoMember(6)] public CubeData cube;
+    [ProtoMember(7)] public LureData lure;
+    [ProtoMember(8)] public BonusOnMapData bonusOnMap;
+    [ProtoMember(9)] public Dictionary<SkillId, SkillData> skills = new Dictionary<SkillId, SkillData>();
 }

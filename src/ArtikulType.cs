@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Item categories; members listed below.
+// Kind of a static item (ArtikulData.artikulType).
 public enum ArtikulType
 {
     CUBE,
     GYM,
     WEAPON,
+    PIXELMON,
+    LURE,
+    INSTRUMENT,
 }

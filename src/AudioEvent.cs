@@ -1,10 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Sound ids for SoundsController.Play; members listed below.
+// Sounds that SoundsController.Play takes.
 public enum AudioEvent
 {
     BATTLE_LOSE,

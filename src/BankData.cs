@@ -1,14 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Bank (IAP) position row: key (store product id), sortNum, moneyType, moneyCount.
+// Bank position: the store product id, its order and the money it gives.
+[ProtoContract]
 public class BankData
 {
-    public int moneyCount;
-    public int sortNum;
-    public MoneyType moneyType;
-    public string key;
+    [ProtoMember(1)] public string key;
+    [ProtoMember(2)] public int sortNum;
+    [ProtoMember(3)] public MoneyType moneyType;
+    [ProtoMember(4)] public int moneyCount;
 }

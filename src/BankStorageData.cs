@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of BankData keyed by string product key (GetValues, GetObjectByKey).
+// Bank positions by store product id.
 public class BankStorageData : engine.data.StorageData<string, BankData>
 {
-    public static BankStorageData Get { get; set; }
+    static BankStorageData _instance;
+    public static BankStorageData Get { get { return _instance ?? (_instance = new BankStorageData()); } }
 }

@@ -1,14 +1,12 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Bonus (reward table) row: items (BonusItemData list), needs (conditions), minAmount/maxAmount items to roll.
+// Reward table: minAmount..maxAmount weighted items are rolled, items without weight always go on; needs gate it.
+[ProtoContract]
 public class BonusData
 {
-    public int maxAmount;
-    public int minAmount;
-    public List<BonusItemData> items;
-    public List<NeedData> needs;
+    [ProtoMember(1)] public List<BonusItemData> items;
+    [ProtoMember(2)] public int minAmount;
+    [ProtoMember(3)] public int maxAmount;
+    [ProtoMember(4)] public List<NeedData> needs;
 }

@@ -1,19 +1,17 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// One reward-table entry: type (BonusItemType), weight/prob, minAmount/maxAmount, artikulId / moneyType / bonusId (nested bonus), needs.
+// One reward entry: an item, money, experience or a nested bonus; prob is the chance in percent.
+[ProtoContract]
 public class BonusItemData
 {
-    public BonusItemType type;
-    public int artikulId;
-    public int bonusId;
-    public int maxAmount;
-    public int minAmount;
-    public int prob;
-    public int weight;
-    public List<NeedData> needs;
-    public MoneyType moneyType;
+    [ProtoMember(1)] public BonusItemType type;
+    [ProtoMember(2)] public int artikulId;
+    [ProtoMember(3)] public MoneyType moneyType;
+    [ProtoMember(4)] public int bonusId;
+    [ProtoMember(5)] public int minAmount;
+    [ProtoMember(6)] public int maxAmount;
+    [ProtoMember(7)] public int weight;
+    [ProtoMember(8)] public int prob;
+    [ProtoMember(9)] public List<NeedData> needs;
 }

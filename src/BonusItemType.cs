@@ -1,10 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Kinds of reward entries; members listed below.
+// What a bonus entry gives.
 public enum BonusItemType
 {
     ARTIKUL,

@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) result of ArtikulController.getBonusOnMapData: artikulId, lifeTime (seconds before removal), prefabName.
+// Pickup that a chest drops in a fight: its prefab, the item it gives and its lifetime in seconds.
+[ProtoContract]
 public class BonusOnMapData
 {
-    public float lifeTime;
-    public int artikulId;
-    public string prefabName;
+    [ProtoMember(1)] public int artikulId;
+    [ProtoMember(2)] public float lifeTime;
+    [ProtoMember(3)] public string prefabName;
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of BonusData by int id.
+// Bonuses (reward tables) by id.
 public class BonusStorageData : engine.data.StorageData<int, BonusData>
 {
-    public static BonusStorageData Get { get; set; }
+    static BonusStorageData _instance;
+    public static BonusStorageData Get { get { return _instance ?? (_instance = new BonusStorageData()); } }
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage whose Data[id] are ChestSpawnData (chest spawn chances).
+// Chest spawn options by id.
 public class ChestBuyStorageData : engine.data.StorageData<int, ChestSpawnData>
 {
-    public static ChestBuyStorageData Get { get; set; }
+    static ChestBuyStorageData _instance;
+    public static ChestBuyStorageData Get { get { return _instance ?? (_instance = new ChestBuyStorageData()); } }
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) chest-on-map row: prefabName, bonusId.
+// Chest in a fight: its prefab and the bonus it drops.
+[ProtoContract]
 public class ChestOnMapData
 {
-    public int bonusId;
-    public string prefabName;
+    [ProtoMember(1)] public string prefabName;
+    [ProtoMember(2)] public int bonusId;
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of chest-on-map rows by id.
+// Chests that spawn in a fight, by id.
 public class ChestOnMapStorageData : engine.data.StorageData<int, ChestOnMapData>
 {
-    public static ChestOnMapStorageData Get { get; set; }
+    static ChestOnMapStorageData _instance;
+    public static ChestOnMapStorageData Get { get { return _instance ?? (_instance = new ChestOnMapStorageData()); } }
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Chest spawn option: chestOnMapId, chance (weight).
+// Chest spawn option with its weight.
+[ProtoContract]
 public class ChestSpawnData
 {
-    public int chance;
-    public int chestOnMapId;
+    [ProtoMember(1)] public int chestOnMapId;
+    [ProtoMember(2)] public int chance;
 }

@@ -1,13 +1,11 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) element of GroupChestSpawnPoint.list_spawn_point: prefab_name (matched to the scene object name), delay, chest_spawn_ids.
+// Chest spawn point of a fight map, matched to the scene object by name.
+[ProtoContract]
 public class ChestSpawnPointData
 {
-    public int delay;
-    public List<int> chest_spawn_ids;
-    public string prefab_name;
+    [ProtoMember(1)] public string prefab_name;
+    [ProtoMember(2)] public int delay;
+    [ProtoMember(3)] public List<int> chest_spawn_ids = new List<int>();
 }

@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Critical-hit rule per element: critElemetType (sic), critChance (int %), critValue (float multiplier).
+// Critical hit against an element: chance and value in percent.
+[ProtoContract]
 public class CritElementType
 {
-    public ElementType critElemetType;
-    public float critValue;
-    public int critChance;
+    [ProtoMember(1)] public ElementType critElemetType;
+    [ProtoMember(2)] public int critChance;
+    [ProtoMember(3)] public float critValue;
 }

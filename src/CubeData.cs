@@ -1,11 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Catch-item ('cube') data: id.
+// The catch cube; id is its artikul id.
+[ProtoContract]
 public class CubeData
 {
-    public int id;
+    [ProtoMember(1)] public int id;
 }

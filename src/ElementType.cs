@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// (name invented) element enum returned by GetPixelmonElementTypeByID (ToString() gives a sprite name) and compared in ElementTypeData/CritElementType.
+// A creature's element; its name is also the element's sprite name.
 public enum ElementType
 {
-
+    FIRE,
+    WATER,
+    EARTH,
 }

@@ -1,12 +1,10 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Element row: elementType and critElementList.
+// Creature element and its critical hits against other elements.
+[ProtoContract]
 public class ElementTypeData
 {
-    public ElementType elementType;
-    public List<CritElementType> critElementList;
+    [ProtoMember(1)] public ElementType elementType;
+    [ProtoMember(2)] public List<CritElementType> critElementList = new List<CritElementType>();
 }

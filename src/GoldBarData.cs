@@ -1,14 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Gold-bar mini-game bar: num (sort order), bonusId, durabilityMin/Max.
+// One bar of the gold bar mini-game.
+[ProtoContract]
 public class GoldBarData
 {
-    public int bonusId;
-    public int durabilityMax;
-    public int durabilityMin;
-    public int num;
+    [ProtoMember(1)] public int num;
+    [ProtoMember(2)] public int durabilityMin;
+    [ProtoMember(3)] public int durabilityMax;
+    [ProtoMember(4)] public int bonusId;
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Pick/instrument item row: id, durability.
+// Mini-game instrument (pick): artikul id and hits per piece.
+[ProtoContract]
 public class InstrumentForGameData
 {
-    public int durability;
-    public int id;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public int durability;
 }

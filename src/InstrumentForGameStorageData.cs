@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of InstrumentForGameData.
+// Mini-game instruments (picks) by artikul id.
 public class InstrumentForGameStorageData : engine.data.StorageData<int, InstrumentForGameData>
 {
-    public static InstrumentForGameStorageData Get { get; set; }
+    static InstrumentForGameStorageData _instance;
+    public static InstrumentForGameStorageData Get { get { return _instance ?? (_instance = new InstrumentForGameStorageData()); } }
 }

@@ -1,12 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using System.Linq;
 
-// Static storage of LeagueData; also maxLeague (int, highest league number).
+// Leagues by league number.
 public class LeagueStorageData : engine.data.StorageData<int, LeagueData>
 {
-    public int maxLeague { get; set; }
-    public static LeagueStorageData Get { get; set; }
+    static LeagueStorageData _instance;
+    public static LeagueStorageData Get { get { return _instance ?? (_instance = new LeagueStorageData()); } }
+
+    public int maxLeague { get { return Data.Values.Max(l => l.leagueNumber); } }
 }

@@ -1,13 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Player level row: HPonLevel, expToNextLevel, isCapLevel.
+// User level: the experience to reach the next one and HP.
+[ProtoContract]
 public class LevelData
 {
-    public bool isCapLevel;
-    public int expToNextLevel;
-    public int HPonLevel;
+    [ProtoMember(1)] public int level;
+    [ProtoMember(2)] public int expToNextLevel;
+    [ProtoMember(3)] public int HPonLevel;
+    [ProtoMember(4)] public bool isCapLevel;
 }

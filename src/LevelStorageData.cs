@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of LevelData (Search<int>(0, level)).
+// User levels by level.
 public class LevelStorageData : engine.data.StorageData<int, LevelData>
 {
-    public static LevelStorageData Get { get; set; }
+    static LevelStorageData _instance;
+    public static LevelStorageData Get { get { return _instance ?? (_instance = new LevelStorageData()); } }
 }

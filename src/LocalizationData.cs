@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Localisation row keyed by term: termData (language code -> text).
+// Localized text by language code ("en", "ru").
+[ProtoContract]
 public class LocalizationData
 {
-    public Dictionary<string, string> termData;
+    [ProtoMember(1)] public Dictionary<string, string> termData = new Dictionary<string, string>();
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of LocalizationData keyed by string term.
+// Localized texts by key.
 public class LocalizationStorageData : engine.data.StorageData<string, LocalizationData>
 {
-    public static LocalizationStorageData Get { get; set; }
+    static LocalizationStorageData _instance;
+    public static LocalizationStorageData Get { get { return _instance ?? (_instance = new LocalizationStorageData()); } }
 }

@@ -1,18 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Lure item config: id, prefabName, maxMonAtLure, lureBonusId, lifeTime, lureRemoveDistance, min/maxCoolDown.
+// The lure: artikul id, prefab, lifetime (s), the creatures it draws and when it goes.
+[ProtoContract]
 public class LureData
 {
-    public float lureRemoveDistance;
-    public float maxCoolDown;
-    public float minCoolDown;
-    public int id;
-    public int lureBonusId;
-    public int maxMonAtLure;
-    public long lifeTime;
-    public string prefabName;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public string prefabName;
+    [ProtoMember(3)] public long lifeTime;
+    [ProtoMember(4)] public int maxMonAtLure;
+    [ProtoMember(5)] public int lureBonusId;
+    [ProtoMember(6)] public float lureRemoveDistance;
+    [ProtoMember(7)] public float minCoolDown;
+    [ProtoMember(8)] public float maxCoolDown;
 }

@@ -1,25 +1,23 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Fight-mode map row: id, modeType, mapDataSettingID/modeDataSettingID resolved into mapData/modeSettings, rewardIDs -> mapRewards, botIDs -> botListData, limitNPCs, groupsChestSpawnPoint. MapStorageData iterates as KeyValuePair<int, MapData>.
+// Fight map. The last four fields are linked by MapDataController.SetInnerLinks.
+[ProtoContract]
 public class MapData
 {
-    public int id;
-    public int limitNPCs;
-    public int mapDataSettingID;
-    public int modeDataSettingID;
-    public List<GroupChestSpawnPoint> groupsChestSpawnPoint;
-    public List<int> botIDs;
-    public List<int> rewardIDs;
-    public List<MapRewardData> mapRewards;
-    public List<NPCData> botListData;
-    public MapData.ModeType modeType;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public ModeType modeType;
+    [ProtoMember(3)] public int mapDataSettingID;
+    [ProtoMember(4)] public int modeDataSettingID;
+    [ProtoMember(5)] public List<int> rewardIDs;
+    [ProtoMember(6)] public List<int> botIDs = new List<int>();
+    [ProtoMember(7)] public int limitNPCs;
+    [ProtoMember(8)] public List<GroupChestSpawnPoint> groupsChestSpawnPoint = new List<GroupChestSpawnPoint>();
     public MapSettingsData mapData;
     public ModeSettingsData modeSettings;
-    // Fight mode kinds (switch in ProcessBaseModeFight); members listed below.
+    public List<MapRewardData> mapRewards;
+    public List<NPCData> botListData;
+
     public enum ModeType
     {
         NONE,

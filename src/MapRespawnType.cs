@@ -1,14 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Respawn point kinds; members listed below.
+// Kinds of respawn points in a fight scene.
 public enum MapRespawnType
 {
-    ENEMY_AI,
-    ENEMY_COMMAND,
     MY,
     MY_COMMAND,
+    ENEMY_COMMAND,
+    ENEMY_AI,
 }

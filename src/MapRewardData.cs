@@ -1,10 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Map reward row (fields used only by ProcessClassicRaceModeFight via list).
+// Fight map reward.
+[ProtoContract]
 public class MapRewardData
 {
+
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of MapRewardData.
+// Fight map rewards by id.
 public class MapRewardStorageData : engine.data.StorageData<int, MapRewardData>
 {
-    public static MapRewardStorageData Get { get; set; }
+    static MapRewardStorageData _instance;
+    public static MapRewardStorageData Get { get { return _instance ?? (_instance = new MapRewardStorageData()); } }
 }

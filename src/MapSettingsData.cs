@@ -1,11 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) MapData.mapData: sceneName.
+// Scene of a fight map.
+[ProtoContract]
 public class MapSettingsData
 {
-    public string sceneName;
+    [ProtoMember(1)] public string sceneName;
 }

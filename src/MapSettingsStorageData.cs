@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of map settings.
+// Fight map scenes by id.
 public class MapSettingsStorageData : engine.data.StorageData<int, MapSettingsData>
 {
-    public static MapSettingsStorageData Get { get; set; }
+    static MapSettingsStorageData _instance;
+    public static MapSettingsStorageData Get { get { return _instance ?? (_instance = new MapSettingsStorageData()); } }
 }

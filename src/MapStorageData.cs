@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of MapData by int id (enumerated).
+// Fight maps by id.
 public class MapStorageData : engine.data.StorageData<int, MapData>
 {
-    public static MapStorageData Get { get; set; }
+    static MapStorageData _instance;
+    public static MapStorageData Get { get { return _instance ?? (_instance = new MapStorageData()); } }
 }

@@ -1,17 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Kinds of map units; members listed below.
+// Kinds of units on the map.
 public enum MapUnitsType
 {
-    ADS,
-    ENEMY_PLAYER,
-    LURE,
-    MY_COMMAND_PLAYER,
     MY_PLAYER,
+    MY_COMMAND_PLAYER,
+    ENEMY_PLAYER,
     PIXELMON,
     TRAINER,
+    ADS,
+    LURE,
 }

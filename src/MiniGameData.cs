@@ -1,13 +1,11 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Gold-bar mini-game config: prefab (under Prefabs/Game/), bars (List<GoldBarData>), winBonusId.
+// Gold bar mini-game: prefab under Prefabs/Game/, its bars and the win bonus.
+[ProtoContract]
 public class MiniGameData
 {
-    public int winBonusId;
-    public List<GoldBarData> bars;
-    public string prefab;
+    [ProtoMember(1)] public string prefab;
+    [ProtoMember(2)] public List<GoldBarData> bars = new List<GoldBarData>();
+    [ProtoMember(3)] public int winBonusId;
 }

@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) MapData.modeSettings: limitPlayers, limitTime, limitStartTime.
+// Limits of a fight mode: players and times in seconds.
+[ProtoContract]
 public class ModeSettingsData
 {
-    public int limitPlayers;
-    public int limitStartTime;
-    public int limitTime;
+    [ProtoMember(1)] public int limitPlayers;
+    [ProtoMember(2)] public int limitTime;
+    [ProtoMember(3)] public int limitStartTime;
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of mode settings.
+// Fight mode limits by id.
 public class ModeSettingsStorageData : engine.data.StorageData<int, ModeSettingsData>
 {
-    public static ModeSettingsStorageData Get { get; set; }
+    static ModeSettingsStorageData _instance;
+    public static ModeSettingsStorageData Get { get { return _instance ?? (_instance = new ModeSettingsStorageData()); } }
 }

@@ -1,11 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Bot car row: prefabName.
+// Fight bot.
+[ProtoContract]
 public class NPCData
 {
-    public string prefabName;
+    [ProtoMember(1)] public string prefabName;
 }

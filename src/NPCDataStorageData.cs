@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static storage of NPCData (Data[id], GetObjectByKey).
+// Fight bots by id.
 public class NPCDataStorageData : engine.data.StorageData<int, NPCData>
 {
-    public static NPCDataStorageData Get { get; set; }
+    static NPCDataStorageData _instance;
+    public static NPCDataStorageData Get { get { return _instance ?? (_instance = new NPCDataStorageData()); } }
 }

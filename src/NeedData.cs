@@ -1,20 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Condition row checked by NeedsController/Chek*Need: type, artikulId, count, levelMin/Max, from/toDateTime, from/toRegTime, payFlag.
+// Condition of a bonus or a skill; zero fields are not checked.
+[ProtoContract]
 public class NeedData
 {
-    public bool payFlag;
-    public int artikulId;
-    public int count;
-    public int levelMax;
-    public int levelMin;
-    public long fromDateTime;
-    public long fromRegTime;
-    public long toDateTime;
-    public long toRegTime;
-    public NeedTypes type;
+    [ProtoMember(1)] public NeedTypes type;
+    [ProtoMember(2)] public int artikulId;
+    [ProtoMember(3)] public int count;
+    [ProtoMember(4)] public int levelMin;
+    [ProtoMember(5)] public int levelMax;
+    [ProtoMember(6)] public long fromDateTime;
+    [ProtoMember(7)] public long toDateTime;
+    [ProtoMember(8)] public long fromRegTime;
+    [ProtoMember(9)] public long toRegTime;
+    [ProtoMember(10)] public bool payFlag;
 }

@@ -1,13 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Toast payload: type (NotifyType), text.
+// Notification shown to the user.
 public class NotifyData
 {
-    public NotifyData() { }
     public NotifyType type;
     public string text;
 }

@@ -1,10 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Toast kinds; members listed below.
+// Kinds of notifications.
 public enum NotifyType
 {
     LURE_START,

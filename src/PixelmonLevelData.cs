@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Creature level row: level, hp, damage.
+// Creature level.
+[ProtoContract]
 public class PixelmonLevelData
 {
-    public int damage;
-    public int hp;
-    public int level;
+    [ProtoMember(1)] public int level;
+    [ProtoMember(2)] public int hp;
+    [ProtoMember(3)] public int damage;
 }

@@ -1,11 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Player state enum used as PlayerStateController.CurrentState type; no member is named in src.
+// States of the player on the map.
 public enum PlayerStates
 {
-
 }

@@ -1,15 +1,13 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Skill values: floatValSum, floatValMult, intValSum, intValMult, needs.
+// Skill values; needs gate it.
+[ProtoContract]
 public class SkillData
 {
-    public float floatValMult;
-    public float floatValSum;
-    public int intValMult;
-    public int intValSum;
-    public List<NeedData> needs;
+    [ProtoMember(1)] public int intValSum;
+    [ProtoMember(2)] public int intValMult;
+    [ProtoMember(3)] public float floatValSum;
+    [ProtoMember(4)] public float floatValMult;
+    [ProtoMember(5)] public List<NeedData> needs;
 }

@@ -1,14 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Skill ids; members listed below.
+// Skills that items give.
 public enum SkillId
 {
-    MONSTER_RADAR_RADIUS,
     PICKUP_DISTANCE,
     SENSE_DISTANCE,
+    MONSTER_RADAR_RADIUS,
     WALAN_DETECT_RADIUS,
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Trainer (NPC enemy) row: prefabName, lifeTimeOnMap.
+// Trainer on the map.
+[ProtoContract]
 public class TrainerData
 {
-    public float lifeTimeOnMap;
-    public string prefabName;
+    [ProtoMember(1)] public string prefabName;
+    [ProtoMember(2)] public float lifeTimeOnMap;
 }

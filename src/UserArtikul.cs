@@ -1,15 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// User inventory row: Id, artikulId, amount, used, hp.
+// The user's item: amount, and hp left for instruments.
+[ProtoContract]
 public class UserArtikul
 {
-    public bool used;
-    public int amount;
-    public int artikulId;
-    public int hp;
-    public int Id;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public int artikulId;
+    [ProtoMember(3)] public int amount;
+    [ProtoMember(4)] public bool used;
+    [ProtoMember(5)] public int hp;
+
+    // The code reads the row key as Id.
+    public int Id { get { return id; } set { id = value; } }
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// User (SQLite) storage of UserArtikul.
+// The user's items.
 public class UserArtikulStorageData : engine.data.UserLocalStorageData<UserArtikul>
 {
-    public static UserArtikulStorageData Get { get; set; }
+    static UserArtikulStorageData _instance;
+    public static UserArtikulStorageData Get { get { return _instance ?? (_instance = new UserArtikulStorageData()); } }
 }

@@ -1,19 +1,23 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Root user record (UserStorageData key 1): user, stats, settings, skillStorage, slotStorage, activeLureStorage, CachedSkills/CachedSkillsTemp + InitCacheSkills().
+// The user's record: profile, stats, settings, skills, slots and lures; the skill caches are built at run time.
+[ProtoContract]
 public class UserData
 {
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public User user;
+    [ProtoMember(3)] public UserStatsData stats;
+    [ProtoMember(4)] public UserSettingsData settings = new UserSettingsData();
+    [ProtoMember(5)] public Dictionary<SkillId, SkillData> skillStorage;
+    [ProtoMember(6)] public List<UserSlotData> slotStorage;
+    [ProtoMember(7)] public List<UserLureData> activeLureStorage;
     public Dictionary<SkillId, SkillData> CachedSkills;
     public Dictionary<SkillId, SkillData> CachedSkillsTemp;
-    public Dictionary<SkillId, SkillData> skillStorage;
-    public List<UserLureData> activeLureStorage;
-    public List<UserSlotData> slotStorage;
-    public User user;
-    public UserSettingsData settings;
-    public UserStatsData stats;
-    public void InitCacheSkills() { throw new System.NotImplementedException(); }
+
+    public void InitCacheSkills()
+    {
+        CachedSkills = new Dictionary<SkillId, SkillData>();
+        CachedSkillsTemp = new Dictionary<SkillId, SkillData>();
+    }
 }

@@ -1,15 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Active lure row: Id, artikulId, latitude, longitude, cTime.
+// Lure the user placed, with its creation time.
+[ProtoContract]
 public class UserLureData
 {
-    public double latitude;
-    public double longitude;
-    public int artikulId;
-    public int Id;
-    public long cTime;
+    [ProtoMember(1)] public int id;
+    [ProtoMember(2)] public int artikulId;
+    [ProtoMember(3)] public double latitude;
+    [ProtoMember(4)] public double longitude;
+    [ProtoMember(5)] public long cTime;
+
+    // The code reads the row key as Id.
+    public int Id { get { return id; } set { id = value; } }
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// User storage of UserLureData.
+// The user's placed lures.
 public class UserLureStorageData : engine.data.UserLocalStorageData<UserLureData>
 {
-    public static UserLureStorageData Get { get; set; }
+    static UserLureStorageData _instance;
+    public static UserLureStorageData Get { get { return _instance ?? (_instance = new UserLureStorageData()); } }
 }

@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// User storage of UserPaymentsData.
+// The user's purchases.
 public class UserPaymentsStorageData : engine.data.UserLocalStorageData<UserPaymentsData>
 {
-    public static UserPaymentsStorageData Get { get; set; }
+    static UserPaymentsStorageData _instance;
+    public static UserPaymentsStorageData Get { get { return _instance ?? (_instance = new UserPaymentsStorageData()); } }
 }

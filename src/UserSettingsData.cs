@@ -1,17 +1,15 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// (name invented) UserData.settings: activeAR, firstInitSpawn, notifInitSpawn, musicOn, soundOn, screenshotCounter, savedPixelmonDeck.
+// The user's settings and flags.
+[ProtoContract]
 public class UserSettingsData
 {
-    public bool activeAR;
-    public bool firstInitSpawn;
-    public bool musicOn;
-    public bool notifInitSpawn;
-    public bool soundOn;
-    public int screenshotCounter;
-    public List<int> savedPixelmonDeck;
+    [ProtoMember(1)] public bool activeAR;
+    [ProtoMember(2)] public bool firstInitSpawn;
+    [ProtoMember(3)] public bool notifInitSpawn;
+    [ProtoMember(4)] public bool musicOn;
+    [ProtoMember(5)] public bool soundOn;
+    [ProtoMember(6)] public int screenshotCounter;
+    [ProtoMember(7)] public List<int> savedPixelmonDeck;
 }

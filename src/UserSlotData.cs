@@ -1,14 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// Equipment slot: artikulid, userArtikulid, isActive.
+// Item slot of the user.
+[ProtoContract]
 public class UserSlotData
 {
-    public bool isActive;
-    public int artikulid;
-    public int userArtikulid;
-    public UserSlotData() { }
+    [ProtoMember(1)] public int artikulid;
+    [ProtoMember(2)] public int userArtikulid;
+    [ProtoMember(3)] public bool isActive;
 }

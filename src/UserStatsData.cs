@@ -1,21 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using ProtoBuf;
 
-// User statistics counters (ads shown, fights, catches, meters walked, first-time flags).
+// The user's counters and first-time flags.
+[ProtoContract]
 public class UserStatsData
 {
-    public bool firstDeckShow;
-    public bool firstShowGameMap;
-    public bool firstShowTraining;
-    public int adsShown;
-    public int fightsWin;
-    public int metersWalked;
-    public int pokemonsCaught;
-    public int pokemonTrained;
-    public int trainersFight;
-    public int tryPokemonsCaught;
-    public UserStatsData() { }
+    [ProtoMember(1)] public int adsShown;
+    [ProtoMember(2)] public int fightsWin;
+    [ProtoMember(3)] public int metersWalked;
+    [ProtoMember(4)] public int pokemonsCaught;
+    [ProtoMember(5)] public int pokemonTrained;
+    [ProtoMember(6)] public int trainersFight;
+    [ProtoMember(7)] public int tryPokemonsCaught;
+    [ProtoMember(8)] public bool firstDeckShow;
+    [ProtoMember(9)] public bool firstShowGameMap;
+    [ProtoMember(10)] public bool firstShowTraining;
 }

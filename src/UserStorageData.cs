@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// User storage of UserData.
+// The user's profile (one row, id 1).
 public class UserStorageData : engine.data.UserLocalStorageData<UserData>
 {
-    public static UserStorageData Get { get; set; }
+    static UserStorageData _instance;
+    public static UserStorageData Get { get { return _instance ?? (_instance = new UserStorageData()); } }
 }
