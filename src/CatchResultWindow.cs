@@ -85,13 +85,13 @@ public class CatchResultWindow : BaseGameWindow
             Color rarityColor = DeckItem.RarityCommon;
             switch (pixelMonData.rarityType)
             {
-                case RarityType.RarityCommon:
+                case RarityType.COMMON:
                     rarityColor = DeckItem.RarityCommon;
                     break;
-                case RarityType.RarityRare:
+                case RarityType.RARE:
                     rarityColor = DeckItem.RarityRare;
                     break;
-                case RarityType.RarityEpic:
+                case RarityType.EPIC:
                     rarityColor = DeckItem.RarityEpic;
                     break;
             }

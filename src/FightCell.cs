@@ -66,14 +66,14 @@ public class FightCell : MonoBehaviour
         // Common rarity hides its label, so only rare and epic show a tag.
         switch (monData.rarityType)
         {
-            case RarityType.RarityCommon:
+            case RarityType.COMMON:
                 rarityColor = DeckItem.RarityCommon;
                 this.rarity.gameObject.SetActive(false);
                 break;
-            case RarityType.RarityRare:
+            case RarityType.RARE:
                 rarityColor = DeckItem.RarityRare;
                 break;
-            case RarityType.RarityEpic:
+            case RarityType.EPIC:
                 rarityColor = DeckItem.RarityEpic;
                 break;
         }

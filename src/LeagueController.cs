@@ -60,18 +60,18 @@ public sealed class LeagueController
 		PixelmonLevelData result = null;
 
 		switch (pixelmonData.rarityType) {			
-			case RarityType.RARE_TYPE:
+			case RarityType.COMMON:
 				// The int Random.Range excludes its upper bound, hence the +1; e.g. min 3, max 5
 				// yields 3, 4 or 5.
 				calcLevel =  UnityEngine.Random.Range(leag.commonMonLevelMin, leag.commonMonLevelMax + 1);
 				break;
-			case RarityType.EPIC_TYPE:
+			case RarityType.RARE:
 				calcLevel = UnityEngine.Random.Range(leag.rareMonLevelMin, leag.rareMonLevelMax + 1);
 				break;
-			case RarityType.LEGEND_TYPE:
+			case RarityType.EPIC:
 				calcLevel = UnityEngine.Random.Range(leag.epicMonLevelMin, leag.epicMonLevelMax + 1);
 				break;
-			case RarityType.UNIQUE_TYPE:
+			case RarityType.LEGENDARY:
 				calcLevel =  UnityEngine.Random.Range(leag.epicMonLevelMin, leag.epicMonLevelMax + 1);
 				break;
 		} //switch

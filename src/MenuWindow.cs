@@ -107,7 +107,7 @@ public class MenuWindow : BaseGameWindow
     }
 
     void UpdateMoney(UserController.EventData eventData) {
-        GemsText.text = UserController.Get.GetUserMoney (MoneyType.Gold).ToString();
+        GemsText.text = UserController.Get.GetUserMoney (MoneyType.GOLD).ToString();
     }
     
     void ShowDevText(){
