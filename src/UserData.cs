@@ -8,7 +8,7 @@ public class UserData
     [ProtoMember(1)] public int id;
     [ProtoMember(2)] public User user;
     [ProtoMember(3)] public UserStatsData stats;
-    [ProtoMember(4)] public UserSettingsData settings = new UserSettingsData();
+    [ProtoMember(4, IsRequired = true)] public UserSettingsData settings = new UserSettingsData();
     [ProtoMember(5)] public Dictionary<SkillId, SkillData> skillStorage;
     [ProtoMember(6)] public List<UserSlotData> slotStorage;
     [ProtoMember(7)] public List<UserLureData> activeLureStorage;
