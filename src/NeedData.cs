@@ -1,6 +1,6 @@
 using ProtoBuf;
 
-// Condition of a bonus or a skill; zero fields are not checked.
+// Condition of a bonus or a skill; type says which fields NeedsController checks.
 [ProtoContract]
 public class NeedData
 {
