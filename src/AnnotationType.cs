@@ -1,11 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Ids of tutorial annotations; used as AnnotationsController.Show(AnnotationType.X) while other callers pass plain ints (0,1,3), so declared as int constants.
+/// <summary>
+/// Ids of tutorial annotations for AnnotationsController.Show. Int constants, because other callers
+/// pass the ids as plain numbers: 0 the first map, 1 the first catch, 3 the first trainer fight.
+/// </summary>
 public static class AnnotationType
 {
-    public const int POKEMON_20PERCENT = 0;
+    /// <summary>
+    /// After the first creature caught.
+    /// </summary>
+    public const int POKEMON_20PERCENT = 2;
 }

@@ -1,14 +1,27 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 
-// One debug overlay line: ctor(value, color), value, strColor (colour tag string), SetColor(Color).
+/// <summary>
+/// One line of the debug overlay: its value and its colour as an NGUI colour tag ("[rrggbb]").
+/// </summary>
 public class DebugInfoParametre
 {
-    public DebugInfoParametre(string value, Color color) { }
-    public string strColor;
     public string value;
-    public void SetColor(Color color) { throw new System.NotImplementedException(); }
+    public string strColor;
+
+    public DebugInfoParametre(string value, Color color)
+    {
+        this.value = value;
+        SetColor(color);
+    }
+
+    public void SetColor(Color color)
+    {
+        strColor = string.Format("[{0:X2}{1:X2}{2:X2}]", ToByte(color.r), ToByte(color.g), ToByte(color.b));
+    }
+
+    private static int ToByte(float channel)
+    {
+        return (int)Math.Round(Mathf.Clamp01(channel) * 255f);
+    }
 }

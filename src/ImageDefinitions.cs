@@ -1,12 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// String constants: PathToIcons, PathToBank (Resources folders).
+/// <summary>
+/// Resources folders of images.
+/// </summary>
 public static class ImageDefinitions
 {
-    public const string PathToBank = "";
-    public const string PathToIcons = "";
+    public const string PathToIcons = "Textures/Icons";
+    public const string PathToBank = "Textures/Bank";
 }

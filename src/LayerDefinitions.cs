@@ -1,13 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// String constants for tags: RespawnPointTag, SpawnBonusMapTag, UIWidgetScene.
+/// <summary>
+/// Tags of scene objects that the code looks up.
+/// </summary>
 public static class LayerDefinitions
 {
-    public const string RespawnPointTag = "";
-    public const string SpawnBonusMapTag = "";
-    public const string UIWidgetScene = "";
+    public const string RespawnPointTag = "RespawnPoint";
+    public const string SpawnBonusMapTag = "SpawnBonusMap";
+    public const string UIWidgetScene = "UIWidgetScene";
 }

@@ -1,20 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// String constants: Resources folders for prefabs (PathToPixelMons, PathToTrainers, PathToEnemies, PathToLures, PathToFX, PathToAds, PathToPlayer, PathToBotCars, PathToBonusOnMap, PathToChestOnMap).
+/// <summary>
+/// Resources folders of prefabs.
+/// </summary>
 public static class PrefabDefinitions
 {
-    public const string PathToAds = "";
-    public const string PathToBonusOnMap = "";
-    public const string PathToBotCars = "";
-    public const string PathToChestOnMap = "";
-    public const string PathToEnemies = "";
-    public const string PathToFX = "";
-    public const string PathToLures = "";
-    public const string PathToPixelMons = "";
-    public const string PathToPlayer = "";
-    public const string PathToTrainers = "";
+    public const string PathToPixelMons = "Prefabs/PixelMons";
+    public const string PathToTrainers = "Prefabs/Trainers";
+    public const string PathToEnemies = "Prefabs/Enemies";
+    public const string PathToLures = "Prefabs/Lures";
+    public const string PathToFX = "Prefabs/FX";
+    public const string PathToAds = "Prefabs/Ads";
+    public const string PathToPlayer = "Prefabs/Player";
+    public const string PathToBotCars = "Prefabs/BotCars";
+    public const string PathToBonusOnMap = "Prefabs/BonusOnMap";
+    public const string PathToChestOnMap = "Prefabs/ChestOnMap";
 }

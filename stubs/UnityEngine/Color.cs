@@ -11,6 +11,7 @@ namespace UnityEngine
 {
     public struct Color
     {
+        public float r, g, b, a;
         public Color(float r, float g, float b, float a) { }
         public static Color green { get; set; }
         public static Color white { get; set; }
