@@ -121,7 +121,7 @@ public class FightWindow : engine.unity.BaseGameWindow
                 string.Empty,
                 () =>
                 {
-                    ChoosePixelmonWindow.Show(new ChoosePixelmonWindowParams(listTeam1, null));
+                    ChoosePixelmonWindow.Show(new ChoosePixelmonWindowParams(listTeam1, p => UserController.Get.SavePixelmonDeck(new List<int> { p.id }, true)));
                 }
                 , "OK"
                 , null
