@@ -1,12 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.unity;
 
-// Local push-notification singleton: РаботайБлядь() creates it.
-public class NotificationController : UnityEngine.MonoBehaviour
+/// <summary>
+/// The device's local (system) notifications. There is no notification service headless, so the
+/// singleton only exists once the map has started it.
+/// </summary>
+public class NotificationController : MonoSingleton<NotificationController>
 {
-    public static NotificationController Get { get; set; }
-    public void РаботайБлядь() { throw new System.NotImplementedException(); }
 }

@@ -1,14 +1,50 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Static audio: Init(), Play(AudioEvent), PlayMapMusic(), CheckUserSettings() (apply music/sound toggles).
+/// <summary>
+/// Game sounds and music. There is no audio device headless, so nothing is heard: the controller
+/// follows the user's music and sound switches and keeps what would be playing.
+/// </summary>
 public static class SoundsController
 {
-    public static void CheckUserSettings() { throw new System.NotImplementedException(); }
-    public static void Init() { throw new System.NotImplementedException(); }
-    public static void Play(AudioEvent audioEvent) { throw new System.NotImplementedException(); }
-    public static void PlayMapMusic() { throw new System.NotImplementedException(); }
+    private static bool _musicOn = true;
+    private static bool _soundOn = true;
+    private static bool _mapMusicPlaying;
+    private static AudioEvent? _lastSound;
+
+    public static void Init()
+    {
+        _mapMusicPlaying = false;
+        _lastSound = null;
+        // Settings changed later (the settings window) are followed too.
+        UserController.Subscribe(UserController.EventType.USER_CHANGED, OnUserChanged);
+    }
+
+    /// <summary>
+    /// Keeps the defaults (both on) while there is no profile yet.
+    /// </summary>
+    public static void CheckUserSettings()
+    {
+        UserData user = UserController.Get.CurrentUser;
+        if (user == null)
+            return;
+
+        _musicOn = user.settings.musicOn;
+        _soundOn = user.settings.soundOn;
+        if (!_musicOn)
+            _mapMusicPlaying = false;
+    }
+
+    public static void Play(AudioEvent audioEvent)
+    {
+        if (_soundOn)
+            _lastSound = audioEvent;
+    }
+
+    public static void PlayMapMusic()
+    {
+        _mapMusicPlaying = _musicOn;
+    }
+
+    private static void OnUserChanged(UserController.EventData eventData)
+    {
+        CheckUserSettings();
+    }
 }

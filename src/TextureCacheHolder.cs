@@ -1,12 +1,31 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 
-// Texture cache singleton: Init().
+/// <summary>
+/// Holds the creature icons, loaded once after the static data, so the screens that show them do
+/// not load them again.
+/// </summary>
 public class TextureCacheHolder
 {
-    public static TextureCacheHolder Get { get; set; }
-    public void Init() { throw new System.NotImplementedException(); }
+    private static TextureCacheHolder _instance = null;
+    private readonly Dictionary<string, Texture> _textures = new Dictionary<string, Texture>();
+
+    public static TextureCacheHolder Get
+    {
+        get { return _instance ?? (_instance = new TextureCacheHolder()); }
+    }
+
+    private TextureCacheHolder()
+    {
+    }
+
+    public void Init()
+    {
+        _textures.Clear();
+        foreach (PixelMonData data in PixelMonStorageData.Get.Data.Values)
+        {
+            if (!_textures.ContainsKey(data.iconName))
+                _textures.Add(data.iconName, Resources.Load(data.iconName) as Texture);
+        }
+    }
 }

@@ -1,12 +1,21 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-
-// Applies data migrations to user storages: Get.ApplyPatches().
+/// <summary>
+/// Migrates the stored user data after the static data loads. This version of the data needs no
+/// migration (UserController fills what older profiles lack), so there are no patches to apply.
+/// </summary>
 public class UserPatchesController
 {
-    public static UserPatchesController Get { get; set; }
-    public void ApplyPatches() { throw new System.NotImplementedException(); }
+    private static UserPatchesController _instance = null;
+
+    public static UserPatchesController Get
+    {
+        get { return _instance ?? (_instance = new UserPatchesController()); }
+    }
+
+    private UserPatchesController()
+    {
+    }
+
+    public void ApplyPatches()
+    {
+    }
 }
