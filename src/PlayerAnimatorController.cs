@@ -1,11 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 
-// Player avatar animator wrapper (component): SetSpeedRunMoving(float).
-public class PlayerAnimatorController : UnityEngine.MonoBehaviour
+/// <summary>
+/// The player avatar's animation. No animator runs headless, so the component keeps the run blend
+/// (0 idle .. 1 running) that would drive it.
+/// </summary>
+public class PlayerAnimatorController : MonoBehaviour
 {
-    public void SetSpeedRunMoving(float speed) { throw new System.NotImplementedException(); }
+    private float _speedRunMoving;
+
+    public void SetSpeedRunMoving(float speed)
+    {
+        _speedRunMoving = Mathf.Clamp01(speed);
+    }
 }
