@@ -1,29 +1,15 @@
-// Stand-in for ActionStreetMap: MapPoint, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
-
+// Stand-in for ActionStreetMap: MapPoint, a map position in metres from the relative null point (X east, Y north).
 namespace ActionStreetMap.Core
 {
     public struct MapPoint
     {
         public float X;
         public float Y;
+
+        public MapPoint(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
     }
 }

@@ -1,30 +1,37 @@
-// Stand-in for ActionStreetMap: MessageBus, headless, with only the members the game calls.
+// Stand-in for ActionStreetMap: MessageBus, handlers subscribed by event (any enum value).
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Core
 {
     public class MessageBus
     {
-        public MessageBus() { }
-        public void Subscribe<TEnum>(TEnum eventType, Action<BaseASMEventData> handler) { throw new System.NotImplementedException(); }
-        public void Unsubscribe<TEnum>(TEnum eventType, Action<BaseASMEventData> handler) { throw new System.NotImplementedException(); }
+        private readonly Dictionary<object, List<Action<BaseASMEventData>>> _handlers = new Dictionary<object, List<Action<BaseASMEventData>>>();
+
+        public void Subscribe<TEnum>(TEnum eventType, Action<BaseASMEventData> handler)
+        {
+            List<Action<BaseASMEventData>> list;
+            if (!_handlers.TryGetValue(eventType, out list))
+                _handlers.Add(eventType, list = new List<Action<BaseASMEventData>>());
+            list.Add(handler);
+        }
+
+        public void Unsubscribe<TEnum>(TEnum eventType, Action<BaseASMEventData> handler)
+        {
+            List<Action<BaseASMEventData>> list;
+            if (_handlers.TryGetValue(eventType, out list))
+                list.Remove(handler);
+        }
+
+        /// <summary> Handlers may unsubscribe while the message is sent. </summary>
+        public void Send<TEnum>(TEnum eventType, BaseASMEventData data)
+        {
+            List<Action<BaseASMEventData>> list;
+            if (_handlers.TryGetValue(eventType, out list))
+            {
+                foreach (var handler in list.ToArray())
+                    handler(data);
+            }
+        }
     }
 }

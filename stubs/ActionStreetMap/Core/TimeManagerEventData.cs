@@ -1,27 +1,7 @@
-// Stand-in for ActionStreetMap: TimeManagerEventData, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
-
+// Stand-in for ActionStreetMap: TimeManagerEventData, the tile indexes sent with TileManager's events.
 namespace ActionStreetMap.Core
 {
-    public class TimeManagerEventData : ActionStreetMap.Core.BaseASMEventData
+    public class TimeManagerEventData : BaseASMEventData
     {
         public int indexTileX;
         public int indexTileY;

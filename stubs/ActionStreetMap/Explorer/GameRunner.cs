@@ -1,32 +1,43 @@
-// Stand-in for ActionStreetMap: GameRunner, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+// Stand-in for ActionStreetMap: GameRunner, which starts the map at a coordinate and follows the position across tiles.
 using ActionStreetMap.Core;
 using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
 using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
 using ActionStreetMap.Infrastructure.Config;
 using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Explorer
 {
     public class GameRunner
     {
-        public GameRunner(Container container, MessageBus messageBus) { }
-        public GeoCoordinate RelativeNullPoint { get; set; }
-        public void OnGeoPositionChanged(GeoCoordinate position) { throw new System.NotImplementedException(); }
-        public void OnMapPositionChanged(MapPoint position) { throw new System.NotImplementedException(); }
-        public void RunGame(GeoCoordinate coordinate) { throw new System.NotImplementedException(); }
+        private readonly TileManager _tileManager;
+        private bool _isStarted;
+
+        public GameRunner(Container container, MessageBus messageBus)
+        {
+            _tileManager = new TileManager(container.Resolve<IConfigSection>().GetFloat("tile/size"), messageBus);
+        }
+
+        /// <summary> The coordinate at map point (0, 0). </summary>
+        public GeoCoordinate RelativeNullPoint { get; private set; }
+
+        public void RunGame(GeoCoordinate coordinate)
+        {
+            _tileManager.Clear();
+            RelativeNullPoint = coordinate;
+            _isStarted = true;
+            _tileManager.OnMapPositionChanged(new MapPoint());
+        }
+
+        public void OnMapPositionChanged(MapPoint position)
+        {
+            // Positions before RunGame have no map to move on.
+            if (_isStarted)
+                _tileManager.OnMapPositionChanged(position);
+        }
+
+        public void OnGeoPositionChanged(GeoCoordinate position)
+        {
+            OnMapPositionChanged(GeoProjection.ToMapCoordinate(RelativeNullPoint, position));
+        }
     }
 }

@@ -1,28 +1,10 @@
-// Stand-in for ActionStreetMap: IModelVisitor, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
+// Stand-in for ActionStreetMap: IModelVisitor, which receives the scene models built from OSM elements.
 using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Core.Scene
 {
     public interface IModelVisitor
     {
-        void VisitRelation(ActionStreetMap.Core.Scene.Models.Relation relation);
+        void VisitRelation(Relation relation);
     }
 }

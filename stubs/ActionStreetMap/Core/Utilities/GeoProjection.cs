@@ -1,29 +1,33 @@
-// Stand-in for ActionStreetMap: GeoProjection, headless, with only the members the game calls.
+// Stand-in for ActionStreetMap: GeoProjection, equirectangular projection around a relative null point.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Core.Utilities
 {
     public static class GeoProjection
     {
-        public static GeoCoordinate ToGeoCoordinate(GeoCoordinate relativeNullPoint, float x, float y) { throw new System.NotImplementedException(); }
-        public static MapPoint ToMapCoordinate(GeoCoordinate relativeNullPoint, GeoCoordinate coordinate) { throw new System.NotImplementedException(); }
+        /// <summary> Length of the equator in metres. </summary>
+        private const double LatitudeEquator = 40075160;
+
+        public static MapPoint ToMapCoordinate(GeoCoordinate relativeNullPoint, GeoCoordinate coordinate)
+        {
+            double deltaLatitude = coordinate.Latitude - relativeNullPoint.Latitude;
+            double deltaLongitude = coordinate.Longitude - relativeNullPoint.Longitude;
+            double x = deltaLongitude * LatitudeCircumference(relativeNullPoint) / 360;
+            double y = deltaLatitude * LatitudeEquator / 360;
+            return new MapPoint((float)x, (float)y);
+        }
+
+        public static GeoCoordinate ToGeoCoordinate(GeoCoordinate relativeNullPoint, float x, float y)
+        {
+            double deltaLongitude = x * 360 / LatitudeCircumference(relativeNullPoint);
+            double deltaLatitude = y * 360 / LatitudeEquator;
+            return new GeoCoordinate(relativeNullPoint.Latitude + deltaLatitude, relativeNullPoint.Longitude + deltaLongitude);
+        }
+
+        /// <summary> Length of the parallel through the point, in metres. </summary>
+        private static double LatitudeCircumference(GeoCoordinate point)
+        {
+            return LatitudeEquator * Math.Cos(point.Latitude * Math.PI / 180);
+        }
     }
 }

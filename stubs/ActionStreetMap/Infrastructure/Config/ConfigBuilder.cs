@@ -1,29 +1,39 @@
-// Stand-in for ActionStreetMap: ConfigBuilder, headless, with only the members the game calls.
+// Stand-in for ActionStreetMap: ConfigBuilder, which builds the map's settings (only the defaults here).
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Infrastructure.Config
 {
     public class ConfigBuilder
     {
-        public IConfigSection Build() { throw new System.NotImplementedException(); }
-        public static ConfigBuilder GetDefault() { throw new System.NotImplementedException(); }
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+        /// <summary> Default settings: tiles of 100 metres. </summary>
+        public static ConfigBuilder GetDefault()
+        {
+            var builder = new ConfigBuilder();
+            builder._values["tile/size"] = 100f;
+            return builder;
+        }
+
+        public IConfigSection Build()
+        {
+            return new ConfigSection(new Dictionary<string, object>(_values));
+        }
+
+        private class ConfigSection : IConfigSection
+        {
+            private readonly Dictionary<string, object> _values;
+
+            public ConfigSection(Dictionary<string, object> values)
+            {
+                _values = values;
+            }
+
+            public float GetFloat(string path)
+            {
+                return Convert.ToSingle(_values[path]);
+            }
+        }
     }
 }

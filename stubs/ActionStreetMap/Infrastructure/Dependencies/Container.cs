@@ -1,31 +1,41 @@
-// Stand-in for ActionStreetMap: Container, headless, with only the members the game calls.
+// Stand-in for ActionStreetMap: Container, registrations resolved by service type.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Infrastructure.Dependencies
 {
     public class Container
     {
-        public Container Register(Component component) { throw new System.NotImplementedException(); }
-        public Container RegisterInstance<T>(T instance) { throw new System.NotImplementedException(); }
-        public Container() { }
-        public T Resolve<T>() { throw new System.NotImplementedException(); }
+        private readonly Dictionary<Type, Component> _components = new Dictionary<Type, Component>();
+        private readonly Dictionary<Type, object> _instances = new Dictionary<Type, object>();
+
+        public Container Register(Component component)
+        {
+            _components[component.Service] = component;
+            _instances.Remove(component.Service);
+            return this;
+        }
+
+        public Container RegisterInstance<T>(T instance)
+        {
+            _components.Remove(typeof(T));
+            _instances[typeof(T)] = instance;
+            return this;
+        }
+
+        /// <summary> A new object each time unless registered as a singleton or an instance; default(T) when not registered. </summary>
+        public T Resolve<T>()
+        {
+            object instance;
+            if (_instances.TryGetValue(typeof(T), out instance))
+                return (T)instance;
+            Component component;
+            if (!_components.TryGetValue(typeof(T), out component))
+                return default(T);
+            instance = Activator.CreateInstance(component.Implementation);
+            if (component.IsSingleton)
+                _instances[typeof(T)] = instance;
+            return (T)instance;
+        }
     }
 }

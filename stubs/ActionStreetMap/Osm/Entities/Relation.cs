@@ -1,30 +1,12 @@
-// Stand-in for ActionStreetMap: Relation, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for ActionStreetMap: Relation, an OSM relation element.
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Osm.Entities
 {
     public class Relation
     {
+        public long Id;
         public Dictionary<string, string> Tags;
         public List<RelationMember> Members;
-        public long Id;
     }
 }

@@ -1,28 +1,19 @@
-// Stand-in for ActionStreetMap: MultipolygonProcessor, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for ActionStreetMap: MultipolygonProcessor, which makes areas of a multipolygon relation.
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
 using ActionStreetMap.Core.Scene.Models;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Osm.Helpers
 {
     public static class MultipolygonProcessor
     {
-        public static void FillAreas(ActionStreetMap.Osm.Entities.Relation relation, List<Area> areas) { throw new System.NotImplementedException(); }
+        /// <summary> Adds an area per "outer" member, carrying the relation's tags; members hold no geometry here. </summary>
+        public static void FillAreas(Entities.Relation relation, List<Area> areas)
+        {
+            foreach (var member in relation.Members)
+            {
+                if (member.Role == "outer")
+                    areas.Add(new Area { Id = member.MemberId, Tags = relation.Tags });
+            }
+        }
     }
 }

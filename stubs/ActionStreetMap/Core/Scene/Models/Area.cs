@@ -1,27 +1,11 @@
-// Stand-in for ActionStreetMap: Area, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for ActionStreetMap: Area, a polygon model (here only its way id and tags; no geometry).
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Core.Scene.Models
 {
     public class Area
     {
+        public long Id;
+        public Dictionary<string, string> Tags;
     }
 }

@@ -1,32 +1,13 @@
-// Stand-in for ActionStreetMap: Relation, headless, with only the members the game calls.
-using System;
-using System.Collections;
+// Stand-in for ActionStreetMap: Relation, the scene model of an OSM relation.
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using ActionStreetMap.Core;
-using ActionStreetMap.Core.Scene;
-using ActionStreetMap.Core.Utilities;
-using ActionStreetMap.Explorer;
-using ActionStreetMap.Explorer.Infrastructure;
-using ActionStreetMap.Explorer.Themes;
-using ActionStreetMap.Infrastructure.Config;
-using ActionStreetMap.Infrastructure.Dependencies;
-using ActionStreetMap.Infrastructure.Diagnostic;
-using ActionStreetMap.Infrastructure.IO;
-using ActionStreetMap.Infrastructure.Utilities;
-using ActionStreetMap.Osm.Entities;
-using ActionStreetMap.Osm.Helpers;
-using ActionStreetMap.Osm.Visitors;
 
 namespace ActionStreetMap.Core.Scene.Models
 {
     public class Relation
     {
-        public Dictionary<string, HashSet<long>> RoleMap;
+        public long Id;
         public Dictionary<string, string> Tags;
         public List<Area> Areas;
-        public long Id;
-        public Relation() { }
+        public Dictionary<string, HashSet<long>> RoleMap;
     }
 }
