@@ -1,18 +1,8 @@
-// Stand-in for Photon PUN / ExitGames: MonoBehaviour, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Tastybits.CamCap;
-
+// Stand-in for Photon PUN's Photon.MonoBehaviour: a MonoBehaviour that knows its PhotonView.
 namespace Photon
 {
     public class MonoBehaviour : UnityEngine.MonoBehaviour
     {
-        public PhotonView photonView { get; set; }
+        public PhotonView photonView { get { return GetComponent<PhotonView>(); } }
     }
 }

@@ -1,15 +1,12 @@
-// Stand-in for Photon PUN / ExitGames: PhotonPlayer, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for Photon PUN's PhotonPlayer: a client in the room.
 public class PhotonPlayer
 {
+    public readonly int ID;
+    public readonly bool isLocal;
+
+    internal PhotonPlayer(int id, bool local)
+    {
+        ID = id;
+        isLocal = local;
+    }
 }

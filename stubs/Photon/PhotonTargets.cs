@@ -1,15 +1,4 @@
-// Stand-in for Photon PUN / ExitGames: PhotonTargets, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for Photon PUN's PhotonTargets: who runs an RPC.
 public enum PhotonTargets
 {
     All,

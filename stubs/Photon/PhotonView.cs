@@ -1,19 +1,26 @@
-// Stand-in for Photon PUN / ExitGames: PhotonView, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for Photon PUN's PhotonView: the network identity of a GameObject; RPCs run on the local views.
 public class PhotonView : Photon.MonoBehaviour
 {
-    public bool isMine { get; set; }
     public int viewID { get; set; }
-    public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters) { throw new System.NotImplementedException(); }
-    public void RPC(string methodName, PhotonTargets target, params object[] parameters) { throw new System.NotImplementedException(); }
+
+    /// <summary> Player id of the owner; 0 for a scene object, which belongs to the master client. </summary>
+    public int ownerId;
+
+    public bool isMine
+    {
+        get { return ownerId == PhotonNetwork.player.ID || (ownerId == 0 && PhotonNetwork.isMasterClient); }
+    }
+
+    public void RPC(string methodName, PhotonTargets target, params object[] parameters)
+    {
+        // The only client is the master client, so All and MasterClient both run here.
+        PhotonNetwork.RPC(this, methodName, parameters);
+    }
+
+    public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
+    {
+        // A remote player's client is not in this process: nothing runs for it here.
+        if (targetPlayer.isLocal)
+            PhotonNetwork.RPC(this, methodName, parameters);
+    }
 }

@@ -1,16 +1,5 @@
-// Stand-in for Photon PUN / ExitGames: PunRPC, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
+// Stand-in for Photon PUN's PunRPC: marks a method that PhotonView.RPC may call.
+[System.AttributeUsage(System.AttributeTargets.Method)]
 public class PunRPC : System.Attribute
 {
-    public PunRPC() { }
 }

@@ -1,20 +1,27 @@
-// Stand-in for Photon PUN / ExitGames: Room, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using AnimationOrTween;
-using DG.Tweening;
-using ExitGames.Client.Photon;
-using Photon;
-using Tastybits.CamCap;
-
-public class Room
+// Stand-in for Photon PUN's Room: the room this client is in (the in-process server keeps the same object).
+public class Room : RoomInfo
 {
-    public bool open { get; set; }
-    public bool visible { get; set; }
-    public ExitGames.Client.Photon.Hashtable customProperties { get; set; }
-    public string name { get; set; }
-    public void SetCustomProperties(ExitGames.Client.Photon.Hashtable propertiesToSet) { throw new System.NotImplementedException(); }
+    internal Room(string roomName, RoomOptions options)
+    {
+        name = roomName;
+        maxPlayers = options.maxPlayers;
+        open = true;
+        visible = true;
+        customProperties = new ExitGames.Client.Photon.Hashtable();
+        SetCustomProperties(options.customRoomProperties);
+    }
+
+    /// <summary> Merges the given keys into the room's properties; a null value removes its key. </summary>
+    public void SetCustomProperties(ExitGames.Client.Photon.Hashtable propertiesToSet)
+    {
+        if (propertiesToSet == null)
+            return;
+        foreach (var pair in propertiesToSet)
+        {
+            if (pair.Value == null)
+                customProperties.Remove(pair.Key);
+            else
+                customProperties[pair.Key] = pair.Value;
+        }
+    }
 }
