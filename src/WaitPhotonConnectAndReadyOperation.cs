@@ -1,11 +1,26 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.operations;
 
-// Operation that completes when Photon is connected and in the lobby; Failed if not.
-public class WaitPhotonConnectAndReadyOperation : engine.operations.BaseOperation
+/// <summary>
+/// Connects to Photon when needed and completes once the client is in the lobby; Failed when the
+/// connection cannot be made or is lost meanwhile.
+/// </summary>
+public class WaitPhotonConnectAndReadyOperation : BaseOperation
 {
-    public WaitPhotonConnectAndReadyOperation() { }
+    public override void Start()
+    {
+        PhotonConnectController.Get.Connect();
+    }
+
+    public override void Update()
+    {
+        if (PhotonNetwork.insideLobby)
+        {
+            IsDone = true;
+        }
+        else if (!PhotonNetwork.connected && !PhotonNetwork.connecting)
+        {
+            Failed = true;
+            IsDone = true;
+        }
+    }
 }
