@@ -22,8 +22,8 @@ namespace ActionStreetMap.Core.Scene
         private readonly float _size;
         private readonly MessageBus _messageBus;
         // Value: whether the tile is active.
-        private readonly Dictionary<KeyValuePair<int, int>, bool> _tiles = new Dictionary<KeyValuePair<int, int>, bool>();
-        private KeyValuePair<int, int>? _current;
+        private readonly Dictionary<(int X, int Y), bool> _tiles = new Dictionary<(int X, int Y), bool>();
+        private (int X, int Y)? _current;
 
         public TileManager(float size, MessageBus messageBus)
         {
@@ -33,14 +33,14 @@ namespace ActionStreetMap.Core.Scene
 
         public void OnMapPositionChanged(MapPoint position)
         {
-            var center = new KeyValuePair<int, int>((int)Math.Round(position.X / _size), (int)Math.Round(position.Y / _size));
-            if (_current.HasValue && _current.Value.Equals(center))
+            var center = ((int)Math.Round(position.X / _size), (int)Math.Round(position.Y / _size));
+            if (_current == center)
                 return;
             _current = center;
 
-            foreach (var tile in new List<KeyValuePair<int, int>>(_tiles.Keys))
+            foreach (var tile in new List<(int X, int Y)>(_tiles.Keys))
             {
-                int distance = Math.Max(Math.Abs(tile.Key - center.Key), Math.Abs(tile.Value - center.Value));
+                int distance = Math.Max(Math.Abs(tile.X - center.Item1), Math.Abs(tile.Y - center.Item2));
                 if (distance > 1 && _tiles[tile])
                 {
                     _tiles[tile] = false;
@@ -53,21 +53,20 @@ namespace ActionStreetMap.Core.Scene
                 }
             }
 
-            for (int i = center.Key - 1; i <= center.Key + 1; i++)
+            for (int x = center.Item1 - 1; x <= center.Item1 + 1; x++)
             {
-                for (int j = center.Value - 1; j <= center.Value + 1; j++)
+                for (int y = center.Item2 - 1; y <= center.Item2 + 1; y++)
                 {
-                    var tile = new KeyValuePair<int, int>(i, j);
                     bool active;
-                    if (!_tiles.TryGetValue(tile, out active))
+                    if (!_tiles.TryGetValue((x, y), out active))
                     {
-                        Send(EventType.TILE_LOAD_START, tile);
-                        Send(EventType.TILE_CREATE, tile);
+                        Send(EventType.TILE_LOAD_START, (x, y));
+                        Send(EventType.TILE_CREATE, (x, y));
                     }
                     if (!active)
                     {
-                        _tiles[tile] = true;
-                        Send(EventType.TILE_ACTIVATE, tile);
+                        _tiles[(x, y)] = true;
+                        Send(EventType.TILE_ACTIVATE, (x, y));
                     }
                 }
             }
@@ -76,19 +75,19 @@ namespace ActionStreetMap.Core.Scene
         /// <summary> Deactivates and destroys every tile, for a new relative null point. </summary>
         public void Clear()
         {
-            foreach (var tile in new List<KeyValuePair<int, int>>(_tiles.Keys))
+            foreach (var tile in _tiles)
             {
-                if (_tiles[tile])
-                    Send(EventType.TILE_DEACTIVATE, tile);
-                Send(EventType.TILE_DESTROY, tile);
+                if (tile.Value)
+                    Send(EventType.TILE_DEACTIVATE, tile.Key);
+                Send(EventType.TILE_DESTROY, tile.Key);
             }
             _tiles.Clear();
             _current = null;
         }
 
-        private void Send(EventType eventType, KeyValuePair<int, int> tile)
+        private void Send(EventType eventType, (int X, int Y) tile)
         {
-            _messageBus.Send(eventType, new TimeManagerEventData { indexTileX = tile.Key, indexTileY = tile.Value });
+            _messageBus.Send(eventType, new TimeManagerEventData { indexTileX = tile.X, indexTileY = tile.Y });
         }
     }
 }
