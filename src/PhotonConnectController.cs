@@ -55,6 +55,14 @@ public class PhotonConnectController : MonoSingleton<PhotonConnectController>
     #region METHODS
 
     /// <summary>
+    /// The connection outlives scene changes, and so must the object that hears its callbacks.
+    /// </summary>
+    protected override void Init()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
+
+    /// <summary>
     /// Connects unless connected or connecting already; the lobby is joined once the master server
     /// answers.
     /// </summary>

@@ -6,13 +6,16 @@ using engine.operations;
 /// </summary>
 public class WaitPhotonConnectAndReadyOperation : BaseOperation
 {
-    public override void Start()
-    {
-        PhotonConnectController.Get.Connect();
-    }
+    private bool _isConnectAsked;
 
-    public override void Update()
+    protected internal override void Update()
     {
+        if (!_isConnectAsked)
+        {
+            _isConnectAsked = true;
+            PhotonConnectController.Get.Connect();
+        }
+
         if (PhotonNetwork.insideLobby)
         {
             IsDone = true;

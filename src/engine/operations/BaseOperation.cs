@@ -23,8 +23,7 @@ namespace engine.operations
     public abstract class BaseOperation
     {
         public bool Failed { get; set; }
-        public bool IsDone { get; protected set; }
-        public virtual void Start() { throw new System.NotImplementedException(); }
-        public virtual void Update() { throw new System.NotImplementedException(); }
+        internal bool IsDone { get; set; }
+        protected internal virtual void Update() { throw new System.NotImplementedException(); }
     }
 }
