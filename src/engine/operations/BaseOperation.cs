@@ -23,5 +23,7 @@ namespace engine.operations
     public abstract class BaseOperation
     {
         public bool Failed { get; set; }
+        internal bool IsDone { get; set; }
+        protected internal virtual void Update() { throw new System.NotImplementedException(); }
     }
 }
