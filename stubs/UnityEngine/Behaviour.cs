@@ -1,16 +1,21 @@
-// Stand-in for Unity engine: Behaviour, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Behaviour, a component that can be enabled and disabled.
 namespace UnityEngine
 {
     public class Behaviour : UnityEngine.Component
     {
-        public bool enabled { get; set; }
+        internal bool _enabled = true;
+
+        public bool enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                if (_enabled == value)
+                    return;
+                _enabled = value;
+                if (this is MonoBehaviour mb)
+                    EngineHost.Sync(mb);
+            }
+        }
     }
 }

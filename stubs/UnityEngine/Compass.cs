@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: Compass, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Compass; the host or a test sets the heading.
 namespace UnityEngine
 {
     public class Compass

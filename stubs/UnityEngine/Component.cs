@@ -1,19 +1,13 @@
-// Stand-in for Unity engine: Component, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Component, a part attached to a GameObject.
 namespace UnityEngine
 {
     public class Component : UnityEngine.Object
     {
-        public GameObject gameObject { get; set; }
-        public T GetComponent<T>() { throw new System.NotImplementedException(); }
-        public T GetComponentInChildren<T>() { throw new System.NotImplementedException(); }
-        public Transform transform { get; set; }
+        internal GameObject _gameObject;
+
+        public GameObject gameObject { get { return _gameObject; } }
+        public Transform transform { get { return _gameObject?.transform; } }
+        public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
+        public T GetComponentInChildren<T>() { return _gameObject.InChildren<T>(); }
     }
 }

@@ -1,16 +1,8 @@
-// Stand-in for Unity engine: HideInInspector, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: HideInInspector, an editor-only marker.
 namespace UnityEngine
 {
+    [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class HideInInspector : System.Attribute
     {
-        public HideInInspector() { }
     }
 }

@@ -1,17 +1,9 @@
-// Stand-in for Unity engine: KeyCode, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: KeyCode (Unity's values).
 namespace UnityEngine
 {
     public enum KeyCode
     {
-        None,
-        V,
+        None = 0,
+        V = 118,
     }
 }

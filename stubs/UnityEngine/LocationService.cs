@@ -1,20 +1,34 @@
-// Stand-in for Unity engine: LocationService, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: LocationService. The host or a test gives the fixes (lastData) and
+// may switch the service off (isEnabledByUser) or set its status. Start runs when a fix is known,
+// else it initializes until the first fix comes; it fails when the user has location off.
 namespace UnityEngine
 {
     public class LocationService
     {
-        public bool isEnabledByUser { get; set; }
-        public LocationInfo lastData { get; set; }
+        LocationInfo _lastData;
+        bool _hasFix;
+
+        public bool isEnabledByUser { get; set; } = true;
         public LocationServiceStatus status { get; set; }
-        public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { throw new System.NotImplementedException(); }
-        public void Stop() { throw new System.NotImplementedException(); }
+
+        public LocationInfo lastData
+        {
+            get { return _lastData; }
+            set
+            {
+                _lastData = value;
+                _hasFix = true;
+                if (status == LocationServiceStatus.Initializing)
+                    status = LocationServiceStatus.Running;
+            }
+        }
+
+        public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters)
+        {
+            status = !isEnabledByUser ? LocationServiceStatus.Failed
+                : _hasFix ? LocationServiceStatus.Running : LocationServiceStatus.Initializing;
+        }
+
+        public void Stop() { status = LocationServiceStatus.Stopped; }
     }
 }

@@ -1,18 +1,11 @@
-// Stand-in for Unity engine: LocationServiceStatus, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: LocationServiceStatus.
 namespace UnityEngine
 {
     public enum LocationServiceStatus
     {
-        Failed,
-        Initializing,
         Stopped,
+        Initializing,
+        Running,
+        Failed,
     }
 }

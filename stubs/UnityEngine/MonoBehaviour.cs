@@ -1,18 +1,38 @@
-// Stand-in for Unity engine: MonoBehaviour, headless, with only the members the game calls.
+// Stand-in for the Unity engine: MonoBehaviour. EngineHost sends its messages (Awake, OnEnable,
+// Start, Update, LateUpdate, OnDisable, OnDestroy ...) by name and runs its coroutines and Invokes.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 namespace UnityEngine
 {
     public class MonoBehaviour : UnityEngine.Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine) { throw new System.NotImplementedException(); }
-        public void CancelInvoke(string methodName) { throw new System.NotImplementedException(); }
-        public void Invoke(string methodName, float time) { throw new System.NotImplementedException(); }
+        internal bool _awoken, _started, _on;
+
+        /// <summary>Runs the routine up to its first yield now, and on from there frame by frame.</summary>
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null)
+                return null;
+            if (!_gameObject.IsLive || !_gameObject.activeInHierarchy)
+            {
+                Console.Error.WriteLine("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
+            var coroutine = new Coroutine(this, routine);
+            EngineHost.Coroutines.Add(coroutine);
+            coroutine.Step();
+            return coroutine;
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            EngineHost.Invokes.Add((this, methodName, Time.now + time));
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.Invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName);
+        }
     }
 }

@@ -1,18 +1,10 @@
-// Stand-in for Unity engine: Screen, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Screen; the host or a test sets the size of the headless screen.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static float dpi { get; set; }
-        public static int height { get; set; }
-        public static int width { get; set; }
+        public static int width { get; set; } = 1080;
+        public static int height { get; set; } = 1920;
+        public static float dpi { get; set; } = 160f;
     }
 }

@@ -1,16 +1,8 @@
-// Stand-in for Unity engine: SerializeField, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: SerializeField, marks a private field as part of a prefab.
 namespace UnityEngine
 {
+    [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class SerializeField : System.Attribute
     {
-        public SerializeField() { }
     }
 }

@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: Space, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Space, the coordinate space of Transform.Rotate/Translate.
 namespace UnityEngine
 {
     public enum Space

@@ -1,19 +1,27 @@
-// Stand-in for Unity engine: SystemInfo, headless, with only the members the game calls.
+// Stand-in for the Unity engine: SystemInfo, read from this machine; there is no gyroscope.
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
+using System.Linq;
 
 namespace UnityEngine
 {
     public static class SystemInfo
     {
-        public static bool supportsGyroscope { get; set; }
-        public static int processorCount { get; set; }
-        public static int processorFrequency { get; set; }
-        public static int systemMemorySize { get; set; }
+        public static bool supportsGyroscope { get { return false; } }
+        public static int processorCount { get { return Environment.ProcessorCount; } }
+        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
+
+        /// <summary>MHz, from /proc/cpuinfo where there is one, else 0.</summary>
+        public static int processorFrequency
+        {
+            get
+            {
+                if (!File.Exists("/proc/cpuinfo"))
+                    return 0;
+                var line = File.ReadLines("/proc/cpuinfo").FirstOrDefault(l => l.StartsWith("cpu MHz"));
+                return line == null ? 0 : (int)double.Parse(line.Substring(line.IndexOf(':') + 1), CultureInfo.InvariantCulture);
+            }
+        }
     }
 }

@@ -1,16 +1,9 @@
-// Stand-in for Unity engine: SystemLanguage, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: SystemLanguage (Unity's values).
 namespace UnityEngine
 {
     public enum SystemLanguage
     {
-        Russian,
+        English = 10,
+        Russian = 30,
     }
 }

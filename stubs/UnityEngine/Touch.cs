@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: Touch, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Touch, one finger on the screen as the host gives it.
 namespace UnityEngine
 {
     public struct Touch

@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: WaitForEndOfFrame, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: WaitForEndOfFrame, resumes a coroutine after LateUpdate and Invokes.
 namespace UnityEngine
 {
     public sealed class WaitForEndOfFrame : UnityEngine.YieldInstruction

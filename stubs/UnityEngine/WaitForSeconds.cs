@@ -1,16 +1,10 @@
-// Stand-in for Unity engine: WaitForSeconds, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: WaitForSeconds, a coroutine pause measured in game time.
 namespace UnityEngine
 {
     public sealed class WaitForSeconds : UnityEngine.YieldInstruction
     {
-        public WaitForSeconds(float seconds) { }
+        internal readonly float _seconds;
+
+        public WaitForSeconds(float seconds) { _seconds = seconds; }
     }
 }

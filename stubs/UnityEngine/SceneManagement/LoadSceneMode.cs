@@ -1,12 +1,4 @@
-// Stand-in for Unity engine: LoadSceneMode, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: LoadSceneMode; only Single (replace the scene) is used.
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode

@@ -1,16 +1,10 @@
-// Stand-in for Unity engine: Scene, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: Scene, the loaded scene's handle.
 namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name { get; set; }
+        internal Scene(string name) { this.name = name; }
+
+        public string name { get; }
     }
 }

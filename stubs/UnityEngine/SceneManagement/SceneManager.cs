@@ -1,18 +1,12 @@
-// Stand-in for Unity engine: SceneManager, headless, with only the members the game calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using UnityEngine;
-using UnityEngine.UI;
-
+// Stand-in for the Unity engine: SceneManager. As in Unity the load happens at the start of the next
+// frame: the scene's objects (not DontDestroyOnLoad ones) go, then the scene's builder registered with
+// EngineHost.RegisterScene makes its objects (no builder: a blank scene).
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { throw new System.NotImplementedException(); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { throw new System.NotImplementedException(); }
-        public static void LoadScene(string sceneName) { throw new System.NotImplementedException(); }
+        public static Scene GetActiveScene() { return new Scene(EngineHost.ActiveScene); }
+        public static void LoadScene(string sceneName) { EngineHost.PendingScene = sceneName; }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadScene(sceneName); }
     }
 }
