@@ -73,7 +73,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
                     var type = f.FieldType;
-                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+                    bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), true);
                     if (!serialized || f.GetValue(component) != null || type.IsAbstract || path.Contains(type)
                         || !(type == typeof(GameObject) || type == typeof(Transform) || typeof(Component).IsAssignableFrom(type) && !Object.IsCore(type)))
                         continue;
