@@ -62,7 +62,9 @@ namespace UnityEngine
                 if (type != null)
                     break;
             }
-            return ClassByName[name] = type;
+            if (type != null)
+                ClassByName[name] = type;
+            return type;
         }
 
         /// <summary>Gives each null serialized field of a GameObject or Component type a blank child
