@@ -1,0 +1,168 @@
+// The example that does Unity's part: it gives the data folder, the screen and the location, loads
+// scene "Init" with the start object, runs the frames and passes the user's input read from
+// standard input, one command a line (see Commands).
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
+
+public static class GameHost
+{
+    public const float FrameTime = 1f / 30f;
+
+    public static void Main(string[] args)
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        var dataPath = args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "userdata");
+        Boot(dataPath);
+        Run(Console.In, Console.Out);
+    }
+
+    /// <summary>Starts the game as Unity would: settings, builders, scene "Init".</summary>
+    public static void Boot(string dataPath, SystemLanguage language = SystemLanguage.English)
+    {
+        EngineHost.Reset();
+        Directory.CreateDirectory(dataPath);
+        Application.persistentDataPath = dataPath;
+        Application.systemLanguage = language;
+        Screen.width = 1080;
+        Screen.height = 1920;
+        Builders.Register();
+        SceneManager.LoadScene("Init");
+        Frames(1);
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            EngineHost.Frame(FrameTime);
+    }
+
+    public static void Wait(float seconds)
+    {
+        Frames(Mathf.Max(1, (int)(seconds / FrameTime)));
+    }
+
+    /// <summary>
+    /// Commands: tap Component.Handler | type Component.field Handler text | touch x y |
+    /// drag x1 y1 x2 y2 | gps lat lon | compass degrees | wait seconds | screen | quit.
+    /// </summary>
+    public static void Run(TextReader input, TextWriter output)
+    {
+        string line;
+        while ((line = input.ReadLine()) != null)
+        {
+            var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#"))
+                continue;
+            if (words[0] == "quit")
+                break;
+            try
+            {
+                Execute(words, output);
+            }
+            catch (Exception e)
+            {
+                output.WriteLine("error: " + e.Message);
+            }
+            Frames(1);
+        }
+    }
+
+    static void Execute(string[] w, TextWriter output)
+    {
+        switch (w[0])
+        {
+            case "tap":
+                Tap(w[1]);
+                break;
+            case "type":
+                var target = w[1].Split('.');
+                var owner = Find(target[0]);
+                var field = owner.GetType().GetField(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                ((UIInput)field.GetValue(owner)).value = string.Join(" ", w.Skip(3));
+                Tap(target[0] + "." + w[2]);
+                break;
+            case "touch":
+                Drag(F(w[1]), F(w[2]), F(w[1]), F(w[2]));
+                break;
+            case "drag":
+                Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4]));
+                break;
+            case "gps":
+                Input.location.lastData = new LocationInfo { latitude = F(w[1]), longitude = F(w[2]), horizontalAccuracy = 5f,
+                    timestamp = (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds };
+                break;
+            case "compass":
+                Input.compass.trueHeading = F(w[1]);
+                break;
+            case "wait":
+                Wait(F(w[1]));
+                break;
+            case "screen":
+                PrintScreen(output);
+                break;
+            default:
+                output.WriteLine("unknown command: " + w[0]);
+                break;
+        }
+    }
+
+    static float F(string s) { return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
+
+    /// <summary>A tap on a button: the handler that the button is wired to runs on its component.</summary>
+    public static void Tap(string componentAndHandler)
+    {
+        var parts = componentAndHandler.Split('.');
+        var owner = Find(parts[0]);
+        owner.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+            .Invoke(owner, null);
+    }
+
+    static MonoBehaviour Find(string typeName)
+    {
+        var found = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(mb => mb.GetType().Name == typeName);
+        if (found == null)
+            throw new InvalidOperationException("no active " + typeName);
+        return found;
+    }
+
+    /// <summary>A finger put down at the first point, moved to the second and lifted, over a few frames.</summary>
+    public static void Drag(float x1, float y1, float x2, float y2, int steps = 5)
+    {
+        for (int i = 0; i <= steps; i++)
+        {
+            var p = new Vector3(x1 + (x2 - x1) * i / steps, y1 + (y2 - y1) * i / steps, 0f);
+            Input.mousePosition = p;
+            Input.touches = new[] { new Touch { position = p } };
+            Input.SetMouseButton(0, true);
+            Frames(1);
+        }
+        Input.SetMouseButton(0, false);
+        Input.touches = new Touch[0];
+    }
+
+    /// <summary>Prints the active objects that hold the game's components, with their labels' text.</summary>
+    public static void PrintScreen(TextWriter output)
+    {
+        foreach (var go in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
+            Print(go, 0, output);
+    }
+
+    static void Print(GameObject go, int depth, TextWriter output)
+    {
+        if (!go.activeSelf)
+            return;
+        var label = go.GetComponent<UILabel>();
+        var names = go.GetComponents<MonoBehaviour>().Select(c => c.GetType()).Where(t => t.Assembly == typeof(GameHost).Assembly || t.Assembly.GetName().Name == "Game").Select(t => t.Name);
+        var text = label != null && label.text.Length > 0 ? " \"" + label.text + "\"" : "";
+        if (names.Any() || text.Length > 0)
+            output.WriteLine(new string(' ', depth * 2) + go.name + (names.Any() ? " [" + string.Join(", ", names) + "]" : "") + text);
+        for (int i = 0; i < go.transform.childCount; i++)
+            Print(go.transform.GetChild(i).gameObject, depth + 1, output);
+    }
+}
