@@ -1,36 +1,72 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.events
 {
-    // Static global event channel per (event marker, args) pair: GlobalSubscribe(Action<TArgs>), GlobalUnsubscribe, GlobalDispatch(args); used for LoadingProgressEvent progress.
+    /// <summary>
+    /// Global channel per event type whose handlers take TArgs.
+    /// </summary>
     public static class DependSceneEvent<TEvent, TArgs>
     {
-        public static void GlobalDispatch(TArgs args) { throw new System.NotImplementedException(); }
-        public static void GlobalSubscribe(Action<TArgs> callback) { throw new System.NotImplementedException(); }
-        public static void GlobalUnsubscribe(Action<TArgs> callback) { throw new System.NotImplementedException(); }
+        static readonly Listeners<Action<TArgs>> _listeners = new Listeners<Action<TArgs>>();
+
+        public static void GlobalSubscribe(Action<TArgs> callback)
+        {
+            _listeners.Add(typeof(TEvent), callback);
+        }
+
+        public static void GlobalUnsubscribe(Action<TArgs> callback)
+        {
+            _listeners.Remove(typeof(TEvent), callback);
+        }
+
+        public static void GlobalDispatch(TArgs args)
+        {
+            _listeners.Invoke(typeof(TEvent), callback => callback(args));
+        }
     }
-    // Static global event channel without args: GlobalSubscribe(Action, bool dependScene) (second arg: drop on scene change or not), GlobalUnsubscribe(Action), GlobalDispatch().
+
+    /// <summary>
+    /// Global channel per event type without arguments. A handler subscribed with dependScene is
+    /// dropped once the scene it subscribed in has been unloaded.
+    /// </summary>
     public static class DependSceneEvent<TEvent>
     {
-        public static void GlobalDispatch() { throw new System.NotImplementedException(); }
-        public static void GlobalSubscribe(Action callback, bool dependScene) { throw new System.NotImplementedException(); }
-        public static void GlobalUnsubscribe(Action callback) { throw new System.NotImplementedException(); }
+        static readonly Listeners<Action> _listeners = new Listeners<Action>();
+        // Scene object of each scene-dependent handler; it is destroyed with its scene.
+        static readonly Dictionary<Action, GameObject> _sceneOf = new Dictionary<Action, GameObject>();
+        static GameObject _sceneMarker;
+
+        public static void GlobalSubscribe(Action callback, bool dependScene)
+        {
+            _listeners.Add(typeof(TEvent), callback);
+            if (dependScene)
+            {
+                if (_sceneMarker == null)
+                {
+                    _sceneMarker = new GameObject(typeof(TEvent).Name + "SceneMarker");
+                }
+                _sceneOf[callback] = _sceneMarker;
+            }
+        }
+
+        public static void GlobalUnsubscribe(Action callback)
+        {
+            _listeners.Remove(typeof(TEvent), callback);
+            _sceneOf.Remove(callback);
+        }
+
+        public static void GlobalDispatch()
+        {
+            foreach (var pair in new List<KeyValuePair<Action, GameObject>>(_sceneOf))
+            {
+                if (pair.Value == null)
+                {
+                    GlobalUnsubscribe(pair.Key);
+                }
+            }
+            _listeners.Invoke(typeof(TEvent), callback => callback());
+        }
     }
 }

@@ -1,25 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.events
 {
-    // Marker event dispatched by AppController.ReloadApp before reloading scene "Init".
+    /// <summary>
+    /// Event type of DependSceneEvent dispatched before the game reloads scene "Init".
+    /// </summary>
     public class ReloadGameEvent
     {
     }

@@ -1,27 +1,23 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.operations
 {
-    // Operation that runs an Action once.
-    public class ActionOperation : engine.operations.BaseOperation
+    /// <summary>
+    /// Runs an action once.
+    /// </summary>
+    public class ActionOperation : BaseOperation
     {
-        public ActionOperation(Action action) { }
+        readonly Action _action;
+
+        public ActionOperation(Action action)
+        {
+            _action = action;
+        }
+
+        protected internal override void Update()
+        {
+            IsDone = true;
+            _action();
+        }
     }
 }

@@ -1,27 +1,40 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.operations
 {
-    // Base of queued asynchronous operations; `Failed` flag read after completion.
+    /// <summary>
+    /// Step of the operations queue. OperationsManager calls Update once a frame until IsDone;
+    /// a subclass does its work there and sets IsDone (and Failed when the work failed).
+    /// </summary>
     public abstract class BaseOperation
     {
-        public bool Failed { get; set; }
+        public bool Failed { get; protected internal set; }
+
+        internal bool IsDone { get; set; }
+
+        /// <summary>
+        /// The base operation has nothing to do and completes at once.
+        /// </summary>
+        protected internal virtual void Update()
+        {
+            IsDone = true;
+        }
+
+        /// <summary>
+        /// One Update; an exception is logged and ends the operation as failed.
+        /// </summary>
+        internal void Step()
+        {
+            try
+            {
+                Update();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e);
+                Failed = true;
+                IsDone = true;
+            }
+        }
     }
 }

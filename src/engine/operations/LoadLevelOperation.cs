@@ -1,28 +1,28 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
+using UnityEngine.SceneManagement;
 
 namespace engine.operations
 {
-    // Loads a scene (name, additive flag) and reports progress through ProgressDispather.Subscribe(Action<float>).
-    public class LoadLevelOperation : engine.operations.BaseOperation
+    /// <summary>
+    /// Loads a scene, reporting progress 0 before and 1 after. The scene stand-in loads single
+    /// scenes only, which is what every caller asks for.
+    /// </summary>
+    public class LoadLevelOperation : BaseOperation
     {
-        public LoadLevelOperation(string sceneName, bool additive) { }
-        public ProgressDispatcher ProgressDispather { get; set; }
+        readonly string _sceneName;
+
+        public LoadLevelOperation(string sceneName, bool additive)
+        {
+            _sceneName = sceneName;
+        }
+
+        public ProgressDispatcher ProgressDispather { get; } = new ProgressDispatcher();
+
+        protected internal override void Update()
+        {
+            ProgressDispather.Dispatch(0f);
+            SceneManager.LoadScene(_sceneName);
+            IsDone = true;
+            ProgressDispather.Dispatch(1f);
+        }
     }
 }

@@ -1,29 +1,51 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
 using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.operations
 {
-    // Singleton queue that runs operations sequentially across frames: Add(BaseOperation) and Add(Action).
+    /// <summary>
+    /// Queue of operations run one after another, one step a frame; UpdateEventDispatcher drives it.
+    /// </summary>
     public class OperationsManager
     {
-        public static OperationsManager Get { get; set; }
-        public void Add(Action action) { throw new System.NotImplementedException(); }
-        public void Add(BaseOperation operation) { throw new System.NotImplementedException(); }
+        static OperationsManager _instance = null;
+
+        readonly Queue<BaseOperation> _queue = new Queue<BaseOperation>();
+        BaseOperation _current;
+
+        public static OperationsManager Get
+        {
+            get { return _instance ?? (_instance = new OperationsManager()); }
+        }
+
+        public void Add(Action action)
+        {
+            Add(new ActionOperation(action));
+        }
+
+        public void Add(BaseOperation operation)
+        {
+            // Makes sure the frame pump exists.
+            UpdateEventDispatcher.Get.РаботайБлядь();
+            _queue.Enqueue(operation);
+        }
+
+        internal void Update()
+        {
+            if (_current == null)
+            {
+                if (_queue.Count == 0)
+                {
+                    return;
+                }
+                _current = _queue.Dequeue();
+            }
+            _current.Step();
+            if (_current.IsDone)
+            {
+                _current = null;
+            }
+        }
     }
 }

@@ -1,27 +1,25 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.operations
 {
-    // (name invented) type of LoadLevelOperation.ProgressDispather: Subscribe(Action<float>) for progress 0..1 (or 0..100).
+    /// <summary>
+    /// Progress (0..1) of an operation, sent to its subscribers.
+    /// </summary>
     public class ProgressDispatcher
     {
-        public void Subscribe(Action<float> callback) { throw new System.NotImplementedException(); }
+        Action<float> _callbacks;
+
+        public void Subscribe(Action<float> callback)
+        {
+            _callbacks += callback;
+        }
+
+        internal void Dispatch(float progress)
+        {
+            if (_callbacks != null)
+            {
+                _callbacks(progress);
+            }
+        }
     }
 }

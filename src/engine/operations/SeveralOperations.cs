@@ -1,27 +1,32 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.operations
 {
-    // Runs a params list of operations in order as one operation.
-    public class SeveralOperations : engine.operations.BaseOperation
+    /// <summary>
+    /// Runs its operations in order, one step a frame; a failed one does not stop the rest, and
+    /// the whole fails when any of them failed.
+    /// </summary>
+    public class SeveralOperations : BaseOperation
     {
-        public SeveralOperations(params BaseOperation[] operations) { }
+        readonly BaseOperation[] _operations;
+        int _current;
+
+        public SeveralOperations(params BaseOperation[] operations)
+        {
+            _operations = operations;
+        }
+
+        protected internal override void Update()
+        {
+            if (_current < _operations.Length)
+            {
+                BaseOperation operation = _operations[_current];
+                operation.Step();
+                if (operation.IsDone)
+                {
+                    Failed |= operation.Failed;
+                    _current++;
+                }
+            }
+            IsDone = _current >= _operations.Length;
+        }
     }
 }

@@ -1,27 +1,22 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
+using UnityEngine.SceneManagement;
 
 namespace engine.operations
 {
-    // Completes when the named scene has finished loading.
-    public class WaitLoadSceneOperation : engine.operations.BaseOperation
+    /// <summary>
+    /// Completes once the named scene is the active scene.
+    /// </summary>
+    public class WaitLoadSceneOperation : BaseOperation
     {
-        public WaitLoadSceneOperation(string sceneName) { }
+        readonly string _sceneName;
+
+        public WaitLoadSceneOperation(string sceneName)
+        {
+            _sceneName = sceneName;
+        }
+
+        protected internal override void Update()
+        {
+            IsDone = SceneManager.GetActiveScene().name == _sceneName;
+        }
     }
 }
