@@ -1,28 +1,55 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using engine.controllers;
-using engine.data;
 using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
 using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace Unity.Controllers
 {
-    // Scene-independent MonoBehaviour singleton that pumps update events (e.g. engine.events.MainUpdateOneSecond) to DependSceneEvent subscribers; `Get` creates it, `РаботайБлядь()` just forces creation.
-    public class UpdateEventDispatcher : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// Frame pump kept across scenes: runs the operations queue each frame, dispatches
+    /// MainUpdateOneSecond once a second and ApplicationQuitUnityEvent when the application quits.
+    /// </summary>
+    public class UpdateEventDispatcher : MonoBehaviour
     {
-        public static UpdateEventDispatcher Get { get; set; }
-        public void РаботайБлядь() { throw new System.NotImplementedException(); }
+        static UpdateEventDispatcher _instance = null;
+
+        float _secondTimer;
+
+        public static UpdateEventDispatcher Get
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    GameObject go = new GameObject("UpdateEventDispatcher");
+                    DontDestroyOnLoad(go);
+                    _instance = go.AddComponent<UpdateEventDispatcher>();
+                }
+                return _instance;
+            }
+        }
+
+        /// <summary>
+        /// Does nothing itself: reaching it through Get has created the dispatcher.
+        /// </summary>
+        public void РаботайБлядь()
+        {
+        }
+
+        void Update()
+        {
+            OperationsManager.Get.Update();
+
+            _secondTimer += Time.deltaTime;
+            while (_secondTimer >= 1f)
+            {
+                _secondTimer -= 1f;
+                DependSceneEvent<MainUpdateOneSecond>.GlobalDispatch();
+            }
+        }
+
+        void OnApplicationQuit()
+        {
+            DependSceneEvent<ApplicationQuitUnityEvent>.GlobalDispatch();
+        }
     }
 }

@@ -1,26 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-
 namespace engine.unity
 {
-    // Base of all game windows (derives BaseWindow); tagged with [GameWindowParams(BaseGameWindowType.X)].
-    public class BaseGameWindow : engine.unity.BaseWindow
+    /// <summary>
+    /// Base of the game's windows.
+    /// </summary>
+    public class BaseGameWindow : BaseWindow
     {
     }
 }

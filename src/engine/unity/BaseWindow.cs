@@ -1,35 +1,53 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
 
 namespace engine.unity
 {
-    // NGUI window MonoBehaviour: static Load(prefabName) instantiates a window prefab (returns BaseWindow, cast with `as`); Params (WindowParams) configure fader/modality/queue; InternalShow(WindowShowParameters = null) queues/shows it and stores ShowParams; virtual OnShow/OnHide; Hide(); IsShow.
-    public class BaseWindow : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// Window on the UI root: Load instantiates its prefab, InternalShow hands it to
+    /// WindowController, which calls OnShow when it shows and OnHide when it hides; a hidden
+    /// window is destroyed.
+    /// </summary>
+    public class BaseWindow : MonoBehaviour
     {
-        public bool IsShow { get; set; }
-        public static BaseWindow Load(string name) { throw new System.NotImplementedException(); }
-        public virtual void OnHide() { throw new System.NotImplementedException(); }
-        public virtual void OnShow() { throw new System.NotImplementedException(); }
-        public void Hide() { throw new System.NotImplementedException(); }
-        public void InternalShow() { throw new System.NotImplementedException(); }
-        public void InternalShow(WindowShowParameters showParams) { throw new System.NotImplementedException(); }
-        public WindowParams Params { get; set; }
-        public WindowShowParameters ShowParams { get; set; }
+        const string PrefabFolder = "UI/Windows/";
+
+        public bool IsShow { get; internal set; }
+
+        public WindowParams Params { get; private set; } = new WindowParams();
+
+        public WindowShowParameters ShowParams { get; private set; }
+
+        public static BaseWindow Load(string name)
+        {
+            GameObject prefab = Resources.Load<GameObject>(PrefabFolder + name);
+            BaseWindow window = NGUITools.AddChild(ScreenController.Get.UiRoot, prefab).GetComponent<BaseWindow>();
+            // Each window gets its own parameters rather than the prefab's.
+            window.Params = new WindowParams();
+            return window;
+        }
+
+        public void InternalShow()
+        {
+            InternalShow(null);
+        }
+
+        public void InternalShow(WindowShowParameters showParams)
+        {
+            ShowParams = showParams;
+            WindowController.Get.Show(this);
+        }
+
+        public void Hide()
+        {
+            WindowController.Get.Hide(this);
+        }
+
+        public virtual void OnShow()
+        {
+        }
+
+        public virtual void OnHide()
+        {
+        }
     }
 }

@@ -1,27 +1,18 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
 
 namespace engine.unity
 {
-    // Class attribute [GameWindowParams(BaseGameWindowType)] mapping a window class to its id.
-    public class GameWindowParamsAttribute : System.Attribute
+    /// <summary>
+    /// Names the id of a window class.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class GameWindowParamsAttribute : Attribute
     {
-        public GameWindowParamsAttribute(BaseGameWindowType type) { }
+        public GameWindowParamsAttribute(BaseGameWindowType type)
+        {
+            Type = type;
+        }
+
+        public BaseGameWindowType Type { get; }
     }
 }

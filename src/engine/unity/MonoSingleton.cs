@@ -1,31 +1,60 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
 
 namespace engine.unity
 {
-    // Lazily created MonoBehaviour singleton (`Get`); protected virtual Init(), OnDestroy(), OnApplicationQuit() overridden by subclasses; public РаботайБлядь() ('work, damn it') just touches Get to create the instance.
-    public class MonoSingleton<T> : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// MonoBehaviour singleton of the current scene: Get finds the scene's T or creates a GameObject
+    /// with T; Init runs when the instance wakes. The instance goes with its scene (a subclass
+    /// that must outlive it calls DontDestroyOnLoad itself) and the next Get makes a new one.
+    /// </summary>
+    public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
     {
-        public static T Get { get; set; }
-        protected virtual void Init() { throw new System.NotImplementedException(); }
-        protected virtual void OnApplicationQuit() { throw new System.NotImplementedException(); }
-        protected virtual void OnDestroy() { throw new System.NotImplementedException(); }
-        public void РаботайБлядь() { throw new System.NotImplementedException(); }
+        static T _instance;
+
+        public static T Get
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = FindObjectOfType(typeof(T)) as T;
+                    if (_instance == null)
+                    {
+                        // Awake sets the instance while AddComponent runs, so Init may use Get.
+                        T created = new GameObject(typeof(T).Name).AddComponent<T>();
+                        _instance = created;
+                    }
+                }
+                return _instance;
+            }
+        }
+
+        protected void Awake()
+        {
+            if (_instance == null)
+            {
+                _instance = this as T;
+            }
+            Init();
+        }
+
+        protected virtual void Init()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        protected virtual void OnApplicationQuit()
+        {
+        }
+
+        /// <summary>
+        /// Does nothing itself: reaching it through Get has created the instance.
+        /// </summary>
+        public void РаботайБлядь()
+        {
+        }
     }
 }

@@ -1,30 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-
 namespace engine.unity
 {
-    // (name invented) type of BaseWindow.Params: needFader, allowTouchOutside, isModal (bool), queueType (WindowQueue.Type).
+    /// <summary>
+    /// How WindowController shows a window (see WindowController).
+    /// </summary>
     public class WindowParams
     {
+        public bool needFader;
         public bool allowTouchOutside;
         public bool isModal;
-        public bool needFader;
         public WindowQueue.Type queueType;
     }
 }

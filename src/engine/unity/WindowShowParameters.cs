@@ -1,25 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-
 namespace engine.unity
 {
-    // Base class of per-window show parameters (MessageWindowParams, FightWindowParams...), stored in BaseWindow.ShowParams.
+    /// <summary>
+    /// Base of the parameters a window is shown with (BaseWindow.ShowParams).
+    /// </summary>
     public class WindowShowParameters
     {
     }
