@@ -12,6 +12,7 @@ namespace UnityEngine
     public class Material : UnityEngine.Object
     {
         public Texture mainTexture { get; set; }
+        public Shader shader { get; set; }
         public void SetColor(string name, Color value) { throw new System.NotImplementedException(); }
     }
 }

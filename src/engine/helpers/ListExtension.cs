@@ -1,27 +1,21 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.helpers
 {
-    // Extension `Shuffle()` on lists (random in-place shuffle).
     public static class ListExtension
     {
-        public static void Shuffle<T>(this IList<T> list) { throw new System.NotImplementedException(); }
+        /// <summary>
+        /// Shuffles the list in place (Fisher-Yates over UnityEngine.Random).
+        /// </summary>
+        public static void Shuffle<T>(this IList<T> list)
+        {
+            for (int i = list.Count - 1; i > 0; i--)
+            {
+                int j = UnityEngine.Random.Range(0, i + 1);
+                T item = list[i];
+                list[i] = list[j];
+                list[j] = item;
+            }
+        }
     }
 }

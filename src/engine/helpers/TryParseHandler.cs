@@ -1,24 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
-
 namespace engine.helpers
 {
-    // (data holder / marker; see members)
+    /// <summary>
+    /// A TryParse method such as double.TryParse.
+    /// </summary>
     public delegate bool TryParseHandler<T>(string value, out T result);
 }

@@ -1,33 +1,49 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.input
 {
-    // One virtual input axis fed by KeyboardManager/GPS/camera processes: ctor(id), Update(float value, float sensitivity) and Update(Vector3 position, float sensitivity), Reset(); read AxisValue (float), Position and DeltaPosition (Vector3).
+    /// <summary>
+    /// One virtual input axis: a value (value times sensitivity) or a pointer position whose move
+    /// since the last update is DeltaPosition, scaled by sensitivity per screen width.
+    /// </summary>
     public class VirtualInputAxis
     {
-        public float AxisValue { get; set; }
-        public Vector3 DeltaPosition { get; set; }
-        public Vector3 Position { get; set; }
-        public VirtualInputAxis(int id) { }
-        public void Reset() { throw new System.NotImplementedException(); }
-        public void Update(float value, float sensitivity) { throw new System.NotImplementedException(); }
-        public void Update(Vector3 position, float sensitivity) { throw new System.NotImplementedException(); }
+        bool _hasPosition;
+
+        public VirtualInputAxis(int id)
+        {
+            Id = id;
+        }
+
+        internal int Id { get; }
+
+        public float AxisValue { get; private set; }
+
+        public Vector3 Position { get; private set; }
+
+        public Vector3 DeltaPosition { get; private set; }
+
+        public void Update(float value, float sensitivity)
+        {
+            AxisValue = value * sensitivity;
+        }
+
+        public void Update(Vector3 position, float sensitivity)
+        {
+            // The first position of a drag has no move yet.
+            DeltaPosition = _hasPosition ? (position - Position) * (sensitivity / Screen.width) : Vector3.zero;
+            Position = position;
+            _hasPosition = true;
+        }
+
+        /// <summary>
+        /// Ends the drag and zeroes the value; the next position starts a new drag.
+        /// </summary>
+        public void Reset()
+        {
+            AxisValue = 0f;
+            DeltaPosition = Vector3.zero;
+            _hasPosition = false;
+        }
     }
 }

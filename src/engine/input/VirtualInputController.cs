@@ -1,27 +1,25 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.input
 {
-    // Static registry of virtual axes: RegisterVirtualAxis(axis) returns the (shared) registered instance.
+    /// <summary>
+    /// Registry of the virtual axes by id, so every feeder and reader of an id shares one axis.
+    /// </summary>
     public static class VirtualInputController
     {
-        public static VirtualInputAxis RegisterVirtualAxis(VirtualInputAxis axis) { throw new System.NotImplementedException(); }
+        static readonly Dictionary<int, VirtualInputAxis> _axes = new Dictionary<int, VirtualInputAxis>();
+
+        /// <summary>
+        /// Returns the axis already registered under the id, else registers this one.
+        /// </summary>
+        public static VirtualInputAxis RegisterVirtualAxis(VirtualInputAxis axis)
+        {
+            VirtualInputAxis registered;
+            if (!_axes.TryGetValue(axis.Id, out registered))
+            {
+                _axes[axis.Id] = registered = axis;
+            }
+            return registered;
+        }
     }
 }

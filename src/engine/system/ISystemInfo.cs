@@ -1,28 +1,25 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system.threading;
-using engine.unity;
 
 namespace engine.system
 {
-    // Device capability info singleton (`engine.system.ISystemInfo.Get`): IsLowDevice decides lighter spawn bonuses and animator use.
+    /// <summary>
+    /// What the device can do; the game takes lighter settings on a low device.
+    /// </summary>
     public abstract class ISystemInfo
     {
-        public bool IsLowDevice { get; set; }
-        public static ISystemInfo Get { get; set; }
+        public static ISystemInfo Get { get; } = new DeviceSystemInfo();
+
+        public abstract bool IsLowDevice { get; }
+
+        /// <summary>
+        /// Reads Unity's SystemInfo: under 1 GB of memory or a single core is a low device.
+        /// </summary>
+        sealed class DeviceSystemInfo : ISystemInfo
+        {
+            public override bool IsLowDevice
+            {
+                get { return SystemInfo.systemMemorySize < 1024 || SystemInfo.processorCount < 2; }
+            }
+        }
     }
 }

@@ -1,29 +1,50 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
+using System.Threading.Tasks;
 using UnityEngine;
-using Unity.Controllers;
-using engine.controllers;
-using engine.data;
-using engine.events;
-using engine.filesystem;
-using engine.helpers;
-using engine.helpers.load;
-using engine.input;
-using engine.integrations;
-using engine.network;
-using engine.operations;
-using engine.system;
-using engine.unity;
 
 namespace engine.system.threading
 {
-    // MonoBehaviour used through MonoSingleton<TaskController>: AddBackgroundThreadTask(Action) / AddMainThreadTask(Action) (threading for ActionStreetMap), РаботайБлядь() forces creation.
-    public class TaskController : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// Runs work for ActionStreetMap: background tasks on the thread pool, main-thread tasks in
+    /// the next Update, in the order they were added.
+    /// </summary>
+    public class TaskController : MonoBehaviour
     {
-        public void AddBackgroundThreadTask(Action process) { throw new System.NotImplementedException(); }
-        public void AddMainThreadTask(Action process) { throw new System.NotImplementedException(); }
-        public void РаботайБлядь() { throw new System.NotImplementedException(); }
+        readonly Queue<Action> _mainThreadTasks = new Queue<Action>();
+
+        public void AddBackgroundThreadTask(Action process)
+        {
+            Task.Run(process).ContinueWith(task => Console.Error.WriteLine(task.Exception), TaskContinuationOptions.OnlyOnFaulted);
+        }
+
+        public void AddMainThreadTask(Action process)
+        {
+            lock (_mainThreadTasks)
+            {
+                _mainThreadTasks.Enqueue(process);
+            }
+        }
+
+        /// <summary>
+        /// Does nothing itself: reaching it through MonoSingleton's Get has created the controller.
+        /// </summary>
+        public void РаботайБлядь()
+        {
+        }
+
+        void Update()
+        {
+            Action[] tasks;
+            lock (_mainThreadTasks)
+            {
+                tasks = _mainThreadTasks.ToArray();
+                _mainThreadTasks.Clear();
+            }
+            foreach (Action task in tasks)
+            {
+                task();
+            }
+        }
     }
 }

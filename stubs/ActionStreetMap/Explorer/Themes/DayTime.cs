@@ -24,6 +24,7 @@ namespace ActionStreetMap.Explorer.Themes
     public enum DayTime
     {
         Day,
+        Night,
         UNDEFINED,
     }
 }
