@@ -1,12 +1,36 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
+using engine.unity;
 
-// Creature deck screen singleton: Show().
-public class DeckScreen : engine.unity.BaseGameScreen
+/// <summary>
+/// Screen of the player's creature deck, opened from the menu; its UI is the "UIDeck" prefab.
+/// </summary>
+public class DeckScreen : BaseGameScreen
 {
-    public static DeckScreen Get { get; set; }
-    public void Show() { throw new System.NotImplementedException(); }
+    private static DeckScreen _instance;
+
+    public static DeckScreen Get
+    {
+        get { return _instance ?? (_instance = new DeckScreen()); }
+    }
+
+    private GameObject _deckUI;
+
+    public void Show()
+    {
+        if(IsActive)
+            return;
+
+        ScreenController.Get.ShowScreen(_instance);
+    }
+
+    public override void Init()
+    {
+        base.Init();
+        _deckUI = ScreenController.Get.LoadUI("UIDeck", true);
+    }
+
+    public override void Release()
+    {
+        Object.Destroy(_deckUI);
+    }
 }

@@ -1,14 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.unity;
 
-// WindowShowParameters with id, levelData, canUpgrade (object initializer).
-public class PokemonInfoWindowParams : engine.unity.WindowShowParameters
+/// <summary>
+/// The creature PokemonInfoWindow shows.
+/// </summary>
+public class PokemonInfoWindowParams : WindowShowParameters
 {
-    public bool canUpgrade;
     public int id;
     public PixelmonLevelData levelData;
-    public PokemonInfoWindowParams() { }
+    public bool canUpgrade;
+
+    public PokemonInfoWindowParams()
+    {
+    }
 }

@@ -1,11 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.unity;
 
-// Rating window: static Show().
-public class RatingWindow : engine.unity.BaseGameWindow
+/// <summary>
+/// Players' rating, opened from the map.
+/// </summary>
+public class RatingWindow : BaseGameWindow
 {
-    public static void Show() { throw new System.NotImplementedException(); }
+    static RatingWindow _instance = null;
+
+    public static void Show()
+    {
+        // Ignored while a window exists, shown or waiting in the queue; OnHide clears it.
+        if (_instance != null)
+        {
+            return;
+        }
+
+        _instance = Load("RatingWindow") as RatingWindow;
+        _instance.Params.needFader = true;
+        _instance.Params.allowTouchOutside = true;
+        _instance.Params.queueType = WindowQueue.Type.New;
+        _instance.InternalShow(null);
+    }
+
+    public override void OnHide()
+    {
+        _instance = null;
+
+        base.OnHide();
+    }
 }

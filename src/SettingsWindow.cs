@@ -1,11 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.unity;
 
-// Settings window: static Show().
-public class SettingsWindow : engine.unity.BaseGameWindow
+/// <summary>
+/// Settings, opened from the map, the menu and the fight UI; it shows over the menu.
+/// </summary>
+public class SettingsWindow : BaseGameWindow
 {
-    public static void Show() { throw new System.NotImplementedException(); }
+    static SettingsWindow _instance = null;
+
+    public static void Show()
+    {
+        // Ignored while a window exists, shown or waiting in the queue; OnHide clears it.
+        if (_instance != null)
+        {
+            return;
+        }
+
+        _instance = Load("SettingsWindow") as SettingsWindow;
+        _instance.Params.needFader = true;
+        _instance.Params.allowTouchOutside = true;
+        _instance.Params.queueType = WindowQueue.Type.Top;
+        _instance.InternalShow(null);
+    }
+
+    public override void OnHide()
+    {
+        _instance = null;
+
+        base.OnHide();
+    }
 }

@@ -1,11 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
+using engine.unity;
 
-// Shop window: static Show().
-public class ShopWindow : engine.unity.BaseGameWindow
+/// <summary>
+/// Shop, opened from the map, the menu and over the inventory.
+/// </summary>
+public class ShopWindow : BaseGameWindow
 {
-    public static void Show() { throw new System.NotImplementedException(); }
+    static ShopWindow _instance = null;
+
+    public static void Show()
+    {
+        // Ignored while a window exists, shown or waiting in the queue; OnHide clears it.
+        if (_instance != null)
+        {
+            return;
+        }
+
+        _instance = Load("ShopWindow") as ShopWindow;
+        _instance.Params.needFader = true;
+        _instance.Params.allowTouchOutside = true;
+        _instance.Params.queueType = WindowQueue.Type.Top;
+        _instance.InternalShow(null);
+    }
+
+    public override void OnHide()
+    {
+        _instance = null;
+
+        base.OnHide();
+    }
 }
