@@ -3,12 +3,14 @@ using UnityEngine.SceneManagement;
 namespace engine.operations
 {
     /// <summary>
-    /// Loads a scene, reporting progress 0 before and 1 after. The scene stand-in loads single
-    /// scenes only, which is what every caller asks for.
+    /// Loads a scene and completes once it is the active scene (the frame after the request, as in
+    /// Unity), reporting progress 0 at the request and 1 when loaded. The scene stand-in loads
+    /// single scenes only, which is what every caller asks for.
     /// </summary>
     public class LoadLevelOperation : BaseOperation
     {
         readonly string _sceneName;
+        bool _requested;
 
         public LoadLevelOperation(string sceneName, bool additive)
         {
@@ -19,10 +21,17 @@ namespace engine.operations
 
         protected internal override void Update()
         {
-            ProgressDispather.Dispatch(0f);
-            SceneManager.LoadScene(_sceneName);
-            IsDone = true;
-            ProgressDispather.Dispatch(1f);
+            if (!_requested)
+            {
+                _requested = true;
+                ProgressDispather.Dispatch(0f);
+                SceneManager.LoadScene(_sceneName);
+            }
+            else if (SceneManager.GetActiveScene().name == _sceneName)
+            {
+                IsDone = true;
+                ProgressDispather.Dispatch(1f);
+            }
         }
     }
 }
