@@ -37,7 +37,7 @@ namespace Unity.Controllers
 
         void Update()
         {
-            OperationsManager.Get.Update();
+            OperationsManager.Get.Update(this);
 
             _secondTimer += Time.deltaTime;
             while (_secondTimer >= 1f)

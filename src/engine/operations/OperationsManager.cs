@@ -13,6 +13,7 @@ namespace engine.operations
 
         readonly Queue<BaseOperation> _queue = new Queue<BaseOperation>();
         BaseOperation _current;
+        UpdateEventDispatcher _pump;
 
         public static OperationsManager Get
         {
@@ -26,13 +27,13 @@ namespace engine.operations
 
         public void Add(BaseOperation operation)
         {
-            // Makes sure the frame pump exists.
-            UpdateEventDispatcher.Get.РаботайБлядь();
+            Attach(UpdateEventDispatcher.Get);
             _queue.Enqueue(operation);
         }
 
-        internal void Update()
+        internal void Update(UpdateEventDispatcher pump)
         {
+            Attach(pump);
             if (_current == null)
             {
                 if (_queue.Count == 0)
@@ -45,6 +46,20 @@ namespace engine.operations
             if (_current.IsDone)
             {
                 _current = null;
+            }
+        }
+
+        /// <summary>
+        /// A new frame pump means the old one went with every object (a reset), and the operations
+        /// it ran went with it.
+        /// </summary>
+        void Attach(UpdateEventDispatcher pump)
+        {
+            if (pump != _pump)
+            {
+                _queue.Clear();
+                _current = null;
+                _pump = pump;
             }
         }
     }
