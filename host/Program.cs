@@ -36,10 +36,17 @@ public static class GameHost
         Frames(1);
     }
 
+    /// <summary>Runs frames at the game's frame rate, so that the network has its real time.</summary>
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++)
+        {
+            var start = DateTime.UtcNow;
             EngineHost.Frame(FrameTime);
+            var left = FrameTime - (DateTime.UtcNow - start).TotalSeconds;
+            if (left > 0)
+                System.Threading.Thread.Sleep(TimeSpan.FromSeconds(left));
+        }
     }
 
     public static void Wait(float seconds)
