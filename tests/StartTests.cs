@@ -3,8 +3,15 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void GameAssemblyLoads()
+    public void NewUserReachesCharacterCreationAfterLoadingEveryTable()
     {
-        Assert.NotNull(typeof(AppController).Assembly);
+        using (var run = new GameRun())
+        {
+            run.Start();
+            run.Until(() => GameRun.Find<UIPers>() != null);
+            Assert.True(PersScreen.Get.IsActive);
+            Assert.NotEmpty(LocalizationStorageData.Get.GetValues());
+            Assert.NotNull(ArtikulController.Get.GetCubeData());
+        }
     }
 }
