@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,8 +29,16 @@ public sealed class GameRun : IDisposable
         return Path.Combine(dir, "data");
     }
 
+    /// <summary>Starts the program as a new process would: the singletons are made anew.</summary>
     public void Start(SystemLanguage language = SystemLanguage.English)
     {
+        EngineHost.Reset();
+        foreach (var assembly in new[] { typeof(AppController).Assembly, typeof(EngineHost).Assembly })
+            foreach (var type in assembly.GetTypes())
+                if (!type.ContainsGenericParameters)
+                    foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                        if ((field.Name == "_instance" || field.Name == "instance") && !field.IsInitOnly && !field.IsLiteral)
+                            field.SetValue(null, null);
         GameHost.Boot(DataPath, language);
     }
 

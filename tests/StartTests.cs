@@ -14,4 +14,20 @@ public class StartTests
             Assert.NotNull(ArtikulController.Get.GetCubeData());
         }
     }
+
+    [Fact]
+    public void StoredProfileGoesToTheMapOnTheNextStart()
+    {
+        using (var run = new GameRun())
+        {
+            run.Start();
+            run.Until(() => GameRun.Find<UIPers>() != null);
+            GameHost.Tap("UIPers.OnCreateButtonClick");
+            run.Until(() => MapScreen.Get.IsActive);
+            run.Start();
+            run.Until(() => MapScreen.Get.IsActive);
+            Assert.Null(GameRun.Find<UIPers>());
+            Assert.Equal("Player", UserController.Get.CurrentUser.user.nick);
+        }
+    }
 }
