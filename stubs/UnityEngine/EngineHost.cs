@@ -48,7 +48,7 @@ namespace UnityEngine
         }
 
         /// <summary>Advances one frame: scene load, Start, BeforeUpdate, Update, coroutines, LateUpdate,
-        /// Invokes, end-of-frame coroutines, then the objects destroyed this frame go.</summary>
+        /// Invokes, OnGUI, end-of-frame coroutines, then the objects destroyed this frame go.</summary>
         public static void Frame(float deltaTime = 1f / 30f)
         {
             FrameCount++;
@@ -75,6 +75,7 @@ namespace UnityEngine
                     if (!i.owner._destroyed)
                         Call(i.owner, i.method);
                 }
+            Each("OnGUI");
             Resume(true);
             Input.EndFrame();
             while (ToDestroy.Count > 0)
