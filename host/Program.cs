@@ -153,7 +153,7 @@ public static class GameHost
         Input.touches = new Touch[0];
     }
 
-    /// <summary>Prints the active objects that hold the game's components, with their labels' text.</summary>
+    /// <summary>Prints the active objects that hold the game's components, with their labels' and fields' text; a disabled button is marked.</summary>
     public static void PrintScreen(TextWriter output)
     {
         foreach (var go in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
@@ -166,7 +166,11 @@ public static class GameHost
             return;
         var label = go.GetComponent<UILabel>();
         var names = go.GetComponents<MonoBehaviour>().Select(c => c.GetType()).Where(t => t.Assembly == typeof(GameHost).Assembly || t.Assembly.GetName().Name == "Game").Select(t => t.Name);
-        var text = label != null && label.text.Length > 0 ? " \"" + label.text + "\"" : "";
+        var input = go.GetComponent<UIInput>();
+        var text = label != null && label.text.Length > 0 ? " \"" + label.text + "\"" : input != null ? " \"" + input.value + "\"" : "";
+        var button = go.GetComponent<UIButton>();
+        if (button != null && !button.isEnabled)
+            text += " (disabled)";
         if (names.Any() || text.Length > 0)
             output.WriteLine(new string(' ', depth * 2) + go.name + (names.Any() ? " [" + string.Join(", ", names) + "]" : "") + text);
         for (int i = 0; i < go.transform.childCount; i++)
