@@ -18,7 +18,7 @@ public static class GameHost
     {
         Console.OutputEncoding = Encoding.UTF8;
         var dataPath = args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "userdata");
-        Boot(dataPath);
+        Boot(dataPath, args.Length > 1 ? Enum.Parse<SystemLanguage>(args[1]) : SystemLanguage.English);
         Run(Console.In, Console.Out);
     }
 
@@ -55,7 +55,7 @@ public static class GameHost
     }
 
     /// <summary>
-    /// Commands: tap Component.Handler | type Component.field Handler text | touch x y |
+    /// Commands: tap [object.]Component.Handler | type Component.field Handler text | touch x y |
     /// drag x1 y1 x2 y2 | gps lat lon | compass degrees | wait seconds | screen | quit.
     /// </summary>
     public static void Run(TextReader input, TextWriter output)
@@ -121,18 +121,19 @@ public static class GameHost
 
     static float F(string s) { return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
 
-    /// <summary>A tap on a button: the handler that the button is wired to runs on its component.</summary>
+    /// <summary>A tap on a button: the handler that the button is wired to runs on its component
+    /// (on the named object when the component is given as object.Component).</summary>
     public static void Tap(string componentAndHandler)
     {
         var parts = componentAndHandler.Split('.');
-        var owner = Find(parts[0]);
-        owner.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+        var owner = parts.Length > 2 ? Find(parts[1], parts[0]) : Find(parts[0]);
+        owner.GetType().GetMethod(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
             .Invoke(owner, null);
     }
 
-    static MonoBehaviour Find(string typeName)
+    static MonoBehaviour Find(string typeName, string objectName = null)
     {
-        var found = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(mb => mb.GetType().Name == typeName);
+        var found = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(mb => mb.GetType().Name == typeName && (objectName == null || mb.name == objectName));
         if (found == null)
             throw new InvalidOperationException("no active " + typeName);
         return found;
