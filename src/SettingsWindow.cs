@@ -22,6 +22,19 @@ public class SettingsWindow : BaseGameWindow
         _instance.InternalShow(null);
     }
 
+    /// <summary>
+    /// Music and sound buttons: each turns its switch over in the profile.
+    /// </summary>
+    public void OnMusicBtn()
+    {
+        UserController.Get.SetMusicOn(!UserController.Get.CurrentUser.settings.musicOn);
+    }
+
+    public void OnSoundBtn()
+    {
+        UserController.Get.SetSoundOn(!UserController.Get.CurrentUser.settings.soundOn);
+    }
+
     public override void OnHide()
     {
         _instance = null;
