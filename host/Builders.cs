@@ -6,6 +6,11 @@ public static class Builders
 {
     public static void Register()
     {
-        EngineHost.RegisterScene("Init", () => new GameObject("AppStart").AddComponent<AppStart>());
+        EngineHost.RegisterScene("Init", () =>
+        {
+            new GameObject("AppStart").AddComponent<AppStart>();
+            new GameObject("KeyboardManager").AddComponent<KeyboardManager>();
+        });
+        MapBuilders.Register();
     }
 }

@@ -56,7 +56,7 @@ public static class GameHost
 
     /// <summary>
     /// Commands: tap Component.Handler | type Component.field Handler text | touch x y |
-    /// drag x1 y1 x2 y2 | gps lat lon | compass degrees | wait seconds | screen | quit.
+    /// drag x1 y1 x2 y2 | gps lat lon | gps off | compass degrees | axis name value | wait seconds | screen | quit.
     /// </summary>
     public static void Run(TextReader input, TextWriter output)
     {
@@ -100,12 +100,19 @@ public static class GameHost
             case "drag":
                 Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4]));
                 break;
+            case "gps" when w[1] == "off":
+                Input.location.isEnabledByUser = false;
+                Input.location.status = LocationServiceStatus.Failed;
+                break;
             case "gps":
                 Input.location.lastData = new LocationInfo { latitude = F(w[1]), longitude = F(w[2]), horizontalAccuracy = 5f,
                     timestamp = (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds };
                 break;
             case "compass":
                 Input.compass.trueHeading = F(w[1]);
+                break;
+            case "axis":
+                Input.SetAxis(string.Join(" ", w.Skip(1).SkipLast(1)), F(w[^1]));
                 break;
             case "wait":
                 Wait(F(w[1]));

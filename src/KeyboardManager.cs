@@ -38,6 +38,13 @@ public class KeyboardManager : MonoSingleton<KeyboardManager> {
 		_axisMoveY 			= VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis((int)InputAxis.PLAYER_MOVE_Y));
 	}
 
+	void							Update()
+	{
+		UpdateMove();
+		UpdateCameraProcess();
+		UpdateVisibleCursor();
+	}
+
 	private void 					UpdateMove()
 	{
 		_axisMoveX.Update(Input.GetAxis("Vertical"), 1);

@@ -1,0 +1,68 @@
+// Doing Unity's part for the map: scene "Map" (the player with its camera, the map controller, the
+// container of map points, the ground quads, the tile load indicator) and the map HUD prefab.
+using UnityEngine;
+
+public static class MapBuilders
+{
+    public static void Register()
+    {
+        foreach (var layer in new[] { "Quad", "Pokemon", "Trainer", "Player" })
+            if (!LayerMask.LayerNames.Contains(layer))
+                LayerMask.LayerNames.Add(layer);
+
+        EngineHost.RegisterScene("Map", BuildMap);
+        EngineHost.RegisterPrefab("UI/UIMap", () =>
+        {
+            var ui = EngineHost.Blank("UIMap").GetComponent<UIMap>();
+            ui.animatedCubes.gameObject.AddComponent<Animation>();
+            ui.CubesCnt.gameObject.AddComponent<Animation>();
+            return ui.gameObject;
+        });
+    }
+
+    static void BuildMap()
+    {
+        new GameObject("ASMController").AddComponent<ASMController>();
+        new GameObject("MonContainer").tag = "MonContainer";
+
+        var player = new GameObject("Player");
+        player.tag = "Player";
+        player.layer = LayerMask.NameToLayer("Player");
+        player.AddComponent<MapUnitsRegistrator>().UnitType = MapUnitsType.MY_PLAYER;
+        var components = player.AddComponent<PlayerComponents>();
+        player.AddComponent<PlayerStateController>();
+        player.AddComponent<PlayerAnimatorController>();
+        var camera = Child(player, "Camera").AddComponent<Camera>();
+        camera.gameObject.tag = "MainCamera";
+        player.AddComponent<PlayerCameraController>().playerCamera = camera;
+        player.AddComponent<PlayerControlController>();
+        components.tapPoint = Child(player, "TapPoint");
+        components.tapPoint.AddComponent<ParticleSystem>();
+        components.tapPoint.SetActive(false);
+        var radar = Child(player, "Radar");
+        Child(radar, "MonsterRadar");
+        Child(radar, "DetectRadar");
+        radar.AddComponent<PlayerRadar>();
+
+        // Ground quads of 100 m lying flat on the Quad layer, which taps hit.
+        var quads = new GameObject("QuadController").AddComponent<QuadController>();
+        quads.quad = Child(quads.gameObject, "Quad");
+        quads.quad.tag = "Quad";
+        quads.quad.layer = LayerMask.NameToLayer("Quad");
+        quads.quad.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+        quads.quad.transform.localScale = Vector3.one * 100f;
+        quads.quad.AddComponent<MeshRenderer>();
+        quads.quad.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0f);
+
+        var indicator = new GameObject("TileLoadIndicator").AddComponent<TileLoadIndicator>();
+        indicator.indicator = Child(indicator.gameObject, "Indicator").AddComponent<Animation>();
+        indicator.indicator.gameObject.AddComponent<UISprite>();
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var child = new GameObject(name);
+        child.transform.parent = parent.transform;
+        return child;
+    }
+}
