@@ -6,7 +6,12 @@ public static class Builders
 {
     public static void Register()
     {
-        EngineHost.RegisterScene("Init", () => new GameObject("AppStart").AddComponent<AppStart>());
+        EngineHost.RegisterScene("Init", () =>
+        {
+            new GameObject("AppStart").AddComponent<AppStart>();
+            new GameObject("KeyboardManager").AddComponent<KeyboardManager>();
+        });
         SettingsBuilders.Register();
+        MapBuilders.Register();
     }
 }
