@@ -1,0 +1,188 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using engine.unity;
+using UnityEngine;
+using Xunit;
+
+public class WindowTests
+{
+    static GameRun ToMap()
+    {
+        var run = new GameRun();
+        run.Start();
+        run.Until(() => GameRun.Find<UIPers>() != null);
+        GameHost.Tap("UIPers.OnCreateButtonClick");
+        run.Until(() => UIMap.Get != null);
+        return run;
+    }
+
+    static void Host(string commands)
+    {
+        GameHost.Run(new StringReader(commands), TextWriter.Null);
+    }
+
+    /// <summary>The copies of a window on the UI root, shown or waiting.</summary>
+    static int Copies<T>() where T : Component
+    {
+        var root = ScreenController.Get.UiRoot.transform;
+        return Enumerable.Range(0, root.childCount).Count(i => root.GetChild(i).GetComponent<T>() != null);
+    }
+
+    [Fact]
+    public void MapMenuShowsTheGoldAndOpensSettingsShopAndDeck()
+    {
+        using (var run = ToMap())
+        {
+            Host("tap UIMap.OnDeck\ntap UIMap.OnDeck");
+            Assert.True(MenuWindow.IsShowWindow);
+            Assert.Equal(1, Copies<MenuWindow>());
+            Assert.True(FaderWindow.IsShowWindow);
+            var menu = MenuWindow.Get;
+            Assert.Equal("0", menu.GemsText.text);
+            // The currency button and the gold label, 100 wide each, side by side around the row's centre.
+            Assert.Equal(-55f, menu.GemButton.transform.localPosition.x);
+            Assert.Equal(55f, menu.GemsText.transform.localPosition.x);
+            UserController.Get.SetUserMoney(MoneyType.GOLD, 42);
+            Assert.Equal("42", menu.GemsText.text);
+
+            // Settings open over the menu; the shop replaces it.
+            Host("tap MenuWindow.OnSettingsBtn");
+            Assert.Same(GameRun.Find<SettingsWindow>(), WindowController.Get.ActiveWindow);
+            Assert.True(MenuWindow.IsShowWindow);
+            Host("tap SettingsWindow.Hide\ntap MenuWindow.OnShopBtn\ntap UIMap.OnShop");
+            Assert.Null(MenuWindow.Get);
+            Assert.Null(GameRun.Find<MenuWindow>());
+            Assert.Equal(1, Copies<ShopWindow>());
+            UserController.Get.SetUserMoney(MoneyType.GOLD, 7);
+            Assert.Equal("42", menu.GemsText.text);
+            Host("tap ShopWindow.Hide");
+            Assert.Null(WindowController.Get.ActiveWindow);
+            Assert.False(FaderWindow.IsShowWindow);
+
+            Host("tap UIMap.OnDeck\ntap MenuWindow.OnDeckBtn");
+            Assert.True(DeckScreen.Get.IsActive);
+            Assert.False(MapScreen.Get.IsActive);
+            Assert.Null(UIMap.Get);
+            Assert.Null(WindowController.Get.ActiveWindow);
+        }
+    }
+
+    [Fact]
+    public void NewWindowsWaitTopAndModalShowAtOnceTheFaderFollowsAndAllCanBeClosed()
+    {
+        using (var run = ToMap())
+        {
+            var events = new List<WindowController.EventType>();
+            WindowController.Get.Subscribe(() => events.Add(WindowController.EventType.SHOW_FIRST_WINDOW), WindowController.EventType.SHOW_FIRST_WINDOW);
+            WindowController.Get.Subscribe(() => events.Add(WindowController.EventType.HIDE_LAST_WINDOW), WindowController.EventType.HIDE_LAST_WINDOW);
+
+            // A New window waits while one is shown, and a second Show of it adds no copy; a Top
+            // window and a modal New one show at once.
+            Host("tap UIMap.OnProfile\ntap UIMap.OnRating\ntap UIMap.OnRating\ntap UIMap.OnInventory\ntap UIMap.OnShop");
+            Assert.NotNull(GameRun.Find<ProfileWindow>());
+            Assert.Null(GameRun.Find<RatingWindow>());
+            Assert.Equal(1, Copies<RatingWindow>());
+            Assert.False(InventoryWindow.IsShowWindow);
+            Assert.Same(GameRun.Find<ShopWindow>(), WindowController.Get.ActiveWindow);
+            var panel = BaseWindow.Load("CheatPanel");
+            panel.Params.isModal = true;
+            panel.InternalShow();
+            Assert.Same(panel, WindowController.Get.ActiveWindow);
+            Assert.Equal(new[] { WindowController.EventType.SHOW_FIRST_WINDOW }, events);
+
+            // The fader stays while a shown window needs it, and goes with the last such window.
+            Host("tap ShopWindow.Hide\ntap ProfileWindow.Hide");
+            Assert.Same(panel, WindowController.Get.ActiveWindow);
+            Assert.False(FaderWindow.IsShowWindow);
+            Assert.Null(GameRun.Find<RatingWindow>());
+
+            // The last one hidden: the waiting windows follow in request order, each alone.
+            panel.Hide();
+            Assert.NotNull(GameRun.Find<RatingWindow>());
+            Assert.True(FaderWindow.IsShowWindow);
+            Assert.Equal(3, events.Count);
+            Host("tap RatingWindow.Hide");
+            Assert.True(InventoryWindow.IsShowWindow);
+
+            // Closing all: the shown ones hide, the waiting ones and a message waiting for a game
+            // event go unshown.
+            Host("tap InventoryWindow.OnShopButtonClick\ntap UIMap.OnLeague");
+            MessageWindow.Show(new MessageWindowParams("m", openByEvent: WindowController.GameEvent.IN_FIGHT));
+            WindowController.Get.ForceHideAllWindow();
+            WindowController.Get.DispatchEvent(WindowController.GameEvent.IN_FIGHT);
+            GameHost.Frames(1);
+            Assert.Null(WindowController.Get.ActiveWindow);
+            Assert.Equal(0, Copies<BaseWindow>());
+            Assert.Null(LeaguesWindow.Get);
+            Assert.False(MessageWindow.IsShowWindow);
+            Assert.Equal(WindowController.EventType.HIDE_LAST_WINDOW, events.Last());
+            Assert.Equal(6, events.Count);
+        }
+    }
+
+    [Fact]
+    public void MessageButtonsRunTheirCallbacksOnceAndGameEventsOpenWaitingMessages()
+    {
+        using (var run = ToMap())
+        {
+            var pressed = new List<string>();
+            MessageWindow.Show(new MessageWindowParams("text", "title", "", () => pressed.Add("ok"), "Yes", () => pressed.Add("cancel"), "No",
+                MessageWindowParams.MessageWndType.CONFIRM_TYPE));
+            var message = GameRun.Find<MessageWindow>();
+            Assert.Equal(new[] { "title", "text", "Yes", "No" }, new[] { message.titleLabel, message.messageLabel, message.okLabel, message.cancelLabel }.Select(l => l.text));
+            Assert.True(message.cancelButton.activeSelf);
+            Host("tap MessageWindow.OnCancelBtn");
+            message.OnOkBtn();
+            Assert.Equal(new[] { "cancel" }, pressed);
+            Assert.False(MessageWindow.IsShowWindow);
+
+            // In the map a message with no event, or for the map, opens at once; one for the fight
+            // waits until the fight starts, and then one for the map until the map is back.
+            MessageWindow.Show(new MessageWindowParams("now", okButtonCallback: () => pressed.Add("ok")));
+            Assert.False(GameRun.Find<MessageWindow>().cancelButton.activeSelf);
+            Host("tap MessageWindow.OnOkBtn");
+            MessageWindow.Show(new MessageWindowParams("map", openByEvent: WindowController.GameEvent.IN_MAP));
+            MessageWindow.Show(new MessageWindowParams("fight", openByEvent: WindowController.GameEvent.IN_FIGHT));
+            Assert.Equal(1, Copies<MessageWindow>());
+            WindowController.Get.DispatchEvent(WindowController.GameEvent.IN_FIGHT);
+            Assert.Equal("fight", ((MessageWindow)WindowController.Get.ActiveWindow).messageLabel.text);
+            MessageWindow.Show(new MessageWindowParams("back", openByEvent: WindowController.GameEvent.IN_MAP));
+            Assert.Equal(2, Copies<MessageWindow>());
+            WindowController.Get.DispatchEvent(WindowController.GameEvent.IN_MAP);
+            Assert.Equal("back", ((MessageWindow)WindowController.Get.ActiveWindow).messageLabel.text);
+            Assert.Equal(new[] { "cancel", "ok" }, pressed);
+        }
+    }
+
+    [Fact]
+    public void DebugOverlayListsTheShownKeysOneALine()
+    {
+        using (var run = new GameRun())
+        {
+            run.Start();
+            run.Until(() => GameRun.Find<UIPers>() != null);
+            UIDebugInfo.ShowWindow();
+            UIDebugInfo.ShowWindow();
+            Assert.Equal(1, Copies<UIDebugInfo>());
+            UIDebugInfo.ShowInfo("GOLD", "1");
+            UIDebugInfo.ShowInfo("GOLD", "2", new Color(1f, 0f, 0f, 1f));
+            UIDebugInfo.ShowInfo("MARK", "");
+            GameHost.Frames(1);
+            var lines = UIDebugInfo.Get.lbInfo.text.Split('\n');
+            Assert.Equal(new[] { "[FFFFFF]MARK[-]", "[FF0000]GOLD : 2[-]" }, lines.Take(2));
+            Assert.Equal("[FFFFFF]FPS : 0[-]", lines.Last());
+            Assert.Equal(5, lines.Length);
+            UIDebugInfo.HideInfo("GOLD");
+            UIDebugInfo.HideInfo("MARK");
+            GameHost.Frames(1);
+            Assert.DoesNotContain("GOLD", UIDebugInfo.Get.lbInfo.text);
+
+            UIDebugInfo.HideWindow();
+            GameHost.Frames(1);
+            Assert.Equal(0, Copies<UIDebugInfo>());
+            UIDebugInfo.ShowWindow();
+            Assert.NotNull(UIDebugInfo.Get);
+        }
+    }
+}
