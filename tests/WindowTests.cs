@@ -69,7 +69,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void NewWindowsWaitTopAndModalShowAtOnceTheFaderFollowsAndAllCanBeClosed()
+    public void NewWindowsOpenOverOthersButWaitForAModalOneTheFaderFollowsAndAllCanBeClosed()
     {
         using (var run = ToMap())
         {
@@ -77,37 +77,33 @@ public class WindowTests
             WindowController.Get.Subscribe(() => events.Add(WindowController.EventType.SHOW_FIRST_WINDOW), WindowController.EventType.SHOW_FIRST_WINDOW);
             WindowController.Get.Subscribe(() => events.Add(WindowController.EventType.HIDE_LAST_WINDOW), WindowController.EventType.HIDE_LAST_WINDOW);
 
-            // A New window waits while one is shown, and a second Show of it adds no copy; a Top
-            // window and a modal New one show at once.
-            Host("tap UIMap.OnProfile\ntap UIMap.OnRating\ntap UIMap.OnRating\ntap UIMap.OnInventory\ntap UIMap.OnShop");
+            // A New window opens over the shown one, and a second Show of it adds no copy.
+            Host("tap UIMap.OnProfile\ntap UIMap.OnRating\ntap UIMap.OnRating\ntap UIMap.OnShop");
             Assert.NotNull(GameRun.Find<ProfileWindow>());
-            Assert.Null(GameRun.Find<RatingWindow>());
             Assert.Equal(1, Copies<RatingWindow>());
-            Assert.False(InventoryWindow.IsShowWindow);
             Assert.Same(GameRun.Find<ShopWindow>(), WindowController.Get.ActiveWindow);
+
+            // While a modal window is shown, New windows wait.
             var panel = BaseWindow.Load("CheatPanel");
             panel.Params.isModal = true;
             panel.InternalShow();
+            Host("tap UIMap.OnInventory\ntap UIMap.OnLeague");
             Assert.Same(panel, WindowController.Get.ActiveWindow);
-            Assert.Equal(new[] { WindowController.EventType.SHOW_FIRST_WINDOW }, events);
+            Assert.False(InventoryWindow.IsShowWindow);
 
             // The fader stays while a shown window needs it, and goes with the last such window.
-            Host("tap ShopWindow.Hide\ntap ProfileWindow.Hide");
+            Host("tap ShopWindow.Hide\ntap RatingWindow.Hide\ntap ProfileWindow.Hide");
             Assert.Same(panel, WindowController.Get.ActiveWindow);
             Assert.False(FaderWindow.IsShowWindow);
-            Assert.Null(GameRun.Find<RatingWindow>());
 
-            // The last one hidden: the waiting windows follow in request order, each alone.
+            // The modal one hidden: the waiting windows follow in request order.
             panel.Hide();
-            Assert.NotNull(GameRun.Find<RatingWindow>());
-            Assert.True(FaderWindow.IsShowWindow);
-            Assert.Equal(3, events.Count);
-            Host("tap RatingWindow.Hide");
             Assert.True(InventoryWindow.IsShowWindow);
+            Assert.Same(LeaguesWindow.Get, WindowController.Get.ActiveWindow);
+            Assert.True(FaderWindow.IsShowWindow);
+            Assert.Equal(new[] { WindowController.EventType.SHOW_FIRST_WINDOW, WindowController.EventType.HIDE_LAST_WINDOW, WindowController.EventType.SHOW_FIRST_WINDOW }, events);
 
-            // Closing all: the shown ones hide, the waiting ones and a message waiting for a game
-            // event go unshown.
-            Host("tap InventoryWindow.OnShopButtonClick\ntap UIMap.OnLeague");
+            // Closing all: the shown ones hide, and a message waiting for a game event goes unshown.
             MessageWindow.Show(new MessageWindowParams("m", openByEvent: WindowController.GameEvent.IN_FIGHT));
             WindowController.Get.ForceHideAllWindow();
             WindowController.Get.DispatchEvent(WindowController.GameEvent.IN_FIGHT);
@@ -117,7 +113,7 @@ public class WindowTests
             Assert.Null(LeaguesWindow.Get);
             Assert.False(MessageWindow.IsShowWindow);
             Assert.Equal(WindowController.EventType.HIDE_LAST_WINDOW, events.Last());
-            Assert.Equal(6, events.Count);
+            Assert.Equal(4, events.Count);
         }
     }
 

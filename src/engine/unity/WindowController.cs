@@ -5,8 +5,8 @@ using engine.events;
 namespace engine.unity
 {
     /// <summary>
-    /// Shows and hides the windows. A Top or modal window shows at once over the shown ones; a New
-    /// window waits until no window is shown, in request order. While a shown window needs a fader,
+    /// Shows and hides the windows. A window shows at once over the shown ones, except that a New
+    /// window waits while a modal window is shown, in request order. While a shown window needs a fader,
     /// FaderWindow is shown too (it is no window of the stack itself). SHOW_FIRST_WINDOW is
     /// dispatched when a window shows with none shown, HIDE_LAST_WINDOW when the last one hides.
     /// </summary>
@@ -104,7 +104,7 @@ namespace engine.unity
                 return;
             }
             Prune();
-            if (window.Params.queueType == WindowQueue.Type.New && !window.Params.isModal && _shown.Count > 0)
+            if (window.Params.queueType == WindowQueue.Type.New && !window.Params.isModal && _shown.Exists(w => w.Params.isModal))
             {
                 window.gameObject.SetActive(false);
                 _waiting.Add(window);
@@ -136,12 +136,12 @@ namespace engine.unity
             if (_shown.Count == 0)
             {
                 Dispatch(EventType.HIDE_LAST_WINDOW);
-                if (_waiting.Count > 0)
-                {
-                    BaseWindow next = _waiting[0];
-                    _waiting.RemoveAt(0);
-                    Open(next);
-                }
+            }
+            while (_waiting.Count > 0 && !_shown.Exists(w => w.Params.isModal))
+            {
+                BaseWindow next = _waiting[0];
+                _waiting.RemoveAt(0);
+                Open(next);
             }
         }
 
