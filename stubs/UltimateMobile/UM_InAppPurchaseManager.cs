@@ -13,7 +13,7 @@ public class UM_InAppPurchaseManager
 
     public static readonly List<UM_InAppProduct> InAppProducts = new List<UM_InAppProduct>();
 
-    private static UM_InAppPurchaseManager _client;
+    private static UM_InAppPurchaseManager _instance;
 
     private UM_PurchaseResult _paidAnswer;
 
@@ -22,7 +22,7 @@ public class UM_InAppPurchaseManager
 
     public static UM_InAppPurchaseManager Client
     {
-        get { return _client ?? (_client = new UM_InAppPurchaseManager()); }
+        get { return _instance ?? (_instance = new UM_InAppPurchaseManager()); }
     }
 
     public bool IsConnected { get; private set; }
