@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine: Resources. There are no asset files: a path asks the builder that
 // the host registered (EngineHost.RegisterPrefab); without one it gives a blank object named after
 // the file that carries the project's MonoBehaviour class of that name, if there is one, whose null
-// serialized GameObject/Component fields get blank children (arrays and lists stay null). A loaded
-// prefab is a template: not in the scene, no lifecycle; Instantiate clones it.
+// serialized GameObject/Component fields get blank children (arrays and lists stay null); a path in
+// the Textures folder gives a blank Texture named after the file. A loaded prefab is a template: not
+// in the scene, no lifecycle; Instantiate clones it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,8 @@ namespace UnityEngine
             {
                 asset = EngineHost.Prefabs.TryGetValue(path, out var build)
                     ? build()
+                    : path.StartsWith("Textures/")
+                    ? new Texture { name = path.Split('/').Last() }
                     : Blank(path.Split('/', '\\').Last());
             }
             catch (Exception e)
