@@ -14,5 +14,6 @@ public static class Builders
         SettingsBuilders.Register();
         MapBuilders.Register();
         WindowBuilders.Register();
+        BankBuilders.Register();
     }
 }
