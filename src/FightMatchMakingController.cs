@@ -80,9 +80,6 @@ public sealed class FightMatchMakingController
         }
         else
         {
-            // Resets the retry count only on the first join path; retries come back through
-            // CreateRoom, so the counter must be raised before that call.
-            _currentJoinTry = 0;
             PhotonConnectController.Get.JoinRoom(bestPool);
         }
     }
@@ -115,6 +112,7 @@ public sealed class FightMatchMakingController
     private void OnPhotonCreateRoomComplete()
     {
         CreateRoomUnsubscribe();
+        _currentJoinTry = 0;
 
         MapData mapData = MapDataController.Get.GetMapBytID(_mapDataId);
 		// The fight mode is built from the stored map id, not from the room properties.
@@ -129,6 +127,7 @@ public sealed class FightMatchMakingController
     private void OnPhotonCreateRoomError()
     {
         CreateRoomUnsubscribe();
+        _currentJoinTry = 0;
 
         if (_callbackCreateRoomError != null)
         {
