@@ -22,6 +22,9 @@ public static class MapBuilders
 
     static void BuildMap()
     {
+        // Placed ahead of the player, so it goes first when the scene unloads for a race: the map
+        // player leaving then is no removal of the racing player (which would show the kill cam).
+        new GameObject("MapUnitsController").AddComponent<MapUnitsController>();
         new GameObject("ASMController").AddComponent<ASMController>();
         new GameObject("MonContainer").tag = "MonContainer";
 

@@ -56,7 +56,7 @@ public static class GameHost
 
     /// <summary>
     /// Commands: tap [object.]Component.Handler | type Component.field Handler text | touch x y |
-    /// drag x1 y1 x2 y2 | gps lat lon | gps off | compass degrees | axis name value | wait seconds | screen | quit.
+    /// drag x1 y1 x2 y2 | gps lat lon | gps off | compass degrees | axis name value | photon drop | wait seconds | screen | quit.
     /// </summary>
     public static void Run(TextReader input, TextWriter output)
     {
@@ -113,6 +113,9 @@ public static class GameHost
                 break;
             case "axis":
                 Input.SetAxis(string.Join(" ", w.Skip(1).SkipLast(1)), F(w[^1]));
+                break;
+            case "photon" when w[1] == "drop":
+                PhotonNetwork.SimulateConnectionLoss();
                 break;
             case "wait":
                 Wait(F(w[1]));
