@@ -15,5 +15,6 @@ public static class Builders
         MapBuilders.Register();
         WindowBuilders.Register();
         BankBuilders.Register();
+        RaceBuilders.Register();
     }
 }
