@@ -43,7 +43,8 @@ public class ScreenController
             if (_uiRoot == null)
             {
                 _uiRoot = new GameObject("UIRoot");
-                _uiRoot.AddComponent<UIRoot>();
+                _uiRoot.AddComponent<UIRoot>().manualHeight = 1920;
+                _uiRoot.AddComponent<UICamera>();
                 Object.DontDestroyOnLoad(_uiRoot);
             }
             return _uiRoot;
