@@ -521,7 +521,7 @@ public class UICatch : MonoBehaviour
                 rarityColor = DeckItem.RarityEpic;
                 break;
             }
-            this.PokemonLevel.GetComponentInChildren<UISprite>().color = rarityColor;
+            this.PokemonLevel.GetComponentInChildren<UISprite>(true).color = rarityColor;
         }
 
         if (UserArtikulController.Get != null && ArtikulController.Get != null)

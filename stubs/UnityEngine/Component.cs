@@ -8,6 +8,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return _gameObject; } }
         public Transform transform { get { return _gameObject?.transform; } }
         public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return _gameObject.InChildren<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive = false) { return _gameObject.InChildren<T>(includeInactive); }
     }
 }

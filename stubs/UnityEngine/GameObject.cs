@@ -72,17 +72,17 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return _components.OfType<T>().ToArray(); }
 
-        /// <summary>Depth first over this object and its children, active objects only.</summary>
-        internal T InChildren<T>()
+        /// <summary>Depth first over this object and its children, active objects only unless asked.</summary>
+        internal T InChildren<T>(bool includeInactive = false)
         {
-            if (!activeInHierarchy)
+            if (!includeInactive && !activeInHierarchy)
                 return default(T);
             var found = GetComponent<T>();
             if (found != null)
                 return found;
             foreach (var child in _transform._children)
             {
-                found = child._gameObject.InChildren<T>();
+                found = child._gameObject.InChildren<T>(includeInactive);
                 if (found != null)
                     return found;
             }
