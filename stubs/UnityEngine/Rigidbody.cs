@@ -1,5 +1,6 @@
 // Stand-in for Unity engine: Rigidbody, a body of mass 1 that moves by its velocity and gravity each
-// physics step (Physics.Step, run before each frame's Update). No drag; unit inertia for torque.
+// physics step (Physics.Step, run before each frame's Update). No drag; for torque the body is a solid
+// ball of its SphereCollider's size, as Unity derives the inertia from the colliders (unit without one).
 namespace UnityEngine
 {
     public class Rigidbody : UnityEngine.Component
@@ -15,7 +16,12 @@ namespace UnityEngine
         /// <summary>An impulse on mass 1 changes the velocity by force.</summary>
         public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
 
-        public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += torque; }
+        public void AddTorque(Vector3 torque, ForceMode mode)
+        {
+            var sphere = GetComponent<SphereCollider>();
+            var r = sphere == null ? 0f : sphere.World().Value.radius;
+            angularVelocity += sphere == null ? torque : torque / (0.4f * r * r);
+        }
 
         internal void Integrate(float dt)
         {
