@@ -3,7 +3,7 @@ using engine.unity;
 
 /// <summary>
 /// Turns the catch screen's camera with the device while the AR camera is on. The stand-in device
-/// has a compass but no gyroscope, so the camera's yaw follows the compass heading.
+/// tells its turn only by the compass, so the camera's yaw follows the compass heading.
 /// </summary>
 public class GyroController : MonoSingleton<GyroController>
 {

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: SystemInfo, read from this machine; there is no gyroscope.
+// Stand-in for the Unity engine: SystemInfo, read from this machine; the device's gyroscope is the
+// compass that the host sets (GyroController turns the camera by it).
 using System;
 using System.Globalization;
 using System.IO;
@@ -8,7 +9,7 @@ namespace UnityEngine
 {
     public static class SystemInfo
     {
-        public static bool supportsGyroscope { get { return false; } }
+        public static bool supportsGyroscope { get { return true; } }
         public static int processorCount { get { return Environment.ProcessorCount; } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
 
