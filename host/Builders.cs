@@ -7,5 +7,6 @@ public static class Builders
     public static void Register()
     {
         EngineHost.RegisterScene("Init", () => new GameObject("AppStart").AddComponent<AppStart>());
+        CatchBuilders.Register();
     }
 }

@@ -31,6 +31,7 @@ public static class GameHost
         Application.systemLanguage = language;
         Screen.width = 1080;
         Screen.height = 1920;
+        Screen.dpi = 440f;
         Builders.Register();
         SceneManager.LoadScene("Init");
         Frames(1);
@@ -56,7 +57,7 @@ public static class GameHost
 
     /// <summary>
     /// Commands: tap Component.Handler | type Component.field Handler text | touch x y |
-    /// drag x1 y1 x2 y2 | gps lat lon | compass degrees | wait seconds | screen | quit.
+    /// drag x1 y1 x2 y2 ... | gps lat lon | compass degrees | wait seconds | catch creatureId | screen | quit.
     /// </summary>
     public static void Run(TextReader input, TextWriter output)
     {
@@ -98,7 +99,7 @@ public static class GameHost
                 Drag(F(w[1]), F(w[2]), F(w[1]), F(w[2]));
                 break;
             case "drag":
-                Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4]));
+                Drag(w.Skip(1).Select(F).ToArray());
                 break;
             case "gps":
                 Input.location.lastData = new LocationInfo { latitude = F(w[1]), longitude = F(w[2]), horizontalAccuracy = 5f,
@@ -109,6 +110,9 @@ public static class GameHost
                 break;
             case "wait":
                 Wait(F(w[1]));
+                break;
+            case "catch":
+                CatchBuilders.TapCreature(int.Parse(w[1]));
                 break;
             case "screen":
                 PrintScreen(output);
@@ -141,9 +145,18 @@ public static class GameHost
     /// <summary>A finger put down at the first point, moved to the second and lifted, over a few frames.</summary>
     public static void Drag(float x1, float y1, float x2, float y2, int steps = 5)
     {
-        for (int i = 0; i <= steps; i++)
+        Drag(new[] { x1, y1, x2, y2 }, steps);
+    }
+
+    /// <summary>A finger put down at the first point (x, y), moved through the next ones, a few frames
+    /// each, and lifted.</summary>
+    public static void Drag(float[] xy, int steps = 5)
+    {
+        for (int i = 0; i <= steps * (xy.Length / 2 - 1); i++)
         {
-            var p = new Vector3(x1 + (x2 - x1) * i / steps, y1 + (y2 - y1) * i / steps, 0f);
+            int at = Math.Min(i / steps, xy.Length / 2 - 2) * 2;
+            float f = (i - at / 2 * steps) / (float)steps;
+            var p = new Vector3(xy[at] + (xy[at + 2] - xy[at]) * f, xy[at + 1] + (xy[at + 3] - xy[at + 1]) * f, 0f);
             Input.mousePosition = p;
             Input.touches = new[] { new Touch { position = p } };
             Input.SetMouseButton(0, true);

@@ -1,0 +1,127 @@
+// Doing Unity's part for catching a creature: the catch field that the catch screen (and the gold bar
+// screen) puts its camera, cube, circles and creature in, the creature prefabs, and the drag area and
+// full-screen container of the catch screen's UI.
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Tastybits.CamCap;
+
+public static class CatchBuilders
+{
+    static readonly string[] Creatures = { "Emberpup", "Dropling", "Sproutle", "Cindermole", "Tidehorn", "Stonewyrm" };
+
+    public static void Register()
+    {
+        if (!LayerMask.LayerNames.Contains("PokemonCatchScene"))
+            LayerMask.LayerNames.Add("PokemonCatchScene");
+        EngineHost.RegisterPrefab("Prefabs/PokemonCatcherField/PokemonCatcherField", CatchField);
+        EngineHost.RegisterPrefab("UI/UICatch", CatchUI);
+        foreach (var name in Creatures)
+            EngineHost.RegisterPrefab(Path.Combine(PrefabDefinitions.PathToPixelMons, name), () => Creature(name));
+    }
+
+    /// <summary>What a tap on a creature near the player does: the catch screen for that creature's
+    /// map point (here one made from its prefab, as the map spawns it).</summary>
+    public static void TapCreature(int artikulId)
+    {
+        var data = ArtikulController.Get.GetPixelMonDataByArtikulId(artikulId);
+        var point = Object.Instantiate(Resources.Load<GameObject>(Path.Combine(PrefabDefinitions.PathToPixelMons, data.prefabName)));
+        CatchScreen.Get.Show(new UICatchParameters { pixelMonData = data, pixelMon = point.GetComponent<PixelMonPoint>() });
+    }
+
+    static GameObject CatchField()
+    {
+        var root = new GameObject("PokemonCatcherField");
+        var field = root.AddComponent<PokemonCatchField>();
+        field.myCamera = Child(root, "Camera").AddComponent<Camera>();
+        field.fakeCamera = Child(root, "FakeCamera");
+        field.pokemonContainer = Child(root, "PokemonContainer");
+        field.testSphere = Child(root, "TestSphere");
+        field.pokemonCatchAnimationSuccess = Child(root, "CatchSuccess", false);
+        field.pokemonCatchAnimationFail = Child(root, "CatchFail", false);
+        field.bkg = Child(root, "Background");
+        field.bkg.AddComponent<RectTransform>();
+        field.photo = Child(root, "Photo").AddComponent<RawImage>();
+        field.cameraCaptureUI = Child(root, "CameraCapture");
+        field.cameraCaptureUI.AddComponent<CameraCaptureUI>();
+
+        // The cube sits in front of the camera at UICatch.PokeballZPosition.
+        var cube = Child(field.myCamera.gameObject, "Cube");
+        cube.transform.localPosition = new Vector3(0f, 0f, 1.66f);
+        var ball = field.pokeball = cube.AddComponent<PokemonCatchPokeball>();
+        ball.myCollider = cube.AddComponent<SphereCollider>();
+        ((SphereCollider)ball.myCollider).radius = 0.1f;
+        ball.myRigidbody = cube.AddComponent<Rigidbody>();
+        var particles = Child(cube, "Particles", false);
+        Set(ball, "myAnimator", cube.AddComponent<Animator>());
+        Set(ball, "myParticles", particles);
+        Set(ball, "myParticlesSystem", particles.AddComponent<ParticleSystem>());
+
+        // The circles are drawn on a canvas over the whole screen; the green one pulses.
+        var canvas = Child(root, "CircleCanvas");
+        canvas.AddComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
+        field.circleCanvas = canvas.AddComponent<Canvas>();
+        field.WhiteCircle = Child(canvas, "WhiteCircle", false);
+        field.WhiteCircle.AddComponent<RectTransform>();
+        field.GreenCircle1 = GreenCircle(canvas, "GreenCircle1");
+        field.GreenCircle2 = GreenCircle(canvas, "GreenCircle2");
+        field.GreenCircle3 = GreenCircle(canvas, "GreenCircle3");
+        return root;
+    }
+
+    static GameObject GreenCircle(GameObject canvas, string name)
+    {
+        var circle = Child(canvas, name, false);
+        circle.AddComponent<RectTransform>();
+        var pulse = circle.AddComponent<PokemonCatchCircle>();
+        pulse.MaxScale = 1f;
+        pulse.MinScale = 0.25f;
+        pulse.TimeScale = 1.5f;
+        return circle;
+    }
+
+    /// <summary>The catch screen's UI: a container over the whole UI root (1920 high) and the drag area
+    /// of the cube with its box collider; the rarity label has its background sprite.</summary>
+    static GameObject CatchUI()
+    {
+        var go = EngineHost.Blank("UICatch");
+        var ui = go.GetComponent<UICatch>();
+        ui.Container.height = 1920;
+        ui.Container.width = 1920 * Screen.width / Screen.height;
+        var area = ui.handler.gameObject.AddComponent<UIWidget>();
+        area.width = ui.Container.width;
+        area.height = 400;
+        ui.handler.gameObject.AddComponent<BoxCollider>();
+        area.ResizeCollider();
+        Child(ui.PokemonLevel.gameObject, "Background").AddComponent<UISprite>();
+        ui.debugStr = new UILabel[0];
+        return go;
+    }
+
+    static GameObject Creature(string name)
+    {
+        var go = new GameObject(name);
+        var point = go.AddComponent<PixelMonPoint>();
+        point.meshContainer = Child(go, "Mesh");
+        point.unknowContainer = Child(go, "Unknown", false);
+        var collider = go.AddComponent<SphereCollider>();
+        collider.center = new Vector3(0f, 1f, 0f);
+        collider.radius = 1f;
+        go.AddComponent<MapUnitsRegistrator>().UnitType = MapUnitsType.PIXELMON;
+        return go;
+    }
+
+    static GameObject Child(GameObject parent, string name, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        go.SetActive(active);
+        return go;
+    }
+
+    static void Set(object owner, string field, object value)
+    {
+        owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, value);
+    }
+}
