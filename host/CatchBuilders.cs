@@ -23,11 +23,12 @@ public static class CatchBuilders
 
     /// <summary>What a tap on a creature near the player does: the catch screen for that creature's
     /// map point (here one made from its prefab, as the map spawns it).</summary>
-    public static void TapCreature(int artikulId)
+    public static PixelMonPoint TapCreature(int artikulId)
     {
         var data = ArtikulController.Get.GetPixelMonDataByArtikulId(artikulId);
-        var point = Object.Instantiate(Resources.Load<GameObject>(Path.Combine(PrefabDefinitions.PathToPixelMons, data.prefabName)));
-        CatchScreen.Get.Show(new UICatchParameters { pixelMonData = data, pixelMon = point.GetComponent<PixelMonPoint>() });
+        var point = Object.Instantiate(Resources.Load<GameObject>(Path.Combine(PrefabDefinitions.PathToPixelMons, data.prefabName))).GetComponent<PixelMonPoint>();
+        CatchScreen.Get.Show(new UICatchParameters { pixelMonData = data, pixelMon = point });
+        return point;
     }
 
     static GameObject CatchField()
