@@ -68,14 +68,15 @@ namespace UnityEngine
         }
 
         /// <summary>Gives each null serialized field of a GameObject or Component type a blank child
-        /// named after the field; a component so made is filled the same way (not its own type again).</summary>
+        /// named after the field (not one hidden from the inspector, which no prefab sets); a component
+        /// so made is filled the same way (not its own type again).</summary>
         static void Fill(Component component, HashSet<Type> path)
         {
             for (var t = component.GetType(); !Object.IsCore(t); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
                     var type = f.FieldType;
-                    bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), true);
+                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsDefined(typeof(HideInInspector), true);
                     if (!serialized || f.GetValue(component) != null || type.IsAbstract || path.Contains(type)
                         || !(type == typeof(GameObject) || type == typeof(Transform) || typeof(Component).IsAssignableFrom(type) && !Object.IsCore(type)))
                         continue;
