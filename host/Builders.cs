@@ -16,7 +16,6 @@ public static class Builders
         WindowBuilders.Register();
         BankBuilders.Register();
         RaceBuilders.Register();
-        EngineHost.RegisterScene("Init", () => new GameObject("AppStart").AddComponent<AppStart>());
         CatchBuilders.Register();
     }
 }

@@ -131,6 +131,8 @@ public class MapTests
     {
         using (var run = ToMap())
         {
+            // The first spawn's hint, a message window of its own, was seen before.
+            PlayerPrefs.SetString("annotation_shown_0", "1");
             var data = Player.SharedData;
             var camera = Player.playerComponents.PlayerCameraController;
             var activated = new List<(int, int)>();
