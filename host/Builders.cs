@@ -17,5 +17,6 @@ public static class Builders
         BankBuilders.Register();
         RaceBuilders.Register();
         CatchBuilders.Register();
+        GoldBarBuilders.Register();
     }
 }

@@ -58,7 +58,7 @@ public static class GameHost
     /// <summary>
     /// Commands: tap [object.]Component.Handler | type Component.field Handler text | touch x y |
     /// drag x1 y1 x2 y2 ... | gps lat lon | gps off | compass degrees | axis name value | photon drop |
-    /// catch creatureId | wait seconds | screen | quit.
+    /// catch creatureId | goldbar miniGameId | wait seconds | screen | quit.
     /// </summary>
     public static void Run(TextReader input, TextWriter output)
     {
@@ -124,6 +124,9 @@ public static class GameHost
                 break;
             case "catch":
                 CatchBuilders.TapCreature(int.Parse(w[1]));
+                break;
+            case "goldbar":
+                GoldBarBuilders.Open(int.Parse(w[1]));
                 break;
             case "screen":
                 PrintScreen(output);
