@@ -13,5 +13,6 @@ public static class Builders
         });
         SettingsBuilders.Register();
         MapBuilders.Register();
+        PointsBuilders.Register();
     }
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 namespace engine.unity
@@ -20,8 +21,12 @@ namespace engine.unity
                     _instance = FindObjectOfType(typeof(T)) as T;
                     if (_instance == null)
                     {
-                        // Awake sets the instance while AddComponent runs, so Init may use Get.
-                        T created = new GameObject(typeof(T).Name).AddComponent<T>();
+                        // Awake sets the instance while AddComponent runs, so Init may use Get. A
+                        // singleton naming its prefab (static PathToPrefabInstance) is made from it.
+                        var prefab = typeof(T).GetProperty("PathToPrefabInstance", BindingFlags.Static | BindingFlags.Public);
+                        T created = prefab != null
+                            ? ((GameObject)Instantiate(Resources.Load((string)prefab.GetValue(null, null)))).GetComponent<T>()
+                            : new GameObject(typeof(T).Name).AddComponent<T>();
                         _instance = created;
                     }
                 }
