@@ -41,8 +41,8 @@ public class LurePoint : MapGamePoint
 		_lureData = ArtikulController.Get.GetLureData();
 		Init(_userLureData.latitude, _userLureData.longitude);
 		AppearPoint();
-		// E.g. Time 100, cTime 40 and lifeTime 30 pass 90.
-		SetlifeTime((float)(Utility.Time - _userLureData.cTime + _lureData.lifeTime));
+		// The time left: e.g. Time 50, cTime 40 and lifeTime 30 pass 20.
+		SetlifeTime((float)(_userLureData.cTime + _lureData.lifeTime - Utility.Time));
 
 		// First batch 5 seconds after placement; later batches come from SpawnNext.
 		Invoke("SpawnExtraMons", 5);
