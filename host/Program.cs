@@ -161,7 +161,8 @@ public static class GameHost
         Input.touches = new Touch[0];
     }
 
-    /// <summary>Prints the active objects that hold the game's components, with their labels' and fields' text; a disabled button is marked.</summary>
+    /// <summary>Prints the active objects that hold the game's components, with their labels' and fields' text; a disabled button is marked,
+    /// a map point has its flat distance and bearing from the player and, on the screen, its screen coordinates.</summary>
     public static void PrintScreen(TextWriter output)
     {
         foreach (var go in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
@@ -179,6 +180,17 @@ public static class GameHost
         var button = go.GetComponent<UIButton>();
         if (button != null && !button.isEnabled)
             text += " (disabled)";
+        // A point on the map that a touch can hit: how far and which way from the player, and where on the screen.
+        var player = GameObject.FindWithTag("Player");
+        var sphere = go.GetComponent<SphereCollider>();
+        if (sphere != null && player != null && Camera.main != null)
+        {
+            var point = Camera.main.WorldToScreenPoint(go.transform.TransformPoint(sphere.center));
+            var away = go.transform.position - player.transform.position;
+            text += " " + (int)new Vector2(away.x, away.z).magnitude + " m bearing " + (int)((Mathf.Atan2(away.x, away.z) * Mathf.Rad2Deg + 360f) % 360f);
+            if (point.z > 0f && point.x >= 0f && point.x < Screen.width && point.y >= 0f && point.y < Screen.height)
+                text += " at " + (int)point.x + " " + (int)point.y;
+        }
         if (names.Any() || text.Length > 0)
             output.WriteLine(new string(' ', depth * 2) + go.name + (names.Any() ? " [" + string.Join(", ", names) + "]" : "") + text);
         for (int i = 0; i < go.transform.childCount; i++)
