@@ -32,7 +32,7 @@ public sealed class GameRun : IDisposable
     /// <summary>Starts the program as a new process would: the singletons are made anew.</summary>
     public void Start(SystemLanguage language = SystemLanguage.English)
     {
-        EngineHost.Reset();
+        End();
         foreach (var assembly in new[] { typeof(AppController).Assembly, typeof(EngineHost).Assembly })
             foreach (var type in assembly.GetTypes())
                 if (!type.ContainsGenericParameters)
@@ -60,9 +60,18 @@ public sealed class GameRun : IDisposable
         return all.Length > 0 ? all[0] : null;
     }
 
+    /// <summary>The last run's scene ends first, so that its objects' OnDestroy takes their handlers
+    /// off the game's static dispatchers, as a new process would not have them.</summary>
+    static void End()
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene("");
+        EngineHost.Frame();
+        EngineHost.Reset();
+    }
+
     public void Dispose()
     {
-        EngineHost.Reset();
+        End();
         Server.Dispose();
         try { Directory.Delete(DataPath, true); } catch (IOException) { }
     }

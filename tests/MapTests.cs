@@ -161,6 +161,10 @@ public class MapTests
                 ASMController.Unsubscribe(ASMController.EventType.TILE_ACTIVATE, onActivate);
             }
 
+            // The first spawn's welcome is closed first.
+            run.Until(() => UserController.Get.CurrentUser.stats.firstShowGameMap);
+            Host("tap MessageWindow.OnOkBtn\nwait 0.3");
+
             // Location switched off: one error message and one GPS_STATUS_FAILED at a time; Ok
             // starts the service again, which fails again while location stays off.
             var failed = new List<int>();
