@@ -179,6 +179,9 @@ namespace UnityEngine
                 foreach (var mb in behaviours)
                     if (mb._awoken)
                         Call(mb, "OnDestroy");
+                // Objects those callbacks put under it go with it too.
+                all.Clear();
+                Collect(go, all);
                 foreach (var g in all)
                 {
                     Drop(g);

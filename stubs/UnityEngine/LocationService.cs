@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine: LocationService. The host or a test gives the fixes (lastData) and
-// may switch the service off (isEnabledByUser) or set its status. Start runs when a fix is known,
-// else it initializes until the first fix comes; it fails when the user has location off.
+// may switch the service off (isEnabledByUser) or set its status. Start initializes until the next
+// fix comes, as a device's service takes its time to start; it fails when the user has location off.
 namespace UnityEngine
 {
     public class LocationService
     {
         LocationInfo _lastData;
-        bool _hasFix;
 
         public bool isEnabledByUser { get; set; } = true;
         public LocationServiceStatus status { get; set; }
@@ -17,7 +16,6 @@ namespace UnityEngine
             set
             {
                 _lastData = value;
-                _hasFix = true;
                 if (status == LocationServiceStatus.Initializing)
                     status = LocationServiceStatus.Running;
             }
@@ -25,8 +23,7 @@ namespace UnityEngine
 
         public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters)
         {
-            status = !isEnabledByUser ? LocationServiceStatus.Failed
-                : _hasFix ? LocationServiceStatus.Running : LocationServiceStatus.Initializing;
+            status = !isEnabledByUser ? LocationServiceStatus.Failed : LocationServiceStatus.Initializing;
         }
 
         public void Stop() { status = LocationServiceStatus.Stopped; }
