@@ -101,9 +101,13 @@ public class PointsTests
             Host(FormattableString.Invariant($"touch {onScreen.x:F0} {onScreen.y:F0}"));
             Assert.True(CatchScreen.Get.IsActive);
             Assert.False(MapScreen.Get.IsActive);
-            // Back to the map: the catch screen's handlers go with it.
-            Host("tap UICatch.OnToMapBtn\nwait 0.5");
+            // Back on the map (the catch screen's handlers go with it) at the next fix: only the new
+            // map's points, and a lure is set there.
+            Host("tap UICatch.OnToMapBtn\nwait 0.5\ngps 55.75 37.61\nwait 0.5\ntap UIMap.OnLureClick\nwait 0.2");
             Assert.True(MapScreen.Get.IsActive);
+            Assert.All(Object.FindObjectsOfType<MapGamePoint>(), p => Assert.True(p != null && p.transform.parent != null));
+            Assert.Equal("1", UIMap.Get.LuresCnt.text);
+            Assert.True(GameRun.Find<LurePoint>().transform.parent != null);
         }
     }
 
