@@ -18,5 +18,6 @@ public static class Builders
         RaceBuilders.Register();
         CatchBuilders.Register();
         GoldBarBuilders.Register();
+        PointsBuilders.Register();
     }
 }

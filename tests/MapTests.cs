@@ -131,8 +131,6 @@ public class MapTests
     {
         using (var run = ToMap())
         {
-            // The first spawn's hint, a message window of its own, was seen before.
-            PlayerPrefs.SetString("annotation_shown_0", "1");
             var data = Player.SharedData;
             var camera = Player.playerComponents.PlayerCameraController;
             var activated = new List<(int, int)>();
@@ -162,6 +160,10 @@ public class MapTests
             {
                 ASMController.Unsubscribe(ASMController.EventType.TILE_ACTIVATE, onActivate);
             }
+
+            // The first spawn's welcome is closed first.
+            run.Until(() => UserController.Get.CurrentUser.stats.firstShowGameMap);
+            Host("tap MessageWindow.OnOkBtn\nwait 0.3");
 
             // Location switched off: one error message and one GPS_STATUS_FAILED at a time; Ok
             // starts the service again, which fails again while location stays off.
