@@ -1,6 +1,6 @@
 // Doing Unity's part for catching a creature: the catch field that the catch screen (and the gold bar
-// screen) puts its camera, cube, circles and creature in, the creature prefabs, and the drag area and
-// full-screen container of the catch screen's UI.
+// screen) puts its camera, cube, circles and creature in, and the drag area and full-screen container
+// of the catch screen's UI. The creature prefabs are the map's (PointsBuilders).
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -9,16 +9,12 @@ using Tastybits.CamCap;
 
 public static class CatchBuilders
 {
-    static readonly string[] Creatures = { "Emberpup", "Dropling", "Sproutle", "Cindermole", "Tidehorn", "Stonewyrm" };
-
     public static void Register()
     {
         if (!LayerMask.LayerNames.Contains("PokemonCatchScene"))
             LayerMask.LayerNames.Add("PokemonCatchScene");
         EngineHost.RegisterPrefab("Prefabs/PokemonCatcherField/PokemonCatcherField", CatchField);
         EngineHost.RegisterPrefab("UI/UICatch", CatchUI);
-        foreach (var name in Creatures)
-            EngineHost.RegisterPrefab(Path.Combine(PrefabDefinitions.PathToPixelMons, name), () => Creature(name));
     }
 
     /// <summary>What a tap on a creature near the player does: the catch screen for that creature's
@@ -97,19 +93,6 @@ public static class CatchBuilders
         area.ResizeCollider();
         Child(ui.PokemonLevel.gameObject, "Background").AddComponent<UISprite>();
         ui.debugStr = new UILabel[0];
-        return go;
-    }
-
-    static GameObject Creature(string name)
-    {
-        var go = new GameObject(name);
-        var point = go.AddComponent<PixelMonPoint>();
-        point.meshContainer = Child(go, "Mesh");
-        point.unknowContainer = Child(go, "Unknown", false);
-        var collider = go.AddComponent<SphereCollider>();
-        collider.center = new Vector3(0f, 1f, 0f);
-        collider.radius = 1f;
-        go.AddComponent<MapUnitsRegistrator>().UnitType = MapUnitsType.PIXELMON;
         return go;
     }
 
