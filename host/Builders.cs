@@ -19,5 +19,6 @@ public static class Builders
         CatchBuilders.Register();
         GoldBarBuilders.Register();
         PointsBuilders.Register();
+        FightBuilders.Register();
     }
 }

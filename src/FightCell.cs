@@ -77,6 +77,6 @@ public class FightCell : MonoBehaviour
                 rarityColor = DeckItem.RarityEpic;
                 break;
         }
-        rarity.GetComponentInChildren<UISprite>().color = rarityColor;
+        rarity.GetComponentInChildren<UISprite>(true).color = rarityColor;
     }
 }
