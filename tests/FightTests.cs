@@ -7,17 +7,14 @@ using engine.helpers;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static GameRun;
 
 public class FightTests
 {
     /// <summary>A new user on the map; at a first GPS fix the first spawn welcomes them.</summary>
     static GameRun ToMap(bool gps = false)
     {
-        var run = new GameRun();
-        run.Start();
-        run.Until(() => GameRun.Find<UIPers>() != null);
-        GameHost.Tap("UIPers.OnCreateButtonClick");
-        run.Until(() => UIMap.Get != null);
+        var run = OnMap();
         if (gps)
         {
             Host("gps 55.75 37.61");
@@ -26,8 +23,6 @@ public class FightTests
         }
         return run;
     }
-
-    static void Host(string commands) { GameHost.Run(new StringReader(commands), TextWriter.Null); }
 
     static string T(string key) { return LocalizationManager.GetTranslate(key); }
 

@@ -54,6 +54,23 @@ public sealed class GameRun : IDisposable
         Assert.True(condition(), "condition not reached in " + seconds + " s");
     }
 
+    /// <summary>A new user: the program started and a character created; on the map.</summary>
+    public static GameRun OnMap()
+    {
+        var run = new GameRun();
+        run.Start();
+        run.Until(() => Find<UIPers>() != null);
+        GameHost.Tap("UIPers.OnCreateButtonClick");
+        run.Until(() => UIMap.Get != null);
+        return run;
+    }
+
+    /// <summary>The user's input as the host reads it, one command a line.</summary>
+    public static void Host(string commands)
+    {
+        GameHost.Run(new StringReader(commands), TextWriter.Null);
+    }
+
     public static T Find<T>() where T : UnityEngine.Object
     {
         var all = UnityEngine.Object.FindObjectsOfType<T>();

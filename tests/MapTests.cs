@@ -7,30 +7,16 @@ using ActionStreetMap.Core;
 using Analytics;
 using UnityEngine;
 using Xunit;
+using static GameRun;
 
 public class MapTests
 {
     /// <summary>One latitude step that a float holds exactly near 55.75 degrees: about 6.8 m.</summary>
     const double Step = 16.0 / (1 << 18);
 
-    static GameRun ToMap()
-    {
-        var run = new GameRun();
-        run.Start();
-        run.Until(() => GameRun.Find<UIPers>() != null);
-        GameHost.Tap("UIPers.OnCreateButtonClick");
-        run.Until(() => UIMap.Get != null);
-        return run;
-    }
-
     static PlayerControlController Player
     {
         get { return MapUnitsController.Get.MyPlayer.GetComponent<PlayerControlController>(); }
-    }
-
-    static void Host(string commands)
-    {
-        GameHost.Run(new StringReader(commands), TextWriter.Null);
     }
 
     static string Walk(int from, int to)
@@ -44,7 +30,7 @@ public class MapTests
     [Fact]
     public void CreatedCharacterWalksTheMapByGps()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             Assert.Equal(UserArtikulController.Get.GetCubesCount().ToString(), UIMap.Get.CubesCnt.text);
             Assert.Equal(UserArtikulController.Get.GetLuresCount().ToString(), UIMap.Get.LuresCnt.text);
@@ -82,7 +68,7 @@ public class MapTests
     [Fact]
     public void CompassAndDragsTurnTheViewAndTheAxesZoomAndMove()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             var data = Player.SharedData;
             var camera = Player.playerComponents.PlayerCameraController;
@@ -129,7 +115,7 @@ public class MapTests
     [Fact]
     public void WindowsAndPortalsBlockInputAndAFailedLocationServiceShowsAnError()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             var data = Player.SharedData;
             var camera = Player.playerComponents.PlayerCameraController;

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
+using static GameRun;
 
 public class PersTests
 {
-    static void Host(string commands)
-    {
-        GameHost.Run(new StringReader(commands), TextWriter.Null);
-    }
-
     static UIPers ReachCharacterCreation(GameRun run)
     {
         run.Start();

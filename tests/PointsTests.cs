@@ -7,17 +7,14 @@ using engine.helpers;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static GameRun;
 
 public class PointsTests
 {
     /// <summary>A new user on the map at the first GPS fix, once the first spawn has welcomed them.</summary>
     static GameRun ToMap()
     {
-        var run = new GameRun();
-        run.Start();
-        run.Until(() => GameRun.Find<UIPers>() != null);
-        GameHost.Tap("UIPers.OnCreateButtonClick");
-        run.Until(() => UIMap.Get != null);
+        var run = OnMap();
         Host("gps 55.75 37.61");
         run.Until(() => Message != null, 15);
         Assert.Equal(LocalizationManager.GetTranslate("ui.annotation.0.text"), Message);
@@ -28,11 +25,6 @@ public class PointsTests
     static Transform Player
     {
         get { return MapUnitsController.Get.MyPlayer; }
-    }
-
-    static void Host(string commands)
-    {
-        GameHost.Run(new StringReader(commands), TextWriter.Null);
     }
 
     static string Message

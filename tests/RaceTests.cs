@@ -4,23 +4,15 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Utility = engine.helpers.Utility;
+using static GameRun;
 
 public class RaceTests
 {
-    static void Host(string commands)
-    {
-        GameHost.Run(new StringReader(commands), TextWriter.Null);
-    }
-
     /// <summary>A created character on the map, holding a creature as a catch gives it.</summary>
     static GameRun ToMap(bool withCreature = true)
     {
         PhotonNetwork.Reset();
-        var run = new GameRun();
-        run.Start();
-        run.Until(() => GameRun.Find<UIPers>() != null);
-        GameHost.Tap("UIPers.OnCreateButtonClick");
-        run.Until(() => UIMap.Get != null);
+        var run = OnMap();
         if (withCreature)
             UserArtikulController.Get.AddUserArtikulByArtikulId(101, 1);
         return run;

@@ -4,24 +4,10 @@ using System.Linq;
 using engine.unity;
 using UnityEngine;
 using Xunit;
+using static GameRun;
 
 public class WindowTests
 {
-    static GameRun ToMap()
-    {
-        var run = new GameRun();
-        run.Start();
-        run.Until(() => GameRun.Find<UIPers>() != null);
-        GameHost.Tap("UIPers.OnCreateButtonClick");
-        run.Until(() => UIMap.Get != null);
-        return run;
-    }
-
-    static void Host(string commands)
-    {
-        GameHost.Run(new StringReader(commands), TextWriter.Null);
-    }
-
     /// <summary>The copies of a window on the UI root, shown or waiting.</summary>
     static int Copies<T>() where T : Component
     {
@@ -32,7 +18,7 @@ public class WindowTests
     [Fact]
     public void MapMenuShowsTheGoldAndOpensSettingsShopAndDeck()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             Host("tap UIMap.OnDeck\ntap UIMap.OnDeck");
             Assert.True(MenuWindow.IsShowWindow);
@@ -71,7 +57,7 @@ public class WindowTests
     [Fact]
     public void NewWindowsOpenOverOthersButWaitForAModalOneTheFaderFollowsAndAllCanBeClosed()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             var events = new List<WindowController.EventType>();
             WindowController.Get.Subscribe(() => events.Add(WindowController.EventType.SHOW_FIRST_WINDOW), WindowController.EventType.SHOW_FIRST_WINDOW);
@@ -120,7 +106,7 @@ public class WindowTests
     [Fact]
     public void MessageButtonsRunTheirCallbacksOnceAndGameEventsOpenWaitingMessages()
     {
-        using (var run = ToMap())
+        using (var run = OnMap())
         {
             var pressed = new List<string>();
             MessageWindow.Show(new MessageWindowParams("text", "title", "", () => pressed.Add("ok"), "Yes", () => pressed.Add("cancel"), "No",
