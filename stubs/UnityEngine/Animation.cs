@@ -45,7 +45,7 @@ namespace UnityEngine
                 _playing.Remove(anim);
                 string method;
                 if (anim != null && anim._clip != null && ClipEndEvents.TryGetValue(anim._clip, out method))
-                    Physics.Send(anim.gameObject, method, null);
+                    anim.gameObject.SendMessage(method);
             }
         }
     }

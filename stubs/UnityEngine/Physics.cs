@@ -2,7 +2,6 @@
 // (before each frame's Update) that moves rigidbodies and reports new contacts as Unity does.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -87,13 +86,13 @@ namespace UnityEngine
                     continue;
                 if (p.Item1.isTrigger || p.Item2.isTrigger)
                 {
-                    Send(p.Item1.gameObject, "OnTriggerEnter", p.Item2);
-                    Send(p.Item2.gameObject, "OnTriggerEnter", p.Item1);
+                    p.Item1.gameObject.SendMessage("OnTriggerEnter", p.Item2);
+                    p.Item2.gameObject.SendMessage("OnTriggerEnter", p.Item1);
                 }
                 else
                 {
-                    Send(p.Item1.gameObject, "OnCollisionEnter", new Collision(p.Item2));
-                    Send(p.Item2.gameObject, "OnCollisionEnter", new Collision(p.Item1));
+                    p.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision(p.Item2));
+                    p.Item2.gameObject.SendMessage("OnCollisionEnter", new Collision(p.Item1));
                 }
             }
         }
@@ -111,30 +110,6 @@ namespace UnityEngine
                         return true;
             }
             return false;
-        }
-
-        /// <summary>Calls the method of that name (any access) on each script of go, passing arg when the
-        /// method takes one; an exception is logged to stderr, as Unity logs it.</summary>
-        internal static void Send(GameObject go, string method, object arg)
-        {
-            foreach (var script in go.GetComponents<MonoBehaviour>())
-            {
-                for (var type = script.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
-                {
-                    var m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                    if (m == null)
-                        continue;
-                    try
-                    {
-                        m.Invoke(script, m.GetParameters().Length == 0 ? null : new[] { arg });
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        Console.Error.WriteLine(e.InnerException);
-                    }
-                    break;
-                }
-            }
         }
 
         static List<(Collider col, Shape shape)> Shapes()
