@@ -96,11 +96,9 @@ namespace UnityEngine
                 EngineHost.Call(mb, methodName, value);
         }
 
-        public static GameObject Find(string name) { return Active().FirstOrDefault(g => g.name == name); }
-        public static GameObject FindWithTag(string tag) { return Active().FirstOrDefault(g => g.tag == tag); }
+        public static GameObject Find(string name) { return FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name); }
+        public static GameObject FindWithTag(string tag) { return FindObjectsOfType<GameObject>().FirstOrDefault(g => g.tag == tag); }
         public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return Active().Where(g => g.tag == tag).ToArray(); }
-
-        static IEnumerable<GameObject> Active() { return EngineHost.Live.ToArray().Where(g => g.activeInHierarchy); }
+        public static GameObject[] FindGameObjectsWithTag(string tag) { return FindObjectsOfType<GameObject>().Where(g => g.tag == tag).ToArray(); }
     }
 }
