@@ -4,8 +4,6 @@ namespace UnityEngine
 {
     public class Camera : UnityEngine.Behaviour
     {
-        float _aspect;
-
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main
         {
@@ -21,48 +19,34 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Width over height; the screen's until set.</summary>
-        public float aspect
-        {
-            get { return _aspect > 0f ? _aspect : (float)Screen.width / Screen.height; }
-            set { _aspect = value; }
-        }
+        /// <summary>Width over height, the screen's.</summary>
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         /// <summary>Vertical field of view in degrees.</summary>
         public float fieldOfView { get; set; } = 60f;
 
-        /// <summary>The ray from the camera through a screen point.</summary>
+        /// <summary>The ray from the camera through a screen point. As in Unity, the camera's axes come
+        /// from its rotation; its scale plays no part.</summary>
         public Ray ScreenPointToRay(Vector3 position)
         {
-            Vector3 right, up, forward;
-            Axes(out right, out up, out forward);
+            var t = transform;
             var tan = Mathf.Tan(fieldOfView / 2f * Mathf.Deg2Rad);
             var x = (2f * position.x / Screen.width - 1f) * tan * aspect;
             var y = (2f * position.y / Screen.height - 1f) * tan;
-            return new Ray(transform.position, right * x + up * y + forward);
+            return new Ray(t.position, t.right * x + t.up * y + t.forward);
         }
 
         /// <summary>Screen pixels of a world point; z is its depth in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
-            Vector3 right, up, forward;
-            Axes(out right, out up, out forward);
-            var tan = Mathf.Tan(fieldOfView / 2f * Mathf.Deg2Rad);
-            var d = position - transform.position;
-            var z = Vector3.Dot(d, forward);
-            return new Vector3(
-                (Vector3.Dot(d, right) / (z * tan * aspect) + 1f) / 2f * Screen.width,
-                (Vector3.Dot(d, up) / (z * tan) + 1f) / 2f * Screen.height,
-                z);
-        }
-
-        /// <summary>The camera's world axes; as in Unity, its scale plays no part.</summary>
-        void Axes(out Vector3 right, out Vector3 up, out Vector3 forward)
-        {
             var t = transform;
-            right = t.TransformVector(Vector3.right).normalized;
-            up = t.TransformVector(Vector3.up).normalized;
-            forward = t.TransformVector(Vector3.forward).normalized;
+            var tan = Mathf.Tan(fieldOfView / 2f * Mathf.Deg2Rad);
+            var d = position - t.position;
+            var z = Vector3.Dot(d, t.forward);
+            return new Vector3(
+                (Vector3.Dot(d, t.right) / (z * tan * aspect) + 1f) / 2f * Screen.width,
+                (Vector3.Dot(d, t.up) / (z * tan) + 1f) / 2f * Screen.height,
+                z);
         }
     }
 }
