@@ -15,14 +15,6 @@ namespace UnityEngine
 
         public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 
-        /// <summary>Sends OnApplicationQuit to every behaviour and saves PlayerPrefs, as Unity does on quitting.</summary>
-        public static void Quit()
-        {
-            foreach (var mb in EngineHost.Behaviours.ToArray())
-                EngineHost.Call(mb, "OnApplicationQuit");
-            PlayerPrefs.Save();
-        }
-
         /// <summary>Writes the screen as a PNG; a bare file name goes under persistentDataPath, as on a
         /// phone. Nothing is drawn headless, so the image is black, of the screen's size.</summary>
         public static void CaptureScreenshot(string filename)
