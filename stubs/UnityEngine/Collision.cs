@@ -1,11 +1,7 @@
-// Stand-in for Unity engine: Collision, what OnCollisionEnter tells of a new contact.
+// Stand-in for Unity engine: Collision, what OnCollisionEnter is sent with (its receiver reads none of it).
 namespace UnityEngine
 {
     public class Collision
     {
-        internal Collision(Collider other) { collider = other; }
-
-        /// <summary>The other object's collider.</summary>
-        public Collider collider { get; private set; }
     }
 }

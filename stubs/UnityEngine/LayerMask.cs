@@ -10,8 +10,6 @@ namespace UnityEngine
 
         int _mask;
 
-        public int value { get { return _mask; } set { _mask = value; } }
-
         public static int NameToLayer(string layerName) { return LayerNames.IndexOf(layerName); }
 
         public static implicit operator int(LayerMask mask) { return mask._mask; }

@@ -1,4 +1,4 @@
-// Stand-in for Unity engine: ParticleSystem; art is blank, so it emits nothing and only keeps its state.
+// Stand-in for Unity engine: ParticleSystem; art is blank, so it emits nothing and only keeps its settings.
 namespace UnityEngine
 {
     public class ParticleSystem : UnityEngine.Component
@@ -7,9 +7,8 @@ namespace UnityEngine
         public float duration { get; set; } = 5f;
         /// <summary>Start rotation of the particles, in radians.</summary>
         public float startRotation { get; set; }
-        /// <summary>Set by Play; a system loops (Unity's default), so it plays on.</summary>
-        public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = true; }
+        /// <summary>Emits nothing: there are no particles to show.</summary>
+        public void Play() { }
     }
 }

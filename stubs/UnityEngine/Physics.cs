@@ -91,8 +91,8 @@ namespace UnityEngine
                 }
                 else
                 {
-                    p.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision(p.Item2));
-                    p.Item2.gameObject.SendMessage("OnCollisionEnter", new Collision(p.Item1));
+                    p.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision());
+                    p.Item2.gameObject.SendMessage("OnCollisionEnter", new Collision());
                 }
             }
         }

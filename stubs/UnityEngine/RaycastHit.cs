@@ -7,6 +7,5 @@ namespace UnityEngine
         public Vector3 point { get; set; }
         /// <summary>From the ray's origin to point.</summary>
         public float distance { get; set; }
-        public Transform transform { get { return collider.transform; } }
     }
 }
