@@ -44,7 +44,6 @@ namespace UnityEngine
                 return new Vector3(Wrap((float)Math.Asin(-m12) * Mathf.Rad2Deg),
                     Wrap((float)Math.Atan2(m02, m22) * Mathf.Rad2Deg), Wrap((float)Math.Atan2(m10, m11) * Mathf.Rad2Deg));
             }
-            set { this = Euler(value); }
         }
 
         static float Wrap(float degrees)

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine: Transform, the position, rotation and scale of an object relative to
 // its parent, and the parent/children hierarchy.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : UnityEngine.Component, IEnumerable
+    public class Transform : UnityEngine.Component
     {
         internal Transform _parent;
         internal List<Transform> _children = new List<Transform>();
@@ -15,7 +14,6 @@ namespace UnityEngine
         public Transform parent { get { return _parent; } set { SetParent(value); } }
         public int childCount { get { return _children.Count; } }
         public Transform GetChild(int index) { return _children[index]; }
-        public IEnumerator GetEnumerator() { return _children.ToArray().GetEnumerator(); }
         internal Transform root { get { return _parent is null ? this : _parent.root; } }
 
         /// <summary>Re-parents keeping the world position, rotation and scale, as Unity does.</summary>
@@ -73,9 +71,9 @@ namespace UnityEngine
             set { _rotation = _parent is null ? value.Normalized() : (Quaternion.Inverse(_parent.rotation) * value.Normalized()).Normalized(); }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 lossyScale { get { return _parent is null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
