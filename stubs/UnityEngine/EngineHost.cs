@@ -143,8 +143,8 @@ namespace UnityEngine
                 mb._awoken = true;
                 Call(mb, "Awake");
             }
-            bool active = go.IsLive && go.activeInHierarchy;
-            bool on = active && mb._enabled && !mb._destroyed;
+            bool active = go.activeInHierarchy;
+            bool on = active && mb._enabled;
             if (on == mb._on)
                 return;
             mb._on = on;
