@@ -1,27 +1,16 @@
-// Stand-in for NGUI: UIGrid, lays out its active children left to right in cells, maxPerLine to a
-// row (0: one row), rows going down.
+// Stand-in for NGUI: UIGrid, lays out its active children left to right in one row of cells (NGUI's
+// horizontal grid with no line limit).
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
     public float cellWidth = 200f;
-    public float cellHeight = 200f;
-    public int maxPerLine;
 
     public void Reposition()
     {
         List<Transform> list = NGUITools.ActiveChildren(transform);
-        int x = 0;
-        int y = 0;
-        foreach (Transform t in list)
-        {
-            t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
-            if (++x >= maxPerLine && maxPerLine > 0)
-            {
-                x = 0;
-                ++y;
-            }
-        }
+        for (int i = 0; i < list.Count; ++i)
+            list[i].localPosition = new Vector3(cellWidth * i, 0f, list[i].localPosition.z);
     }
 }
