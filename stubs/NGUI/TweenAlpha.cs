@@ -1,6 +1,4 @@
-// Stand-in for NGUI: TweenAlpha, tweens the alpha of the UIRect on its object.
-using UnityEngine;
-
+// Stand-in for NGUI: TweenAlpha, tweens the alpha of the UIWidget on its object.
 public class TweenAlpha : UITweener
 {
     public float from = 1f;
@@ -8,8 +6,8 @@ public class TweenAlpha : UITweener
 
     protected override void OnUpdate(float factor)
     {
-        UIRect rect = GetComponent<UIRect>();
-        if (rect != null)
-            rect.alpha = from + (to - from) * factor;
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null)
+            widget.alpha = from + (to - from) * factor;
     }
 }

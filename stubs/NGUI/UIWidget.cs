@@ -2,16 +2,21 @@
 // widget's alpha.
 using UnityEngine;
 
-public class UIWidget : UIRect
+public class UIWidget : MonoBehaviour
 {
     public Color color { get; set; } = Color.white;
     public int width { get; set; } = 100;
     public int height { get; set; } = 100;
 
-    public override float alpha
+    public float alpha
     {
         get { return color.a; }
         set { Color c = color; c.a = value; color = c; }
+    }
+
+    public Transform cachedTransform
+    {
+        get { return transform; }
     }
 
     // Fits the object's box collider to the widget's size, as NGUI does.
