@@ -2,11 +2,9 @@
 public class PhotonPlayer
 {
     public readonly int ID;
-    public readonly bool isLocal;
 
-    internal PhotonPlayer(int id, bool local)
+    internal PhotonPlayer(int id)
     {
         ID = id;
-        isLocal = local;
     }
 }

@@ -19,8 +19,7 @@ public class PhotonView : Photon.MonoBehaviour
 
     public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
     {
-        // A remote player's client is not in this process: nothing runs for it here.
-        if (targetPlayer.isLocal)
-            PhotonNetwork.RPC(this, methodName, parameters);
+        // The only player is the local one.
+        PhotonNetwork.RPC(this, methodName, parameters);
     }
 }
