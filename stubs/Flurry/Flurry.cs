@@ -1,6 +1,6 @@
-// Stand-in for the Flurry analytics SDK (namespace Analytics): Flurry. It keeps what the game tells
-// it (session, app version, user id, log level) and records every event, writing each as one line to
-// stdout; tests read Events.
+// Stand-in for the Flurry analytics SDK (namespace Analytics): Flurry. It keeps the user id the game
+// tells it and records every event, writing each as one line to stdout; tests read UserId and Events.
+// The session, app version and log level need no setting up here.
 using System;
 using System.Collections.Generic;
 
@@ -10,24 +10,18 @@ namespace Analytics
     {
         public readonly List<KeyValuePair<string, Dictionary<string, string>>> Events = new List<KeyValuePair<string, Dictionary<string, string>>>();
 
-        public bool SessionStarted { get; private set; }
-        public string AppVersion { get; private set; }
         public string UserId { get; private set; }
-        public LogLevel Level { get; private set; }
 
         public void SetLogLevel(LogLevel level)
         {
-            Level = level;
         }
 
         public void StartSession(string iOSApiKey, string androidApiKey)
         {
-            SessionStarted = true;
         }
 
         public void LogAppVersion(string version)
         {
-            AppVersion = version;
         }
 
         public void LogUserID(string userId)
