@@ -1,8 +1,8 @@
-// Stand-in for ActionStreetMap: FailDetectionService; headless, no download fails unless the host says so.
+// Stand-in for ActionStreetMap: FailDetectionService; headless, no download fails.
 namespace ActionStreetMap.Explorer.Infrastructure
 {
     public class FailDetectionService : IFailDetectionService
     {
-        public bool CanLoadFromReserveUrl { get; set; }
+        public bool CanLoadFromReserveUrl { get { return false; } }
     }
 }
