@@ -1,6 +1,6 @@
 // Stand-in for Stan's Assets Ultimate Mobile billing (UM_*): UM_InAppPurchaseManager, the store
 // client. Connect succeeds at once. The products are those in InAppProducts: the host may register
-// priced ones there, and an id the game asks for that is not there is registered bare. No one pays
+// priced ones there, and an id the game asks for that is not there gets a bare one. No one pays
 // here: every purchase answers unpaid (Google's "user canceled"), except the next one after a test
 // calls AnswerPaidForTest, which the game never calls.
 using System;
@@ -29,13 +29,7 @@ public class UM_InAppPurchaseManager
 
     public static UM_InAppProduct GetProductById(string id)
     {
-        UM_InAppProduct product = InAppProducts.Find(p => p.id == id);
-        if (product == null)
-        {
-            product = new UM_InAppProduct { id = id, DisplayName = id };
-            InAppProducts.Add(product);
-        }
-        return product;
+        return InAppProducts.Find(p => p.id == id) ?? new UM_InAppProduct { id = id, DisplayName = id };
     }
 
     public void Connect()
