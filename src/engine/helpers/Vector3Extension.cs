@@ -5,14 +5,9 @@ namespace engine.helpers
     public static class Vector3Extension
     {
         /// <summary>
-        /// Distance on the ground plane (Y ignored); the extension form of GetFlatDistance(a, b).
+        /// Distance on the ground plane (Y ignored); called as an extension and as a static method.
         /// </summary>
-        public static float GetFlatDistance(this Vector3 from, Vector3 to, int _unused = 0)
-        {
-            return GetFlatDistance(from, to);
-        }
-
-        public static float GetFlatDistance(Vector3 a, Vector3 b)
+        public static float GetFlatDistance(this Vector3 a, Vector3 b)
         {
             float dx = a.x - b.x;
             float dz = a.z - b.z;
