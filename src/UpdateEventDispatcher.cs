@@ -1,6 +1,7 @@
 using UnityEngine;
 using engine.events;
 using engine.operations;
+using engine.unity;
 
 namespace Unity.Controllers
 {
@@ -8,31 +9,13 @@ namespace Unity.Controllers
     /// Frame pump kept across scenes: runs the operations queue each frame, dispatches
     /// MainUpdateOneSecond once a second and ApplicationQuitUnityEvent when the application quits.
     /// </summary>
-    public class UpdateEventDispatcher : MonoBehaviour
+    public class UpdateEventDispatcher : MonoSingleton<UpdateEventDispatcher>
     {
-        static UpdateEventDispatcher _instance = null;
-
         float _secondTimer;
 
-        public static UpdateEventDispatcher Get
+        protected override void Init()
         {
-            get
-            {
-                if (_instance == null)
-                {
-                    GameObject go = new GameObject("UpdateEventDispatcher");
-                    DontDestroyOnLoad(go);
-                    _instance = go.AddComponent<UpdateEventDispatcher>();
-                }
-                return _instance;
-            }
-        }
-
-        /// <summary>
-        /// Does nothing itself: reaching it through Get has created the dispatcher.
-        /// </summary>
-        public void РаботайБлядь()
-        {
+            DontDestroyOnLoad(gameObject);
         }
 
         void Update()
@@ -47,7 +30,7 @@ namespace Unity.Controllers
             }
         }
 
-        void OnApplicationQuit()
+        protected override void OnApplicationQuit()
         {
             DependSceneEvent<ApplicationQuitUnityEvent>.GlobalDispatch();
         }

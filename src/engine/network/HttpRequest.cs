@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using UnityEngine;
+using engine.unity;
 
 namespace engine.network
 {
@@ -11,23 +11,20 @@ namespace engine.network
     /// GET requests to the game server on a task; Send hands each answer (null on failure) over on
     /// the main loop, in the Update of the first frame that finds it arrived.
     /// </summary>
-    internal sealed class HttpRequest : MonoBehaviour
+    internal sealed class HttpRequest : MonoSingleton<HttpRequest>
     {
         public static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-
-        static HttpRequest _instance;
 
         List<KeyValuePair<Task<string>, Action<string>>> _requests = new List<KeyValuePair<Task<string>, Action<string>>>();
 
         public static void Send(string url, Action<string> callback)
         {
-            if (_instance == null)
-            {
-                var go = new GameObject("HttpRequest");
-                DontDestroyOnLoad(go);
-                _instance = go.AddComponent<HttpRequest>();
-            }
-            _instance._requests.Add(new KeyValuePair<Task<string>, Action<string>>(Client.GetStringAsync(url), callback));
+            Get._requests.Add(new KeyValuePair<Task<string>, Action<string>>(Client.GetStringAsync(url), callback));
+        }
+
+        protected override void Init()
+        {
+            DontDestroyOnLoad(gameObject);
         }
 
         void Update()

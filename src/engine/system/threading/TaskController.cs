@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UnityEngine;
+using engine.unity;
 
 namespace engine.system.threading
 {
@@ -9,7 +9,7 @@ namespace engine.system.threading
     /// Runs work for ActionStreetMap: background tasks on the thread pool, main-thread tasks in
     /// the next Update, in the order they were added.
     /// </summary>
-    public class TaskController : MonoBehaviour
+    public class TaskController : MonoSingleton<TaskController>
     {
         readonly Queue<Action> _mainThreadTasks = new Queue<Action>();
 
@@ -24,13 +24,6 @@ namespace engine.system.threading
             {
                 _mainThreadTasks.Enqueue(process);
             }
-        }
-
-        /// <summary>
-        /// Does nothing itself: reaching it through MonoSingleton's Get has created the controller.
-        /// </summary>
-        public void РаботайБлядь()
-        {
         }
 
         void Update()
