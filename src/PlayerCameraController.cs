@@ -17,7 +17,6 @@ public class PlayerCameraController : MonoBehaviour
     public float zoomMaxDistance = 15f;
 
     private PlayerControlController _playerControl;
-    private State _state = State.COMMON;
     private float _yaw;
     private float _offset;
 
@@ -73,7 +72,6 @@ public class PlayerCameraController : MonoBehaviour
     /// </summary>
     public void SetState(State state)
     {
-        _state = state;
     }
 
     void LateUpdate()

@@ -1,18 +1,16 @@
 /// <summary>
 /// Game sounds and music. There is no audio device headless, so nothing is heard: the controller
-/// follows the user's music and sound switches and keeps what would be playing.
+/// follows the user's music and sound switches and keeps whether the map music would be playing.
 /// </summary>
 public static class SoundsController
 {
     private static bool _musicOn = true;
     private static bool _soundOn = true;
     private static bool _mapMusicPlaying;
-    private static AudioEvent? _lastSound;
 
     public static void Init()
     {
         _mapMusicPlaying = false;
-        _lastSound = null;
         // Settings changed later (the settings window) are followed too.
         UserController.Subscribe(UserController.EventType.USER_CHANGED, OnUserChanged);
     }
@@ -34,8 +32,6 @@ public static class SoundsController
 
     public static void Play(AudioEvent audioEvent)
     {
-        if (_soundOn)
-            _lastSound = audioEvent;
     }
 
     public static void PlayMapMusic()
