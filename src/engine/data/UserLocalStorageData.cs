@@ -6,12 +6,12 @@ namespace engine.data
 {
     /// <summary>
     /// Base of a user table kept in SQLite: table TableName holds one row per object, keyed by the
-    /// object's public int field "id" (or "Id") and holding the object serialized with Serializer.
+    /// object's public int field "id" and holding the object serialized with Serializer.
     /// NewObject gives the next free id; an object is stored by SaveObject.
     /// </summary>
     public abstract class UserLocalStorageData<TValue> : StorageData<int, TValue>, IUserLocalStorageData
     {
-        static readonly FieldInfo _idField = typeof(TValue).GetField("id") ?? typeof(TValue).GetField("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        static readonly FieldInfo _idField = typeof(TValue).GetField("id");
 
         int _lastId;
 
