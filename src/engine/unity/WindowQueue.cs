@@ -4,7 +4,7 @@ namespace engine.unity
     {
         public enum Type
         {
-            // Waits until no window is shown.
+            // Shows over the shown windows; a non-modal one waits while a modal window is shown.
             New,
             // Shows at once over the shown windows.
             Top,
