@@ -12,13 +12,7 @@ namespace engine.operations
 
         internal bool IsDone { get; set; }
 
-        /// <summary>
-        /// The base operation has nothing to do and completes at once.
-        /// </summary>
-        protected internal virtual void Update()
-        {
-            IsDone = true;
-        }
+        protected internal abstract void Update();
 
         /// <summary>
         /// One Update; an exception is logged and ends the operation as failed.
