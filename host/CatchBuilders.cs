@@ -11,8 +11,6 @@ public static class CatchBuilders
 {
     public static void Register()
     {
-        if (!LayerMask.LayerNames.Contains("PokemonCatchScene"))
-            LayerMask.LayerNames.Add("PokemonCatchScene");
         EngineHost.RegisterPrefab("Prefabs/PokemonCatcherField/PokemonCatcherField", CatchField);
         EngineHost.RegisterPrefab("UI/UICatch", CatchUI);
     }
@@ -31,35 +29,35 @@ public static class CatchBuilders
     {
         var root = new GameObject("PokemonCatcherField");
         var field = root.AddComponent<PokemonCatchField>();
-        field.myCamera = Child(root, "Camera").AddComponent<Camera>();
-        field.fakeCamera = Child(root, "FakeCamera");
-        field.pokemonContainer = Child(root, "PokemonContainer");
-        field.testSphere = Child(root, "TestSphere");
-        field.pokemonCatchAnimationSuccess = Child(root, "CatchSuccess", false);
-        field.pokemonCatchAnimationFail = Child(root, "CatchFail", false);
-        field.bkg = Child(root, "Background");
+        field.myCamera = Builders.Child(root, "Camera").AddComponent<Camera>();
+        field.fakeCamera = Builders.Child(root, "FakeCamera");
+        field.pokemonContainer = Builders.Child(root, "PokemonContainer");
+        field.testSphere = Builders.Child(root, "TestSphere");
+        field.pokemonCatchAnimationSuccess = Builders.Child(root, "CatchSuccess", false);
+        field.pokemonCatchAnimationFail = Builders.Child(root, "CatchFail", false);
+        field.bkg = Builders.Child(root, "Background");
         field.bkg.AddComponent<RectTransform>();
-        field.photo = Child(root, "Photo").AddComponent<RawImage>();
-        field.cameraCaptureUI = Child(root, "CameraCapture");
+        field.photo = Builders.Child(root, "Photo").AddComponent<RawImage>();
+        field.cameraCaptureUI = Builders.Child(root, "CameraCapture");
         field.cameraCaptureUI.AddComponent<CameraCaptureUI>();
 
         // The cube sits in front of the camera at UICatch.PokeballZPosition.
-        var cube = Child(field.myCamera.gameObject, "Cube");
+        var cube = Builders.Child(field.myCamera.gameObject, "Cube");
         cube.transform.localPosition = new Vector3(0f, 0f, 1.66f);
         var ball = field.pokeball = cube.AddComponent<PokemonCatchPokeball>();
         ball.myCollider = cube.AddComponent<SphereCollider>();
         ((SphereCollider)ball.myCollider).radius = 0.1f;
         ball.myRigidbody = cube.AddComponent<Rigidbody>();
-        var particles = Child(cube, "Particles", false);
+        var particles = Builders.Child(cube, "Particles", false);
         Set(ball, "myAnimator", cube.AddComponent<Animator>());
         Set(ball, "myParticles", particles);
         Set(ball, "myParticlesSystem", particles.AddComponent<ParticleSystem>());
 
         // The circles are drawn on a canvas over the whole screen; the green one pulses.
-        var canvas = Child(root, "CircleCanvas");
+        var canvas = Builders.Child(root, "CircleCanvas");
         canvas.AddComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
         field.circleCanvas = canvas.AddComponent<Canvas>();
-        field.WhiteCircle = Child(canvas, "WhiteCircle", false);
+        field.WhiteCircle = Builders.Child(canvas, "WhiteCircle", false);
         field.WhiteCircle.AddComponent<RectTransform>();
         field.GreenCircle1 = GreenCircle(canvas, "GreenCircle1");
         field.GreenCircle2 = GreenCircle(canvas, "GreenCircle2");
@@ -69,7 +67,7 @@ public static class CatchBuilders
 
     static GameObject GreenCircle(GameObject canvas, string name)
     {
-        var circle = Child(canvas, name, false);
+        var circle = Builders.Child(canvas, name, false);
         circle.AddComponent<RectTransform>();
         var pulse = circle.AddComponent<PokemonCatchCircle>();
         pulse.MaxScale = 1f;
@@ -91,16 +89,8 @@ public static class CatchBuilders
         area.height = 400;
         ui.handler.gameObject.AddComponent<BoxCollider>();
         area.ResizeCollider();
-        Child(ui.PokemonLevel.gameObject, "Background").AddComponent<UISprite>();
+        Builders.Child(ui.PokemonLevel.gameObject, "Background").AddComponent<UISprite>();
         ui.debugStr = new UILabel[0];
-        return go;
-    }
-
-    static GameObject Child(GameObject parent, string name, bool active = true)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        go.SetActive(active);
         return go;
     }
 

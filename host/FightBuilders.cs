@@ -27,9 +27,7 @@ public static class FightBuilders
             cell.name = name + (i + 1);
             cell.transform.SetParent(window.transform);
             cells[i] = cell.GetComponent<FightCell>();
-            var background = new GameObject("Background");
-            background.transform.SetParent(cells[i].rarity.transform);
-            background.AddComponent<UISprite>();
+            Builders.Child(cells[i].rarity.gameObject, "Background").AddComponent<UISprite>();
         }
         return cells;
     }

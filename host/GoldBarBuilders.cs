@@ -26,15 +26,13 @@ public static class GoldBarBuilders
         cubes.cubes = new GoldCube[3];
         for (int i = 0; i < cubes.cubes.Length; i++)
         {
-            var bar = new GameObject("Bar" + (i + 1));
-            bar.transform.SetParent(root.transform);
+            var bar = Builders.Child(root, "Bar" + (i + 1));
             bar.transform.localPosition = new Vector3((i - 1) * BarSpacing, 0f, 0f);
             bar.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.3f, 0.3f);
             var cube = cubes.cubes[i] = bar.AddComponent<GoldCube>();
             cube.biteAnimationTime = 0.3f;
             cube.destroyAnimationTime = 0.5f;
-            cube.biteAnimation = new GameObject("Mesh");
-            cube.biteAnimation.transform.SetParent(bar.transform);
+            cube.biteAnimation = Builders.Child(bar, "Mesh");
             var knock = cube.biteAnimation.AddComponent<TweenPosition>();
             knock.from = new Vector3(0f, 0.05f, 0f);
             knock.duration = cube.biteAnimationTime;

@@ -6,10 +6,6 @@ public static class MapBuilders
 {
     public static void Register()
     {
-        foreach (var layer in new[] { "Quad", "Pokemon", "Trainer", "Player" })
-            if (!LayerMask.LayerNames.Contains(layer))
-                LayerMask.LayerNames.Add(layer);
-
         EngineHost.RegisterScene("Map", BuildMap);
         EngineHost.RegisterPrefab("UI/UIMap", () =>
         {
@@ -35,21 +31,21 @@ public static class MapBuilders
         var components = player.AddComponent<PlayerComponents>();
         player.AddComponent<PlayerStateController>();
         player.AddComponent<PlayerAnimatorController>();
-        var camera = Child(player, "Camera").AddComponent<Camera>();
+        var camera = Builders.Child(player, "Camera").AddComponent<Camera>();
         camera.gameObject.tag = "MainCamera";
         player.AddComponent<PlayerCameraController>().playerCamera = camera;
         player.AddComponent<PlayerControlController>();
-        components.tapPoint = Child(player, "TapPoint");
+        components.tapPoint = Builders.Child(player, "TapPoint");
         components.tapPoint.AddComponent<ParticleSystem>();
         components.tapPoint.SetActive(false);
-        var radar = Child(player, "Radar");
-        Child(radar, "MonsterRadar");
-        Child(radar, "DetectRadar");
+        var radar = Builders.Child(player, "Radar");
+        Builders.Child(radar, "MonsterRadar");
+        Builders.Child(radar, "DetectRadar");
         radar.AddComponent<PlayerRadar>();
 
         // Ground quads of 100 m lying flat on the Quad layer, which taps hit.
         var quads = new GameObject("QuadController").AddComponent<QuadController>();
-        quads.quad = Child(quads.gameObject, "Quad");
+        quads.quad = Builders.Child(quads.gameObject, "Quad");
         quads.quad.tag = "Quad";
         quads.quad.layer = LayerMask.NameToLayer("Quad");
         quads.quad.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
@@ -58,14 +54,7 @@ public static class MapBuilders
         quads.quad.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0f);
 
         var indicator = new GameObject("TileLoadIndicator").AddComponent<TileLoadIndicator>();
-        indicator.indicator = Child(indicator.gameObject, "Indicator").AddComponent<Animation>();
+        indicator.indicator = Builders.Child(indicator.gameObject, "Indicator").AddComponent<Animation>();
         indicator.indicator.gameObject.AddComponent<UISprite>();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        var child = new GameObject(name);
-        child.transform.parent = parent.transform;
-        return child;
     }
 }

@@ -13,7 +13,7 @@ public static class PointsBuilders
             EngineHost.RegisterPrefab(PrefabDefinitions.PathToPixelMons + "/" + name, () =>
             {
                 var mon = Point<PixelMonPoint>(name, MapUnitsType.PIXELMON, "Pokemon");
-                mon.unknowContainer = Child(mon.gameObject, "Unknown");
+                mon.unknowContainer = Builders.Child(mon.gameObject, "Unknown");
                 return mon.gameObject;
             });
         foreach (var name in new[] { "TrainerRed", "TrainerBlue" })
@@ -45,15 +45,8 @@ public static class PointsBuilders
         collider.center = new Vector3(0f, 0.5f, 0f);
         go.AddComponent<MapUnitsRegistrator>().UnitType = type;
         var point = go.AddComponent<T>();
-        point.meshContainer = Child(go, "Mesh");
+        point.meshContainer = Builders.Child(go, "Mesh");
         point.meshContainer.AddComponent<MeshRenderer>();
         return point;
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        var child = new GameObject(name);
-        child.transform.SetParent(parent.transform);
-        return child;
     }
 }

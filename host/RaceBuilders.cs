@@ -22,8 +22,7 @@ public static class RaceBuilders
         EngineHost.RegisterPrefab("Prefabs/ChestOnMap/Chest", () =>
         {
             var chest = EngineHost.Blank("Chest");
-            var model = new GameObject("Model");
-            model.transform.parent = chest.transform;
+            var model = Builders.Child(chest, "Model");
             chest.AddComponent<ChestConfigurator>().chest = model;
             return chest;
         });

@@ -10,14 +10,12 @@ public static class SettingsBuilders
         EngineHost.RegisterPrefab("UI/Windows/SettingsWindow", () =>
         {
             var window = EngineHost.Blank("SettingsWindow");
-            var title = new GameObject("title");
-            title.transform.SetParent(window.transform);
+            var title = Builders.Child(window, "title");
             title.AddComponent<UILabel>();
             title.AddComponent<LocalizationLabel>().localizeKey = "window.settings.title";
             foreach (var language in new[] { SystemLanguage.Russian, SystemLanguage.English })
             {
-                var button = new GameObject(language == SystemLanguage.Russian ? "ru" : "en");
-                button.transform.SetParent(window.transform);
+                var button = Builders.Child(window, language == SystemLanguage.Russian ? "ru" : "en");
                 button.AddComponent<SwitchLocalizationLanguage>().switchLang = language;
             }
             return window;
