@@ -185,11 +185,12 @@ public static class GameHost
     /// a map point has its flat distance and bearing from the player and, on the screen, its screen coordinates.</summary>
     public static void PrintScreen(TextWriter output)
     {
+        var player = GameObject.FindWithTag("Player");
         foreach (var go in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
-            Print(go, 0, output);
+            Print(go, 0, output, player, Camera.main);
     }
 
-    static void Print(GameObject go, int depth, TextWriter output)
+    static void Print(GameObject go, int depth, TextWriter output, GameObject player, Camera camera)
     {
         if (!go.activeSelf)
             return;
@@ -201,11 +202,10 @@ public static class GameHost
         if (button != null && !button.isEnabled)
             text += " (disabled)";
         // A point on the map that a touch can hit: how far and which way from the player, and where on the screen.
-        var player = GameObject.FindWithTag("Player");
         var sphere = go.GetComponent<SphereCollider>();
-        if (sphere != null && player != null && Camera.main != null)
+        if (sphere != null && player != null && camera != null)
         {
-            var point = Camera.main.WorldToScreenPoint(go.transform.TransformPoint(sphere.center));
+            var point = camera.WorldToScreenPoint(go.transform.TransformPoint(sphere.center));
             var away = go.transform.position - player.transform.position;
             text += " " + (int)new Vector2(away.x, away.z).magnitude + " m bearing " + (int)((Mathf.Atan2(away.x, away.z) * Mathf.Rad2Deg + 360f) % 360f);
             if (point.z > 0f && point.x >= 0f && point.x < Screen.width && point.y >= 0f && point.y < Screen.height)
@@ -214,6 +214,6 @@ public static class GameHost
         if (names.Any() || text.Length > 0)
             output.WriteLine(new string(' ', depth * 2) + go.name + (names.Any() ? " [" + string.Join(", ", names) + "]" : "") + text);
         for (int i = 0; i < go.transform.childCount; i++)
-            Print(go.transform.GetChild(i).gameObject, depth + 1, output);
+            Print(go.transform.GetChild(i).gameObject, depth + 1, output, player, camera);
     }
 }
