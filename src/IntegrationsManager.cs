@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using engine.events;
 using engine.integrations;
 
 /// <summary>
@@ -20,7 +21,7 @@ public sealed class IntegrationsManager
     #endregion
 
     private List<IIntegration> _integrations = new List<IIntegration>();
-    private Dictionary<IntegrationEventType, List<Action<IIntegration, IntegrationEvent>>> _listeners = new Dictionary<IntegrationEventType, List<Action<IIntegration, IntegrationEvent>>>();
+    private Listeners<Action<IIntegration, IntegrationEvent>> _listeners = new Listeners<Action<IIntegration, IntegrationEvent>>();
 
     /// <summary>
     /// Creates and inits each integration not yet running; one whose Init fails marks the app's
@@ -52,28 +53,19 @@ public sealed class IntegrationsManager
 
     public void AddListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback)
     {
-        List<Action<IIntegration, IntegrationEvent>> listeners;
-        if (!_listeners.TryGetValue(eventType, out listeners))
-            _listeners.Add(eventType, listeners = new List<Action<IIntegration, IntegrationEvent>>());
-        listeners.Add(callback);
+        _listeners.Add(eventType, callback);
     }
 
     public void RemoveListener(IntegrationEventType eventType, Action<IIntegration, IntegrationEvent> callback)
     {
-        List<Action<IIntegration, IntegrationEvent>> listeners;
-        if (_listeners.TryGetValue(eventType, out listeners))
-            listeners.Remove(callback);
+        _listeners.Remove(eventType, callback);
     }
 
     /// <summary>
-    /// Listeners may remove themselves while they are called.
+    /// Listeners may subscribe and unsubscribe while they are called (see Listeners).
     /// </summary>
     internal void SendCallback(IIntegration integration, IntegrationEvent evnt)
     {
-        List<Action<IIntegration, IntegrationEvent>> listeners;
-        if (!_listeners.TryGetValue(evnt.TypeEvent, out listeners))
-            return;
-        foreach (Action<IIntegration, IntegrationEvent> callback in listeners.ToArray())
-            callback(integration, evnt);
+        _listeners.Invoke(evnt.TypeEvent, callback => callback(integration, evnt));
     }
 }
