@@ -12,8 +12,8 @@ public class PlayerCameraController : MonoBehaviour
     }
 
     public Camera playerCamera;
-    public float distance = 10f;
-    public float pitch = 50f;
+    public float distance = 40f;
+    public float pitch = 35f;
     public float zoomMaxDistance = 15f;
 
     private PlayerControlController _playerControl;

@@ -73,6 +73,15 @@ public class PointsTests
         Host(walk + "wait 1");
     }
 
+    /// <summary>Zoomed out and turned toward the point, the user touches it on the screen.</summary>
+    static void Touch(Component point)
+    {
+        var to = point.transform.position - Player.position;
+        Host(FormattableString.Invariant($"axis Mouse ScrollWheel -0.2\nwait 0.2\naxis Mouse ScrollWheel 0\ncompass {Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg:F0}\nwait 4"));
+        var at = Camera.main.WorldToScreenPoint(point.transform.TransformPoint(point.GetComponent<SphereCollider>().center));
+        Host(FormattableString.Invariant($"touch {at.x:F0} {at.y:F0}"));
+    }
+
     [Fact]
     public void ATapOnANearCreatureOfTheFirstSpawnOpensTheCatchScreen()
     {
@@ -84,13 +93,7 @@ public class PointsTests
             var mon = first.OrderBy(Away).First();
             Assert.True(mon.Visible);
 
-            // The user zooms out and turns toward it, then taps it on the screen.
-            var toMon = mon.transform.position - Player.position;
-            Host(FormattableString.Invariant($"axis Mouse ScrollWheel -0.2\nwait 0.2\naxis Mouse ScrollWheel 0\ncompass {Mathf.Atan2(toMon.x, toMon.z) * Mathf.Rad2Deg:F0}\nwait 4"));
-            var onScreen = Camera.main.WorldToScreenPoint(mon.transform.TransformPoint(mon.GetComponent<SphereCollider>().center));
-            Assert.InRange(onScreen.x, 0f, Screen.width);
-            Assert.InRange(onScreen.y, 0f, Screen.height);
-            Host(FormattableString.Invariant($"touch {onScreen.x:F0} {onScreen.y:F0}"));
+            Touch(mon);
             Assert.True(CatchScreen.Get.IsActive);
             Assert.False(MapScreen.Get.IsActive);
             // Back on the map (the catch screen's handlers go with it) at the next fix: only the new
@@ -150,7 +153,7 @@ public class PointsTests
             Assert.False(mon.meshContainer.activeSelf);
             Assert.True(mon.unknowContainer.activeSelf);
             Assert.Equal(3f, mon.GetComponent<SphereCollider>().radius);
-            mon.OnClickPoint();
+            Touch(mon);
             Assert.Equal(LocalizationManager.GetTranslate("unknown_mon.info"), Message);
             Ok();
 
@@ -160,7 +163,7 @@ public class PointsTests
             Assert.True(mon.meshContainer.activeSelf);
             Assert.False(mon.unknowContainer.activeSelf);
             Assert.Equal(0.5f, mon.GetComponent<SphereCollider>().radius);
-            mon.OnClickPoint();
+            Touch(mon);
             Assert.Equal(LocalizationManager.GetTranslate("mon_to_far_away.info"), Message);
             Ok();
 
@@ -176,7 +179,7 @@ public class PointsTests
 
             // An ad cube too far says so; a near one goes and shows an ad.
             var ad = Object.FindObjectsOfType<ADSPoint>().Where(a => Away(a) > 50f).OrderBy(Away).First();
-            ad.OnClickPoint();
+            Touch(ad);
             Assert.Equal(LocalizationManager.GetTranslate("ads_to_far_away.info"), Message);
             Ok();
             WalkTo(ShortOf(ad, 10f));
@@ -191,7 +194,7 @@ public class PointsTests
             Ok();
             UserArtikulController.Get.AddUserArtikulByArtikulId(101, 1);
             WalkTo(ShortOf(trainer, 60f));
-            trainer.OnClickPoint();
+            Touch(trainer);
             Assert.Equal(LocalizationManager.GetTranslate("trainer_to_far_away.info"), Message);
             Ok();
             WalkTo(ShortOf(trainer, 10f));
