@@ -109,7 +109,7 @@ public sealed class FightController
     {
         // Subscribes before leaving so the OnLeftRoom event is not missed.
         PhotonConnectController.Subscribe(PhotonConnectController.EventType.OnLeftRoom, OnPhotonLeftRoomAndRestart);
-        // Read before CloseRoom clears the mode; it is stored but not read in this class.
+        // Read before CloseRoom clears the mode; the fight screen is shown again for it once the room is left.
         _restartMapId = ProcessModeFight.Mapdata.id;
         CloseRoom();
     }
@@ -126,6 +126,7 @@ public sealed class FightController
             new ActionOperation(() =>
             {
                 ScreenController.Get.HideActiveScreen();
+                FightScreen.Get.Show(_restartMapId);
             })
         );
 

@@ -146,16 +146,21 @@ public class RaceTests
             Assert.Null(PhotonNetwork.room);
             Assert.Null(UserController.Get.GetUserSlotDataByArtikulId(301));
 
-            // The car is removed in a new race: the kill cam, whose restart leaves the room for the empty scene.
+            // The car is removed in a new race: the kill cam, whose restart leaves the room for the empty
+            // scene, then a new race on the same map.
             Race(run);
-            Assert.NotEqual("started", PhotonNetwork.room.name);
+            string room = PhotonNetwork.room.name;
+            Assert.NotEqual("started", room);
             PhotonNetwork.Destroy(MapUnitsController.Get.MyPlayer.gameObject);
             run.Until(() => GameRun.Find<UIKillCam>() != null);
             Host("tap UIKillCam.OnGoToFightBtn\ntap MessageWindow.OnOkBtn");
-            run.Until(() => !KillCamScreen.Get.IsActive);
-            Assert.Equal("Empty", SceneManager.GetActiveScene().name);
-            Assert.Null(PhotonNetwork.room);
-            Assert.False(FightController.Get.IsFightProcess);
+            run.Until(() => SceneManager.GetActiveScene().name == "Empty");
+            run.Until(() => GameRun.Find<PlayerPhotonController>() != null && !LoadingWindow.IsShowWindow);
+            Assert.NotEqual(room, PhotonNetwork.room.name);
+            Assert.Equal("RaceCity", PhotonNetwork.room.customProperties["MapName"]);
+            Assert.Equal("RaceCity", SceneManager.GetActiveScene().name);
+            Assert.True(FightScreen.Get.IsActive);
+            Assert.NotNull(GameRun.Find<UIFight>());
         }
     }
 }
