@@ -22,6 +22,11 @@ public class ShopWindow : BaseGameWindow
         _instance.InternalShow(null);
     }
 
+    public void OnAdsButtonClick()
+    {
+        AdsController.Get.ShowAd(engine.integrations.IntegrationEventAdPlace.SHOP);
+    }
+
     public override void OnHide()
     {
         _instance = null;

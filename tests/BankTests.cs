@@ -121,8 +121,11 @@ public class BankTests
             AdsController.Get.ShowAd(IntegrationEventAdPlace.MAP_POINT);
             Assert.Equal(3, UserArtikulController.Get.GetLuresCount());
 
-            // Shop: bonus 14, 10 cubes.
-            AdsController.Get.ShowAd(IntegrationEventAdPlace.SHOP);
+            // Shop, opened from the map, its ad button: bonus 14, 10 cubes.
+            GameHost.Tap("BankWindow.Hide");
+            GameHost.Tap("UIMap.OnShop");
+            run.Until(() => GameRun.Find<ShopWindow>() != null);
+            GameHost.Tap("ShopWindow.OnAdsButtonClick");
             Assert.Equal(30, UserArtikulController.Get.GetCubesCount());
 
             Assert.Equal(3, UserController.Get.CurrentUser.stats.adsShown);
