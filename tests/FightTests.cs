@@ -130,9 +130,9 @@ public class FightTests
 
             // A creature's info from a fight cell.
             Host("tap team2cell2.FightCell.ChoosePixelMon");
-            var info = (PokemonInfoWindowParams)GameRun.Find<PokemonInfoWindow>().ShowParams;
-            Assert.Equal(T(ArtikulController.Get.GetPixelMonDataByArtikulId(info.id).title), window.team2cells[1].pixelMonName.text);
-            Assert.Equal(info.levelData.hp.ToString(), window.team2cells[1].hp.text);
+            var info = GameRun.Find<PokemonInfoWindow>();
+            Assert.Equal(window.team2cells[1].pixelMonName.text, info.PokemonName.text);
+            Assert.Equal(window.team2cells[1].hp.text, info.Health.text);
             Host("tap PokemonInfoWindow.Hide");
 
             // No fight without a creature: the message offers the choice of creatures.
