@@ -43,17 +43,21 @@ public class UserPixelmonController
     }
 
     /// <summary>
-    /// The highest level row of the creature not above level; null when level is below them all.
+    /// The highest level row of the creature not above level; its lowest level row when level is below
+    /// them all.
     /// </summary>
     public PixelmonLevelData GetPixelmonLevelByLevel(int pixelmonId, int level)
     {
         PixelmonLevelData result = null;
+        PixelmonLevelData lowest = null;
         foreach (PixelmonLevelData levelData in ArtikulController.Get.GetPixelMonDataByArtikulId(pixelmonId).levels)
         {
             if (levelData.level <= level && (result == null || levelData.level > result.level))
                 result = levelData;
+            if (lowest == null || levelData.level < lowest.level)
+                lowest = levelData;
         }
-        return result;
+        return result ?? lowest;
     }
 
     /// <summary>

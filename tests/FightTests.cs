@@ -218,12 +218,12 @@ public class FightTests
             FightCalculatorWindow.Show(new FightCalculatorWindowParams());
             Host("wait 0.1");
             var calculator = FightCalculatorWindow.Get;
-            Func<string, int, int, int, int, int> wins = (fights, mon1, level1, mon2, level2) =>
+            Func<string, int, string, int, string, int> wins = (fights, mon1, level1, mon2, level2) =>
             {
                 calculator.team1cell1.pixelmonData = ArtikulController.Get.GetPixelMonDataByArtikulId(mon1);
                 calculator.team2cell1.pixelmonData = ArtikulController.Get.GetPixelMonDataByArtikulId(mon2);
-                calculator.team1cell1.level.value = level1.ToString();
-                calculator.team2cell1.level.value = level2.ToString();
+                calculator.team1cell1.level.value = level1;
+                calculator.team2cell1.level.value = level2;
                 Host("tap FightCalculatorWindow." + fights);
                 var counts = Message.Replace("TEAM 1 wins:", "").Split(" TEAM 2 wins:").Select(int.Parse).ToArray();
                 Host("tap MessageWindow.OnOkBtn");
@@ -232,12 +232,12 @@ public class FightTests
             };
 
             // Equal water creatures: the first to strike wins, and turns are shuffled.
-            wins("OnOneFight", 102, 1, 102, 1);
-            Assert.InRange(wins("OnHundredFight", 102, 1, 102, 1), 20, 80);
-            // Earth has no crit on fire: one hit short it never wins. Fire's crits on earth hit half
-            // as hard again: two in five hits win.
-            Assert.Equal(0, wins("OnHundredFight", 103, 1, 101, 2));
-            Assert.InRange(wins("OnHundredFight", 101, 1, 103, 2), 1, 99);
+            wins("OnOneFight", 102, "1", 102, "1");
+            Assert.InRange(wins("OnHundredFight", 102, "1", 102, "1"), 20, 80);
+            // Earth has no crit on fire: one hit short (an empty level field is the lowest level) it
+            // never wins. Fire's crits on earth hit half as hard again: two in five hits win.
+            Assert.Equal(0, wins("OnHundredFight", 103, "", 101, "2"));
+            Assert.InRange(wins("OnHundredFight", 101, "1", 103, "2"), 1, 99);
         }
     }
 }
