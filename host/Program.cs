@@ -182,7 +182,7 @@ public static class GameHost
     }
 
     /// <summary>Prints the active objects that hold the game's components, with their labels' and fields' text; a disabled button is marked,
-    /// a map point has its flat distance and bearing from the player and, on the screen, its screen coordinates.</summary>
+    /// an audio source has what it plays, a map point has its flat distance and bearing from the player and, on the screen, its screen coordinates.</summary>
     public static void PrintScreen(TextWriter output)
     {
         var player = GameObject.FindWithTag("Player");
@@ -201,6 +201,8 @@ public static class GameHost
         var button = go.GetComponent<UIButton>();
         if (button != null && !button.isEnabled)
             text += " (disabled)";
+        if (go.GetComponent<AudioSource>() is AudioSource audio)
+            text += (audio.isPlaying ? " playing " + audio.clip.name : " stopped") + ", one-shots: " + string.Join(" ", audio.oneShots.Select(c => c.name));
         // A point on the map that a touch can hit: how far and which way from the player, and where on the screen.
         var sphere = go.GetComponent<SphereCollider>();
         if (sphere != null && player != null && camera != null)

@@ -1,22 +1,30 @@
+using UnityEngine;
+
 /// <summary>
-/// Game sounds and music. There is no audio device headless, so nothing is heard: the controller
-/// follows the user's music and sound switches and keeps whether the map music would be playing.
+/// Game sounds and music, played through one AudioSource kept across scenes: a sound once while sound
+/// is on, the map music looping while music is on. The clips are loaded from Resources by name.
 /// </summary>
 public static class SoundsController
 {
+    private const string SoundsFolder = "Sounds/";
+    private const string MapMusicPath = "Music/MapMusic";
+
     private static bool _musicOn = true;
     private static bool _soundOn = true;
-    private static bool _mapMusicPlaying;
+    private static AudioSource _source;
 
     public static void Init()
     {
-        _mapMusicPlaying = false;
+        GameObject go = new GameObject("SoundsController");
+        Object.DontDestroyOnLoad(go);
+        _source = go.AddComponent<AudioSource>();
         // Settings changed later (the settings window) are followed too.
         UserController.Subscribe(UserController.EventType.USER_CHANGED, OnUserChanged);
     }
 
     /// <summary>
-    /// Keeps the defaults (both on) while there is no profile yet.
+    /// Keeps the defaults (both on) while there is no profile yet. Music switched off stops the map
+    /// music; switched on, it plays again.
     /// </summary>
     public static void CheckUserSettings()
     {
@@ -27,16 +35,23 @@ public static class SoundsController
         _musicOn = user.settings.musicOn;
         _soundOn = user.settings.soundOn;
         if (!_musicOn)
-            _mapMusicPlaying = false;
+            _source.Stop();
+        else if (_source.clip != null && !_source.isPlaying)
+            _source.Play();
     }
 
     public static void Play(AudioEvent audioEvent)
     {
+        if (_soundOn)
+            _source.PlayOneShot(Resources.Load<AudioClip>(SoundsFolder + audioEvent));
     }
 
     public static void PlayMapMusic()
     {
-        _mapMusicPlaying = _musicOn;
+        _source.clip = Resources.Load<AudioClip>(MapMusicPath);
+        _source.loop = true;
+        if (_musicOn)
+            _source.Play();
     }
 
     private static void OnUserChanged(UserController.EventData eventData)

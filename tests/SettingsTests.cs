@@ -67,7 +67,32 @@ public class SettingsTests
             }
             Assert.False(UserController.Get.CurrentUser.settings.musicOn);
             Assert.False(UserController.Get.CurrentUser.settings.soundOn);
-            Assert.False(Sound("_mapMusicPlaying"));
+            Assert.False(GameRun.Find<AudioSource>().isPlaying);
+        }
+    }
+
+    [Fact]
+    public void MusicAndSoundsFollowTheSwitches()
+    {
+        using (var run = GameRun.OnMap())
+        {
+            var audio = GameRun.Find<AudioSource>();
+            Assert.True(audio.isPlaying && audio.loop);
+            Assert.Equal("MapMusic", audio.clip.name);
+            GameRun.Host("tap UIMap.OnSettings\nwait 1\ntap SettingsWindow.OnMusicBtn");
+            Assert.False(audio.isPlaying);
+            GameRun.Host("tap SettingsWindow.OnMusicBtn");
+            Assert.True(audio.isPlaying);
+
+            // A catch with sound on plays its sounds; with sound off a throw plays nothing.
+            GameRun.Host("tap SettingsWindow.Hide\ncatch 104\nwait 1\ntap MessageWindow.OnOkBtn\ndrag 540 200 540 1400");
+            run.Until(() => CatchResultWindow.IsShowWindow, 12);
+            Assert.Equal(new[] { "CUBE_THROVING", "POKEMON_HIT", "POKEMON_RESULT_WINDOW" }, audio.oneShots.Select(c => c.name));
+            audio.oneShots.Clear();
+            GameRun.Host("tap CatchResultWindow.OnCompleteClick\nwait 2\ntap UIMap.OnSettings\nwait 1\ntap SettingsWindow.OnSoundBtn\n"
+                + "tap SettingsWindow.Hide\ncatch 104\nwait 1\ntap MessageWindow.OnOkBtn\ndrag 540 200 540 1400\nwait 3");
+            Assert.Equal(18, UserArtikulController.Get.GetCubesCount());
+            Assert.Empty(audio.oneShots);
         }
     }
 
