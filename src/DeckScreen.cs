@@ -27,6 +27,9 @@ public class DeckScreen : BaseGameScreen
     {
         base.Init();
         _deckUI = ScreenController.Get.LoadUI("UIDeck", true);
+
+        if (!UserController.Get.CurrentUser.stats.firstDeckShow)
+            UserController.Get.FirstDeckShow();
     }
 
     public override void Release()

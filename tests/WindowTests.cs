@@ -51,6 +51,27 @@ public class WindowTests
             Assert.False(MapScreen.Get.IsActive);
             Assert.Null(UIMap.Get);
             Assert.Null(WindowController.Get.ActiveWindow);
+
+            // With no creature the deck is empty; its first show is recorded; back shows the map.
+            Assert.Empty(Object.FindObjectsOfType<DeckItem>());
+            Assert.True(UserController.Get.CurrentUser.stats.firstDeckShow);
+            Host("tap UIDeck.OnBack");
+            run.Until(() => UIMap.Get != null);
+            Assert.Null(GameRun.Find<UIDeck>());
+
+            // Two creatures caught are two cards; a tap puts one into the saved deck or takes it out.
+            UserArtikulController.Get.AddUserArtikulByArtikulId(101, 1);
+            UserArtikulController.Get.AddUserArtikulByArtikulId(102, 1);
+            Host("tap UIMap.OnDeck\ntap MenuWindow.OnDeckBtn\ntap 001.DeckItem.OnClick");
+            var cards = Object.FindObjectsOfType<DeckItem>().OrderBy(c => c.name).ToArray();
+            Assert.Equal(new[] { 101, 102 }.Select(id => LocalizationManager.GetTranslate("pixelmon." + id + ".name")), cards.Select(c => c.pixelMonName.text));
+            Assert.Equal(new[] { false, true }, cards.Select(c => c.selectedMark.activeSelf));
+            Assert.Equal(new[] { 102 }, UserController.Get.CurrentUser.settings.savedPixelmonDeck);
+            Host("tap 000.DeckItem.OnClick\ntap 001.DeckItem.OnClick");
+            Assert.Equal(new[] { true, false }, cards.Select(c => c.selectedMark.activeSelf));
+            Assert.Equal(new[] { 101 }, UserController.Get.CurrentUser.settings.savedPixelmonDeck);
+            Host("tap UIDeck.OnBack");
+            run.Until(() => UIMap.Get != null);
         }
     }
 
