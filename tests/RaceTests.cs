@@ -161,6 +161,8 @@ public class RaceTests
             Assert.Equal("RaceCity", SceneManager.GetActiveScene().name);
             Assert.True(FightScreen.Get.IsActive);
             Assert.NotNull(GameRun.Find<UIFight>());
+            Host("tap UIFight.OnToLobbyBtn");
+            run.Until(() => UIMap.Get != null);
         }
     }
 }
