@@ -36,7 +36,7 @@ public static class SoundsController
         _soundOn = user.settings.soundOn;
         if (!_musicOn)
             _source.Stop();
-        else if (_source.clip != null && !_source.isPlaying)
+        else if (!_source.isPlaying)
             _source.Play();
     }
 

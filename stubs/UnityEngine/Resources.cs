@@ -2,8 +2,8 @@
 // the host registered (EngineHost.RegisterPrefab); without one it gives a blank object named after
 // the file that carries the project's MonoBehaviour class of that name, if there is one, whose null
 // serialized GameObject/Component fields get blank children (arrays and lists stay null); a path in
-// the Textures folder gives a blank Texture named after the file, and Load<AudioClip> a blank AudioClip
-// so named. A loaded prefab is a template: not in the scene, no lifecycle; Instantiate clones it.
+// the Textures folder gives a blank Texture named after the file, one in Sounds or Music a blank
+// AudioClip so named. A loaded prefab is a template: not in the scene, no lifecycle; Instantiate clones it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +26,8 @@ namespace UnityEngine
                     ? build()
                     : path.StartsWith("Textures/")
                     ? new Texture { name = path.Split('/').Last() }
+                    : path.StartsWith("Sounds/") || path.StartsWith("Music/")
+                    ? new AudioClip { name = path.Split('/').Last() }
                     : Blank(path.Split('/', '\\').Last());
             }
             catch (Exception e)
@@ -39,8 +41,6 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object
         {
-            if (typeof(T) == typeof(AudioClip) && !EngineHost.Assets.ContainsKey(path))
-                EngineHost.Assets[path] = new AudioClip { name = path.Split('/').Last() };
             var asset = Load(path);
             return asset as T ?? (asset as GameObject)?.GetComponent<T>();
         }
