@@ -8,6 +8,9 @@ using engine.unity;
 /// </summary>
 public sealed class BlockInputProcess : BaseProcess
 {
+    bool _isWindowShown;
+    bool _isPortalShown;
+
     public override void Init(ProcessSharedData data)
     {
         base.Init(data);
@@ -31,25 +34,29 @@ public sealed class BlockInputProcess : BaseProcess
 
     void OnShowFirstWindow()
     {
+        _isWindowShown = true;
         _data.isInputBlockProcess = true;
     }
 
     void OnHideLastWindow()
     {
-        _data.isInputBlockProcess = false;
+        _isWindowShown = false;
+        _data.isInputBlockProcess = _isPortalShown;
     }
 
 
     /// <summary>
-    /// Window and portal events share one flag, so whichever event comes last decides it.
+    /// Window and portal events share one flag, so each keeps it set while the other is still shown.
     /// </summary>
     void OnAppearEnemyPortal(MapUnitsController.MapUnitsEventArgs args)
     {
+        _isPortalShown = true;
         _data.isInputBlockProcess = true;
     }
 
     void OnDisappearEnemyPortal(MapUnitsController.MapUnitsEventArgs args)
     {
-        _data.isInputBlockProcess = false;
+        _isPortalShown = false;
+        _data.isInputBlockProcess = _isWindowShown;
     }
 }

@@ -151,6 +151,17 @@ public class MapTests
             run.Until(() => UserController.Get.CurrentUser.stats.firstShowGameMap);
             Host("tap MessageWindow.OnOkBtn\nwait 0.3");
 
+            // A window shown and hidden while a portal is up, and the portal gone while a window is
+            // open: input stays blocked until both are gone.
+            MapUnitsController.Get.Dispatch(MapUnitsController.EventType.ENEMY_PORTAL_APPEAR);
+            Host("tap UIMap.OnCupsClick\ntap MessageWindow.OnOkBtn\nwait 0.3");
+            Assert.True(data.isInputBlockProcess);
+            Host("tap UIMap.OnCupsClick");
+            MapUnitsController.Get.Dispatch(MapUnitsController.EventType.ENEMY_PORTAL_DISAPPEAR);
+            Assert.True(data.isInputBlockProcess);
+            Host("tap MessageWindow.OnOkBtn\nwait 0.3");
+            Assert.False(data.isInputBlockProcess);
+
             // Location switched off: one error message and one GPS_STATUS_FAILED at a time; Ok
             // starts the service again, which fails again while location stays off.
             var failed = new List<int>();
