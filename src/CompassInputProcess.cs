@@ -46,9 +46,9 @@ public sealed class CompassInputProcess : BaseProcess
         // drift builds up until it passes the threshold.
         if (headingDifference > 10)
         {
-            // Over 320 degrees is taken as a wrap: old 350 and new 5 differ by 345, giving +15
+            // Over 180 degrees is taken as a wrap: old 350 and new 5 differ by 345, giving +15
             // instead of -345.
-            float direction = (headingDifference > 320) ? -directionValue * (360 - headingDifference) : directionValue * headingDifference;
+            float direction = (headingDifference > 180) ? -directionValue * (360 - headingDifference) : directionValue * headingDifference;
             _compass += direction;
             _lastCompass = newHeading;
         }

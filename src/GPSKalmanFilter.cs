@@ -70,8 +70,8 @@ public sealed class GPSKalmanFilter
         mLatitudeTracker.update(newCoordinate, newSpeed);
 
         newCoordinate = locationInfo.longitude;
-        // A degree of longitude shrinks by cos(latitude), so the noise is scaled the same way.
-        newSpeed = accuracy * Math.Cos(locationInfo.latitude * Mathf.Deg2Rad) * METER_TO_DEG;
+        // A degree of longitude shrinks by cos(latitude), so the same metres are more degrees.
+        newSpeed = accuracy / Math.Cos(locationInfo.latitude * Mathf.Deg2Rad) * METER_TO_DEG;
 
         if (mLongitudeTracker == null)
         {

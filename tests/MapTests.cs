@@ -201,6 +201,13 @@ public class MapTests
         rough.ProcessLocationInfoForMobile(Fix(55.75f, 100));
         rough.ProcessLocationInfoForMobile(Fix(55.7504f, 101, 100f));
         Assert.InRange((rough.Latitude - 55.75) * GPSKalmanFilter.DEG_TO_METER, 0, 5);
+
+        // East as north: a degree of longitude is shorter here, so the same accuracy is more of one.
+        var east = new GPSKalmanFilter();
+        east.ProcessLocationInfoForMobile(Fix(55.75f, 100));
+        east.ProcessLocationInfoForMobile(new LocationInfo { latitude = 55.75f, longitude = 37.6107f, horizontalAccuracy = 100f, timestamp = 101 });
+        double eastMeters = (east.Longitude - 37.61f) * GPSKalmanFilter.DEG_TO_METER * Math.Cos(55.75 * Mathf.Deg2Rad);
+        Assert.InRange(eastMeters, 0, (rough.Latitude - 55.75) * GPSKalmanFilter.DEG_TO_METER);
     }
 
     static LocationInfo Fix(float latitude, double timestamp, float accuracy = 5f)
