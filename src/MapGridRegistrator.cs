@@ -51,10 +51,11 @@ public class MapGridRegistrator {
 		int x = Convert.ToInt32(_tileSize / _gridCellSize * .5f);
 		int z = Convert.ToInt32(_tileSize / _gridCellSize * .5f) + 1;
 
-		if (calculateGrid)
+		// Retries random cells until a free one is found; a section whose 25 cells are all taken
+		// places the point as without grid calculation.
+		int cells = Convert.ToInt32(_tileSize / _gridCellSize);
+		if (calculateGrid && globalGrid.Keys.Count(k => k.StartsWith(sectionKey + "_")) < cells * cells)
 		{
-			// Retries random cells until a free one is found; this never ends if all 25 cells of
-			// the section are taken.
 			do 
 			{
                 x = Convert.ToInt32(UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize)));
@@ -65,10 +66,14 @@ public class MapGridRegistrator {
            
 
 		}
+		else
+		{
+			p = sectionKey + "_" + (x + "_" + z).ToString();
+		}
 
 		if (globalGrid.ContainsKey(p))
 		{
-			// A fixed-cell point replaces whatever point held that key.
+			// A fixed-cell point replaces whatever point held that cell of its section.
 			globalGrid[p] = mgp;
 		}
 		else
@@ -92,7 +97,7 @@ public class MapGridRegistrator {
         // cell is found.
         while (detailedGrid.ContainsKey(p))
         {            
-            offsetVector = offsetVector + roseOfWind[plusIndex] * _gridSmallCellSize * distMulti;
+            offsetVector = mgp.transform.position + roseOfWind[plusIndex] * _gridSmallCellSize * distMulti;
             posPoint = GetParticularGridIndex(offsetVector);
             p = sectionKey + "_" + (posPoint.x + "_" + posPoint.y).ToString();
             plusIndex ++;
@@ -104,7 +109,7 @@ public class MapGridRegistrator {
         }
         detailedGrid.Add(p, mgp);
         // The position only moves when the first probe found the cell occupied.
-        if(plusIndex > 0)
+        if(plusIndex > 0 || distMulti > 1)
         {
             mgp.transform.position = offsetVector;
         }

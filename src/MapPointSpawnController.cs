@@ -170,10 +170,10 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
 
         var m = obj.Unit.GetComponent<MapGamePoint>();
         var key = m.SectionCoordX + "_" + m.SectionCoordZ;
+        mapGrid.Remove(m);
         if (!trainerInSectionsRegistration.ContainsKey(key)) return;
 
         trainerInSections[key].Remove(m);
-        mapGrid.Remove(m);
         // A refill starts once half or more of the batch is gone. With 5 registered, it starts
         // when 2 remain. With 0 registered, every removal triggers one.
         if (trainerInSections[key].Count <= trainerInSectionsRegistration[key] * 0.5f)
@@ -234,8 +234,9 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         Vector3 sectionPos = new Vector3(i * tileSize - tileSize / 2, 1.05f, j * tileSize - tileSize / 2);
 
         // The loop tops the tile up to the target, so a refill only replaces missing points. It
-        // ends early if the tile is deactivated between the one-second steps.
-        while (trainerInSections.ContainsKey(sectionKey) && trainerInSections[sectionKey].Count < count)
+        // ends early if the tile is deactivated between the one-second steps, or once every
+        // candidate is spawned while points were taken meanwhile.
+        while (trainerInSections.ContainsKey(sectionKey) && trainerInSections[sectionKey].Count < count && cn < candidates.Count)
         {
             MapGamePoint tr = SpawnTrainerByID(candidates[cn], i, j, sectionKey);
             cn += 1;
@@ -273,10 +274,10 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
 
         var m = obj.Unit.GetComponent<MapGamePoint>();
         var key = m.SectionCoordX + "_" + m.SectionCoordZ;
+        mapGrid.Remove(m);
         if (!monInSectionsRegistration.ContainsKey(key)) return;
 
         monInSections[key].Remove(m);
-        mapGrid.Remove(m);
         if (monInSections[key].Count <= monInSectionsRegistration[key] * 0.5f)
         {
             FillPixelmonInSection((int)m.SectionCoordX, (int)m.SectionCoordZ);
@@ -358,7 +359,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
 
         Vector3 sectionPos = new Vector3(i * tileSize - tileSize / 2, 1.05f, j * tileSize - tileSize / 2);
 
-        while (monInSections.ContainsKey(sectionKey) && monInSections[sectionKey].Count < count)
+        while (monInSections.ContainsKey(sectionKey) && monInSections[sectionKey].Count < count && cn < candidates.Count)
         {
             MapGamePoint mon = SpawnPixelMonByID(candidates[cn], i, j, sectionKey);
             cn += 1;
@@ -400,10 +401,10 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
 
         var m = obj.Unit.GetComponent<MapGamePoint>();
         var key = m.SectionCoordX + "_" + m.SectionCoordZ;
+        mapGrid.Remove(m);
         if (!adsInSectionsRegistration.ContainsKey(key)) return;
 
         adsInSections[key].Remove(m);
-        mapGrid.Remove(m);
         if (adsInSections[key].Count <= adsInSectionsRegistration[key] * 0.5f)
         {
             FillAdsInSection((int)m.SectionCoordX, (int)m.SectionCoordZ);

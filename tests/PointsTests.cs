@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using ActionStreetMap.Core;
 using engine.helpers;
 using UnityEngine;
@@ -140,6 +141,33 @@ public class PointsTests
             Host("wait 2");
             Assert.Empty(InTile<MapGamePoint>(0, 0));
         }
+    }
+
+    [Fact]
+    public void TheGridGivesEachPointAFreeCellOfItsSection()
+    {
+        var grid = new MapGridRegistrator();
+        grid.Init(100f);
+        Func<Vector3, MapGamePoint> point = at => { var p = new GameObject("point").AddComponent<MapGamePoint>(); p.transform.position = at; return p; };
+        Func<MapGamePoint, (int, int)> cell = p => ((int)(p.transform.position.x / 20f), (int)(p.transform.position.z / 20f));
+
+        // A point without grid calculation holds the middle cell of its section; the other 24 of the
+        // 5 x 5 cells take 24 more, and in a section with every cell taken the next goes to the middle.
+        var middle = point(Vector3.zero);
+        grid.Add(middle, "0_0", Vector3.zero, false);
+        var cells = Enumerable.Range(0, 24).Select(i => { var p = point(Vector3.zero); grid.Add(p, "0_0", Vector3.zero); return cell(p); }).ToArray();
+        Assert.Equal(24, cells.Distinct().Count());
+        Assert.DoesNotContain(cell(middle), cells);
+        var last = point(Vector3.zero);
+        Assert.True(Task.Run(() => grid.Add(last, "0_0", Vector3.zero)).Wait(5000));
+        Assert.Equal(cell(middle), cell(last));
+
+        // Points at one spot go to the neighbour cells of 10 m, each to the first free one around the spot.
+        var spot = new Vector3(50f, 0f, 50f);
+        var at = new[] { point(spot), point(spot), point(spot) };
+        foreach (var p in at)
+            grid.Add(p, "0_0");
+        Assert.Equal(new[] { spot, new Vector3(60f, 0f, 40f), new Vector3(60f, 0f, 50f) }, at.Select(p => p.transform.position));
     }
 
     [Fact]
