@@ -67,6 +67,20 @@ public class LurePoint : MapGamePoint
 		}
 	}
 
+	/// <summary>
+	/// Also reached when the lifetime runs out: the handler goes, and the creatures with the lure. The
+	/// stored lure is dropped by the next read of the active lures once it has expired.
+	/// </summary>
+	void OnDestroy()
+	{
+		MapUnitsController.Get.Unsubscribe(MapUnitsController.EventType.REMOVE_PIXELMON, OnRemovePixelmon);
+		foreach (var pix in listSpawnedMons)
+		{
+			if (pix.Value != null)
+				pix.Value.DestroyMapGamePoint();
+		}
+	}
+
 	private void OnRemovePixelmon(MapUnitsController.MapUnitsEventArgs obj)
 	{
 		var monPoint = obj.Unit.GetComponent<PixelMonPoint>();
@@ -81,7 +95,9 @@ public class LurePoint : MapGamePoint
 			if(p.Value.Equals(monPoint))
 			{
 				listSpawnedMons.Remove(p.Key);
-				SpawnNext();
+				// One spawn chain at a time: a pending batch also fills this slot.
+				if (!IsInvoking("SpawnExtraMons"))
+					SpawnNext();
 				break;
 			}
 		}
@@ -114,7 +130,8 @@ public class LurePoint : MapGamePoint
 			}
 		}
 		
-		for(int i = 0; i < cnikl.Count; i++)
+		// Stops once all the slots are taken; the rest of the batch is not spawned.
+		for(int i = 0; i < cnikl.Count && listSpawnedMons.Count < roseOfWind.Count; i++)
 		{		
 			SpawnPixelMonByID(cnikl[i]);
 		}

@@ -263,11 +263,11 @@ public class PointsTests
             Host("tap UIMap.OnLureClick\nwait 0.2");
             Assert.NotNull(GameRun.Find<ShopWindow>());
 
-            // On the next start a lure with 6 s of its life left is set again and goes when they are
-            // over; one past its life is dropped.
+            // On the next start a lure with 10 s of its life left is set again and goes with its
+            // creatures when they are over; one past its life is dropped.
             var life = ArtikulController.Get.GetLureData().lifeTime;
             var last = UserLureStorageData.Get.GetValues().Single();
-            last.cTime = Utility.Time - life + 6;
+            last.cTime = Utility.Time - life + 10;
             UserLureStorageData.Get.SaveObject(last);
             var old = UserLureStorageData.Get.NewObject();
             old.cTime = Utility.Time - life - 1;
@@ -278,8 +278,15 @@ public class PointsTests
             Host(FormattableString.Invariant($"gps {here.Latitude:R} {here.Longitude:R}\nwait 0.2"));
             Assert.Single(Object.FindObjectsOfType<LurePoint>());
             Assert.Equal(new[] { last.Id }, UserLureStorageData.Get.GetValues().Select(l => l.Id));
+            Host("wait 4");
+            before = InTile<PixelMonPoint>(0, 0);
+            Host("wait 1.5");
+            lured = InTile<PixelMonPoint>(0, 0).Except(before).ToArray();
+            Assert.InRange(lured.Length, 1, 2);
             run.Until(() => GameRun.Find<LurePoint>() == null, 8);
             Assert.True(Utility.Time >= last.cTime + life - 1);
+            Host("wait 0.1");
+            Assert.All(lured, m => Assert.True(m == null));
         }
     }
 }

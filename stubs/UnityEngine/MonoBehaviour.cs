@@ -30,6 +30,11 @@ namespace UnityEngine
             EngineHost.Invokes.Add((this, methodName, Time.now + time));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return EngineHost.Invokes.Exists(i => ReferenceEquals(i.owner, this) && i.method == methodName);
+        }
+
         public void CancelInvoke(string methodName)
         {
             EngineHost.Invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName);
