@@ -92,12 +92,12 @@ public class BonusMapController : MonoSingleton<BonusMapController>
                 }
 
                 // Weighted pick; a roll of 0 selects the first entry and the final entry wins when
-                // the roll is in the top slice, e.g. chances 3,1 → rolls 0–3 pick first.
+                // the roll is in the top slice, e.g. chances 3,1 → rolls 0–2 pick the first, 3 the second.
                 var randChance = Random.Range(0, totalChance);
                 for (var j = 0; j < listPoints[i].chestSpawntData.Count; j++)
                 {
                     randChance -= listPoints[i].chestSpawntData[j].chance;
-                    if (randChance <= 0)
+                    if (randChance < 0)
                     {
                         SpawnChestOnMap(listPoints[i].chestSpawntData[j].chestOnMapId, listPoints[i].transform.position, listPoints[i].delay);
                         break;

@@ -46,6 +46,7 @@ public class QuadController : MonoBehaviour
 
         var tempPoss = new Vector2(Convert.ToInt32(_playerCacheTransform.position.x / quad.transform.localScale.x), Convert.ToInt32(_playerCacheTransform.position.z / quad.transform.localScale.z));
         quads[tempPoss] = tmpQuad;
+        tmpQuad.transform.position = new Vector3(tempPoss.x * quad.transform.localScale.x, -1f, tempPoss.y * quad.transform.localScale.z);
 
         updTime = 0;
     }
