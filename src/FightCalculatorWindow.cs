@@ -268,9 +268,9 @@ public class FightCalculatorWindow : BaseGameWindow
 
     private void StartFight()
     {
-        // turnNumber is counted but never read.
+        // turnNumber is counted but never read. A team with no creature at all loses at once.
         int turnNumber = 0;
-        while (true)
+        while (CheckTeamHP(1) && CheckTeamHP(2))
         {
             for (int i = 0; i < totalQueue.Count; i++)
             {
@@ -297,10 +297,10 @@ public class FightCalculatorWindow : BaseGameWindow
                     }
                 }
                 int critDamage = 0;
-                // Range(0, 100) gives 0..99 and the test is <=, so a chance of 30 hits 31 times in
-                // 100, and a chance of 0 still hits once in 100. critValue is a percent of base
-                // damage: damage 40 with critValue 50 adds 20.
-                critDamage = UnityEngine.Random.Range(0, 100) <= critChance ? (int)(curPixelMonData.damage * (critValue / 100f)) : 0;
+                // Range(0, 100) gives 0..99 and the test is <, so a chance of 30 hits 30 times in
+                // 100, and a chance of 0 never. critValue is a percent of base damage: damage 40
+                // with critValue 50 adds 20.
+                critDamage = UnityEngine.Random.Range(0, 100) < critChance ? (int)(curPixelMonData.damage * (critValue / 100f)) : 0;
                 opponentPixelMonData.HP -= curPixelMonData.damage + critDamage;
                 turnNumber++;
                 // The fight stops as soon as either team is wiped out, even in the middle of a

@@ -440,7 +440,7 @@ public class FightWindow : engine.unity.BaseGameWindow
                 // Range(0, 100) yields 0..99.
                 int chance = UnityEngine.Random.Range(0, 100);
 
-                if (chance <= critChance)
+                if (chance < critChance)
                 {
                     // critValue is a percent of base damage, truncated. Damage 40 with critValue
                     // 50 adds 20, for a hit of 60.

@@ -238,6 +238,10 @@ public class FightTests
             // never wins. Fire's crits on earth hit half as hard again: two in five hits win.
             Assert.Equal(0, wins("OnHundredFight", 103, "", 101, "2"));
             Assert.InRange(wins("OnHundredFight", 101, "1", 103, "2"), 1, 99);
+            // A team with no creature loses at once.
+            calculator.team2cell1.pixelmonData = null;
+            Host("tap FightCalculatorWindow.OnOneFight");
+            Assert.Equal("TEAM 1 wins:1 TEAM 2 wins:0", Message);
         }
     }
 }
