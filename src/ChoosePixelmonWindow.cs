@@ -75,7 +75,7 @@ public class ChoosePixelmonWindow : BaseGameWindow
 
     protected virtual void Init()
     {
-        // exceptionList is not used here; every user creature is listed.
+        // Every user creature is listed but those in exceptionList.
         ChoosePixelmonWindowParams choosePixelmonParams = (ChoosePixelmonWindowParams)ShowParams;
 
 
@@ -84,6 +84,8 @@ public class ChoosePixelmonWindow : BaseGameWindow
 
         foreach (PixelMonData deliveryItem in items)
         {
+            if (choosePixelmonParams.exceptionList.Exists(e => e.pixelMon.id == deliveryItem.id))
+                continue;
             GameObject go = NGUITools.AddChild(table.gameObject, template.gameObject);
             // Names are zero-padded, for example 007, so the table sorts children in insertion
             // order. The counter is never reset.

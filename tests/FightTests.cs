@@ -141,6 +141,15 @@ public class FightTests
             Host("tap MessageWindow.OnOkBtn");
             Assert.NotNull(GameRun.Find<ChoosePixelmonWindow>());
             Assert.Equal((980, 0), (User.user.cups, User.stats.trainersFight));
+
+            // The choice leaves out the creatures it is given.
+            Host("tap ChoosePixelmonWindow.Hide");
+            UserArtikulController.Get.AddUserArtikulByArtikulId(101, 1);
+            UserArtikulController.Get.AddUserArtikulByArtikulId(102, 1);
+            var excepted = new List<PixelmonFightData> { new PixelmonFightData { pixelMon = ArtikulController.Get.GetPixelMonDataByArtikulId(101) } };
+            ChoosePixelmonWindow.Show(new ChoosePixelmonWindowParams(excepted, null));
+            Host("wait 0.1");
+            Assert.Equal(new[] { T("pixelmon.102.name") }, Object.FindObjectsOfType<DeckItem>().Select(d => d.pixelMonName.text));
         }
     }
 
