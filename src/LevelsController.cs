@@ -22,7 +22,7 @@ public sealed class LevelsController
 
     public LevelData GetLevelDataByLevel(int level)
     {
-        return LevelStorageData.Get.Search<int>(0, level)[0];
+        return LevelStorageData.Get.SearchUnique<int>(0, level);
     }
 
     public float GetHPbyLevel(int level)

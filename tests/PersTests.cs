@@ -97,6 +97,8 @@ public class PersTests
             users.SetUserExp(100000);
             Assert.Equal(10, user.level);
             Assert.Equal(4, events.FindAll(e => e == "USER_LEVEL_CHANGED").Count);
+            // HP by level; a level that the table lacks has none.
+            Assert.Equal((190f, 0f), (users.GetUserHP(), LevelsController.Get.GetHPbyLevel(11)));
 
             users.SetUserMoney(MoneyType.GOLD, 50);
             users.SetUserMoney(MoneyType.GOLD, -80);
