@@ -43,8 +43,8 @@ public class ChestConfigurator : Photon.MonoBehaviour
 
     private void LateUpdate()
     {
-        // Before the RPC arrives _timeActivate is 0, so the chest activates at once.
-        if (!chest.activeSelf && _timeActivate <= Utility.Time)
+        // Before the RPC arrives _timeActivate is 0, and the chest stays hidden.
+        if (!chest.activeSelf && _timeActivate > 0 && _timeActivate <= Utility.Time)
         {
             Activate(true);
         }

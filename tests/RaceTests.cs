@@ -1,10 +1,12 @@
 using System.IO;
+using System.Linq;
 using ExitGames.Client.Photon;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Utility = engine.helpers.Utility;
 using static GameRun;
+using Object = UnityEngine.Object;
 
 public class RaceTests
 {
@@ -137,6 +139,19 @@ public class RaceTests
             MapUnitsController.Get.MyPlayer.position = bonus.transform.position;
             run.Until(() => bonus == null);
             Assert.True(UserController.Get.GetUserSlotDataByArtikulId(301).isActive);
+
+            // A chest made while the room's messages are held, as for a late joiner, stays hidden until
+            // they come, then until its time.
+            var chests = Object.FindObjectsOfType<ChestConfigurator>();
+            PhotonNetwork.isMessageQueueRunning = false;
+            BonusMapController.Get.SpawnChestOnMap(1, Vector3.zero, 3);
+            Host("wait 0.2");
+            var late = Object.FindObjectsOfType<ChestConfigurator>().Except(chests).Single();
+            Assert.False(late.chest.activeSelf);
+            PhotonNetwork.isMessageQueueRunning = true;
+            Host("wait 0.2");
+            Assert.False(late.chest.activeSelf);
+            run.Until(() => late.chest.activeSelf, 4f);
 
             Utility.setTime(Utility.Time + 101);
             run.Until(() => GameRun.Find<UIKillCam>() != null, 2f);
