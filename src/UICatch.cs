@@ -1349,7 +1349,7 @@ public class UICatch : MonoBehaviour
             i++;
 
             // Polling runs up to 30 times, 0.1 s apart, for about 3 s. If the file never appears
-            // the coroutine ends early, and the shutter buttons stay hidden.
+            // the coroutine ends early, with the shutter buttons back.
             if (i > 30)
             {
                 break;
@@ -1366,6 +1366,7 @@ public class UICatch : MonoBehaviour
 
         if (!fileExist)
         {
+            this.ScreenShotTakeSuccess();
             yield break;
         }
 

@@ -595,8 +595,12 @@ public class UIGoldBar: MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 		}
 		
+		// Without the file the buttons come back all the same.
 		if (!fileExist)
-			yield break;							
+		{
+			ScreenShotTakeSuccess();
+			yield break;
+		}
 		
 		try{
 			System.IO.File.Move(myDefaultLocation, myScreenshotLocation);

@@ -165,6 +165,10 @@ public class CatchTests
             GameHost.Tap("UICatch.OnCameraPhotoBtnClick");
             Assert.True(ui.ButtonCameraScreenShot.activeSelf);
             Assert.False(ui.ButtonBack.activeSelf || ui.pokeball.gameObject.activeSelf);
+            // A screenshot whose file never comes: the buttons are back after the 3 s of looking for it.
+            run.TapScreenshotThatWritesNothing("UICatch.OnCameraScreenShotBtnClick");
+            Assert.False(ui.ButtonCameraScreenShot.activeSelf || ui.ButtonCameraPhotoOff.activeSelf);
+            run.Until(() => ui.ButtonCameraScreenShot.activeSelf && ui.ButtonCameraPhotoOff.activeSelf, 5);
             GameHost.Tap("UICatch.OnCameraPhotoOffBtnClick");
             Assert.True(ui.ButtonBack.activeSelf && ui.pokeball.gameObject.activeSelf && ui.ButtonCameraPhoto.activeSelf);
 

@@ -65,6 +65,22 @@ public sealed class GameRun : IDisposable
         return run;
     }
 
+    /// <summary>The screenshot button tapped while the capture can write no file: for that frame the
+    /// data folder's path runs through a file.</summary>
+    public void TapScreenshotThatWritesNothing(string handler)
+    {
+        var blocker = Path.Combine(DataPath, "blocker");
+        File.WriteAllText(blocker, "");
+        var path = Application.persistentDataPath;
+        Application.persistentDataPath = Path.Combine(blocker, "screenshots");
+        try
+        {
+            GameHost.Tap(handler);
+            GameHost.Frames(2);
+        }
+        finally { Application.persistentDataPath = path; }
+    }
+
     /// <summary>The user's input as the host reads it, one command a line.</summary>
     public static void Host(string commands)
     {

@@ -154,6 +154,10 @@ public class GoldBarTests
             GameHost.Tap("UIGoldBar.OnCameraPhotoBtnClick");
             Assert.True(ui.ButtonCameraScreenShot.activeSelf && ui.ButtonCameraPhotoOff.activeSelf);
             Assert.False(ui.ButtonBack.activeSelf || ui.ButtonCameraOff.activeSelf);
+            // A screenshot whose file never comes: the buttons are back after the 3 s of looking for it.
+            run.TapScreenshotThatWritesNothing("UIGoldBar.OnCameraScreenShotBtnClick");
+            Assert.False(ui.ButtonCameraScreenShot.activeSelf || ui.ButtonCameraPhotoOff.activeSelf);
+            run.Until(() => ui.ButtonCameraScreenShot.activeSelf && ui.ButtonCameraPhotoOff.activeSelf, 5);
             GameHost.Tap("UIGoldBar.OnCameraPhotoOffBtnClick");
             Assert.True(ui.ButtonBack.activeSelf && ui.ButtonCameraOff.activeSelf && ui.ButtonCameraPhoto.activeSelf);
             Assert.False(ui.ButtonCameraScreenShot.activeSelf);
