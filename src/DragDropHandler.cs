@@ -245,8 +245,8 @@ public class DragDropHandler : MonoBehaviour
         force.y = speed * Mathf.Sin(angle);
         force.z = speed * Mathf.Cos(angle);
 
-        // Spin about the camera's view axis becomes a constant sideways force of -spin/4. Only the
-        // upper bound, 40, is clamped. Spin of at least 30 in magnitude flags the throw as
+        // Spin about the camera's view axis becomes a constant sideways force of -spin/4. It is
+        // clamped to -40..40. Spin of at least 30 in magnitude flags the throw as
         // scoreRotate.
         Vector3 rot = pokeball.GetComponent<Rigidbody>().angularVelocity;
 
@@ -257,6 +257,8 @@ public class DragDropHandler : MonoBehaviour
         float angleSpeed = curRot.z;
         if (angleSpeed > 40)
             angleSpeed = 40;
+        if (angleSpeed < -40)
+            angleSpeed = -40;
         Vector3 rotForce = Vector3.zero;
         rotForce = new Vector3(-angleSpeed / 4f, 0f, 0f);
 
@@ -278,6 +280,8 @@ public class DragDropHandler : MonoBehaviour
         pokeball.transform.localPosition = startPosPokeball;
         checkers.Clear();
         positions.Clear();
+        speedVector = Vector2.zero;
+        oldPos = Vector2.zero;
         UICatch.Get.ShowUI();
         UICatch.Get.HideCircles();
         UICatch.Get.CheckZeroPokeball();
