@@ -195,7 +195,7 @@ public sealed class BonusController
             if (allWeight <= 0) return;
             
             int curWeight = 0;
-            int randomWeigth = UnityEngine.Random.Range(0, allWeight + 1);
+            int randomWeigth = UnityEngine.Random.Range(1, allWeight + 1);
             BonusItemData selectedItem = null;
              
             foreach (var item in bonusItems)
