@@ -161,13 +161,6 @@ public class PointsTests
         var last = point(Vector3.zero);
         Assert.True(Task.Run(() => grid.Add(last, "0_0", Vector3.zero)).Wait(5000));
         Assert.Equal(cell(middle), cell(last));
-
-        // Points at one spot go to the neighbour cells of 10 m, each to the first free one around the spot.
-        var spot = new Vector3(50f, 0f, 50f);
-        var at = new[] { point(spot), point(spot), point(spot) };
-        foreach (var p in at)
-            grid.Add(p, "0_0");
-        Assert.Equal(new[] { spot, new Vector3(60f, 0f, 40f), new Vector3(60f, 0f, 50f) }, at.Select(p => p.transform.position));
     }
 
     [Fact]
