@@ -271,6 +271,7 @@ public class PointsTests
             Host(FormattableString.Invariant($"gps {here.Latitude:R} {here.Longitude:R}\nwait 0.2"));
             Assert.Single(Object.FindObjectsOfType<LurePoint>());
             Assert.Equal(new[] { last.Id }, UserLureStorageData.Get.GetValues().Select(l => l.Id));
+            // Its first creatures come 5 s after it is set.
             Host("wait 4");
             before = InTile<PixelMonPoint>(0, 0);
             Host("wait 1.5");
