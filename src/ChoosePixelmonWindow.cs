@@ -82,16 +82,16 @@ public class ChoosePixelmonWindow : BaseGameWindow
         NGUITools.SetActive(template.gameObject, false);
         List<PixelMonData> items = UserPixelmonController.Get.GetUserPixelMons();
 
-        foreach (PixelMonData deliveryItem in items)
+        foreach (PixelMonData pixelMonData in items)
         {
-            if (choosePixelmonParams.exceptionList.Exists(e => e.pixelMon.id == deliveryItem.id))
+            if (choosePixelmonParams.exceptionList.Exists(e => e.pixelMon.id == pixelMonData.id))
                 continue;
             GameObject go = NGUITools.AddChild(table.gameObject, template.gameObject);
             // Names are zero-padded, for example 007, so the table sorts children in insertion
             // order. The counter is never reset.
             go.name = string.Format("{0:000}", _itemCount++);
             DeckItem item = go.GetComponent<DeckItem>();
-            item.SetData(deliveryItem, choosePixelmonParams.okBtnCallback, false);
+            item.SetData(pixelMonData, choosePixelmonParams.okBtnCallback, false);
             _items.Add(item);
             NGUITools.SetActive(go, true);
         }
