@@ -97,17 +97,17 @@ public class FightResultWindow : BaseGameWindow
 
         // Item rewards come first, then currency rewards, each getting its own cell cloned from
         // the hidden template.
-        foreach (var danger in prms.result.artikuls)
+        foreach (var reward in prms.result.artikuls)
         {
-            ArtikulData data = ArtikulController.Get.GetArtikul(danger.Key);
+            ArtikulData data = ArtikulController.Get.GetArtikul(reward.Key);
             container = this.InstanceRewardContainer();
-            container.SetArtikul(data, danger.Value);
+            container.SetArtikul(data, reward.Value);
         }
 
-        foreach (var danger in prms.result.money)
+        foreach (var reward in prms.result.money)
         {
             container = this.InstanceRewardContainer();
-            container.SetMoney(danger.Key, danger.Value);
+            container.SetMoney(reward.Key, reward.Value);
         }
     }
 
