@@ -169,7 +169,7 @@ public class FightCalculatorWindow : BaseGameWindow
         listTeam1.Clear();
         // Each filled cell gets a fresh object because a fight lowers HP in place; reusing objects
         // would carry damage into the next run.
-        PixelmonFightData pmFD = new PixelmonFightData();
+        PixelmonFightData pmFD;
         if (team1cell1.pixelmonData != null)
         {
             pmFD = new PixelmonFightData();
@@ -296,11 +296,10 @@ public class FightCalculatorWindow : BaseGameWindow
                         break;
                     }
                 }
-                int critDamage = 0;
                 // Range(0, 100) gives 0..99 and the test is <, so a chance of 30 hits 30 times in
                 // 100, and a chance of 0 never. critValue is a percent of base damage: damage 40
                 // with critValue 50 adds 20.
-                critDamage = UnityEngine.Random.Range(0, 100) < critChance ? (int)(curPixelMonData.damage * (critValue / 100f)) : 0;
+                int critDamage = UnityEngine.Random.Range(0, 100) < critChance ? (int)(curPixelMonData.damage * (critValue / 100f)) : 0;
                 opponentPixelMonData.HP -= curPixelMonData.damage + critDamage;
                 turnNumber++;
                 // The fight stops as soon as either team is wiped out, even in the middle of a
