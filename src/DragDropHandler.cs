@@ -259,8 +259,7 @@ public class DragDropHandler : MonoBehaviour
             angleSpeed = 40;
         if (angleSpeed < -40)
             angleSpeed = -40;
-        Vector3 rotForce = Vector3.zero;
-        rotForce = new Vector3(-angleSpeed / 4f, 0f, 0f);
+        Vector3 rotForce = new Vector3(-angleSpeed / 4f, 0f, 0f);
 
         Vector3 f = UICatch.Get.perspectiveCameraCT.TransformVector(force);
         Vector3 rf = UICatch.Get.perspectiveCameraCT.TransformVector(rotForce);
