@@ -280,7 +280,7 @@ public class FightCalculatorWindow : BaseGameWindow
                     continue;
                 }
                 PixelmonFightData opponentPixelMonData = GetOpponentByTeam(curPixelMonData.team);
-                ElementTypeData elementData2 = ArtikulController.Get.GetElementData(opponentPixelMonData.pixelMon.elementTypeDataID);
+                ElementTypeData opponentElementData = ArtikulController.Get.GetElementData(opponentPixelMonData.pixelMon.elementTypeDataID);
                 ElementTypeData elementData = ArtikulController.Get.GetElementData(curPixelMonData.pixelMon.elementTypeDataID);
                 int critChance = 0;
                 float critValue = 0f;
@@ -289,7 +289,7 @@ public class FightCalculatorWindow : BaseGameWindow
                 // match there is no crit bonus.
                 for (int j = 0; j < critlist.Count; j++)
                 {
-                    if (elementData2.elementType == critlist[j].critElemetType)
+                    if (opponentElementData.elementType == critlist[j].critElemetType)
                     {
                         critChance = critlist[j].critChance;
                         critValue = critlist[j].critValue;
