@@ -82,7 +82,7 @@ public class GoldCube : MonoBehaviour {
 	private void animationDestroyEnd ()
 	{
 		if (bonusId > 0) {
-			BonusController.Get.ProcessBonus((int)bonusId).Apply (true);
+			BonusController.Get.ProcessBonus(bonusId).Apply (true);
 		}
 		// The parent is told after scheduling destruction so its bar count drops once per bar,
 		// triggering the win bonus at zero.

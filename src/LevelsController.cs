@@ -28,6 +28,6 @@ public sealed class LevelsController
     public float GetHPbyLevel(int level)
     {
         LevelData data = GetLevelDataByLevel(level);
-        return data != null ? (float)data.HPonLevel : 0.0f;
+        return data != null ? data.HPonLevel : 0.0f;
     }
 }

@@ -100,7 +100,7 @@ public class LureController : MonoSingleton<LureController>
 		Vector3 mapPoint = new Vector3(mp.X, 0, mp.Y);
 
 		// Random yaw in whole degrees 0..359.
-		GameObject newPixMon = UnityEngine.Object.Instantiate(ressource, mapPoint, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0)) as GameObject;
+		GameObject newPixMon = UnityEngine.Object.Instantiate(ressource, mapPoint, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
 
 		newPixMon.transform.parent = mapPointsContainer.transform;
 		LurePoint pixMon = newPixMon.GetComponent<LurePoint>();

@@ -42,7 +42,7 @@ public class LurePoint : MapGamePoint
 		Init(_userLureData.latitude, _userLureData.longitude);
 		AppearPoint();
 		// The time left: e.g. Time 50, cTime 40 and lifeTime 30 pass 20.
-		SetlifeTime((float)(_userLureData.cTime + _lureData.lifeTime - Utility.Time));
+		SetlifeTime(_userLureData.cTime + _lureData.lifeTime - Utility.Time);
 
 		// First batch 5 seconds after placement; later batches come from SpawnNext.
 		Invoke("SpawnExtraMons", 5);
@@ -146,7 +146,7 @@ public class LurePoint : MapGamePoint
 		GameObject ressource = Resources.Load(pathToPixMon) as GameObject;				
 
 		// Created at the origin with coordinates 0,0; placed below once a free slot is found.
-		GameObject newPixMon = (GameObject)Object.Instantiate(ressource, Vector3.zero, Quaternion.Euler(0, Random.Range(0, 360), 0));
+		GameObject newPixMon = Object.Instantiate(ressource, Vector3.zero, Quaternion.Euler(0, Random.Range(0, 360), 0));
 		newPixMon.transform.parent = LureController.Get.mapPointsContainer.transform;
 		PixelMonPoint pixMon = newPixMon.GetComponent<PixelMonPoint>();	
 		pixMon.SetPixelMonData(0, 0, pmd);
