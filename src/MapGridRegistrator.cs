@@ -58,9 +58,9 @@ public class MapGridRegistrator {
 		{
 			do 
 			{
-                x = Convert.ToInt32(UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize)));
-                z = Convert.ToInt32(UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize)));
-                p = sectionKey + "_" +  (x + "_" + z).ToString();
+                x = UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize));
+                z = UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize));
+                p = sectionKey + "_" +  (x + "_" + z);
             } while (globalGrid.ContainsKey(p));
 
            
@@ -68,7 +68,7 @@ public class MapGridRegistrator {
 		}
 		else
 		{
-			p = sectionKey + "_" + (x + "_" + z).ToString();
+			p = sectionKey + "_" + (x + "_" + z);
 		}
 
 		if (globalGrid.ContainsKey(p))
@@ -90,7 +90,7 @@ public class MapGridRegistrator {
         string p = string.Empty;
         Vector3 offsetVector = mgp.transform.position;
         Vector2 posPoint = GetParticularGridIndex(offsetVector);
-        p = sectionKey + "_" + (posPoint.x + "_" + posPoint.y).ToString();
+        p = sectionKey + "_" + (posPoint.x + "_" + posPoint.y);
         int plusIndex = 0;
         float distMulti = 1f;
         // Tries the eight neighbours at one cell step, then at two, three and so on, until a free
@@ -99,7 +99,7 @@ public class MapGridRegistrator {
         {            
             offsetVector = mgp.transform.position + roseOfWind[plusIndex] * _gridSmallCellSize * distMulti;
             posPoint = GetParticularGridIndex(offsetVector);
-            p = sectionKey + "_" + (posPoint.x + "_" + posPoint.y).ToString();
+            p = sectionKey + "_" + (posPoint.x + "_" + posPoint.y);
             plusIndex ++;
             if(plusIndex >= roseOfWind.Count)
             {
