@@ -137,9 +137,7 @@ public class InitScreen:BaseGameScreen {
 	private void OnGetDeployComplete(NetworkEventArgs args) {
 		UnsubscribeGetDeployVersion();
 		
-		string deploy_version = args.deploy_version;
-		
-		AppVersion.DeployVersion = deploy_version;
+		AppVersion.DeployVersion = args.deploy_version;
 		
 		InitData();
 	}

@@ -116,8 +116,7 @@ public class LurePoint : MapGamePoint
 		if(listSpawnedMons.Count >= _lureData.maxMonAtLure || !LureController.Get.IsActive)
 			return;
 
-		int result = _lureData.lureBonusId;
-		BonusResult bonusResult = BonusController.Get.ProcessBonus(result);
+		BonusResult bonusResult = BonusController.Get.ProcessBonus(_lureData.lureBonusId);
 		
 		List<int> cnikl = new List<int>();
 		
