@@ -54,9 +54,9 @@ public class LureController : MonoSingleton<LureController>
 		GeoCoordinate coord = ASMController.Get.GetGeoPositionByMap(player.position.x, player.position.z);
 		// Converts to meters, steps 15 m along the player's forward x and z, and converts back;
 		// e.g. facing +z shifts only latitude by 15 m.
-		double alt = (coord.Latitude * GPSKalmanFilter.DEG_TO_METER + player.forward.normalized.z * 15f) * GPSKalmanFilter.METER_TO_DEG;
+		double lat = (coord.Latitude * GPSKalmanFilter.DEG_TO_METER + player.forward.normalized.z * 15f) * GPSKalmanFilter.METER_TO_DEG;
 		double lon = (coord.Longitude * GPSKalmanFilter.DEG_TO_METER + player.forward.normalized.x * 15f) * GPSKalmanFilter.METER_TO_DEG;
-		UserLureController.Get.UseLureAtGeoCoordinates(alt, lon);
+		UserLureController.Get.UseLureAtGeoCoordinates(lat, lon);
 	}
 
 	private void LureStartNotifNext()
