@@ -93,19 +93,19 @@ public class LureController : MonoSingleton<LureController>
 	private void SpawnLure(UserLureData userLure)
 	{
 		LureData ld = ArtikulController.Get.GetLureData();
-		string pathToPixMon = Path.Combine(PrefabDefinitions.PathToLures, ld.prefabName);
-		GameObject ressource = Resources.Load(pathToPixMon) as GameObject;
+		string pathToLure = Path.Combine(PrefabDefinitions.PathToLures, ld.prefabName);
+		GameObject ressource = Resources.Load(pathToLure) as GameObject;
 		// Map X/Y become world x/z; height is forced to 0.
 		MapPoint mp = ASMController.Get.GetMapByGeoPosition(new GeoCoordinate(userLure.latitude, userLure.longitude));
 		Vector3 mapPoint = new Vector3(mp.X, 0, mp.Y);
 
 		// Random yaw in whole degrees 0..359.
-		GameObject newPixMon = UnityEngine.Object.Instantiate(ressource, mapPoint, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
+		GameObject newLure = UnityEngine.Object.Instantiate(ressource, mapPoint, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
 
-		newPixMon.transform.parent = mapPointsContainer.transform;
-		LurePoint pixMon = newPixMon.GetComponent<LurePoint>();
-		pixMon.SetLure(userLure);
-		lures.Add(pixMon);
-		MapPointSpawnController.Get.AddToMapGrid(pixMon);
+		newLure.transform.parent = mapPointsContainer.transform;
+		LurePoint lurePoint = newLure.GetComponent<LurePoint>();
+		lurePoint.SetLure(userLure);
+		lures.Add(lurePoint);
+		MapPointSpawnController.Get.AddToMapGrid(lurePoint);
 	}
 }
