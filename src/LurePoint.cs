@@ -118,21 +118,21 @@ public class LurePoint : MapGamePoint
 
 		BonusResult bonusResult = BonusController.Get.ProcessBonus(_lureData.lureBonusId);
 		
-		List<int> cnikl = new List<int>();
+		List<int> artikulIds = new List<int>();
 		
 		// Each artikul key is repeated by its count, e.g. {7:2} spawns two of id 7.
 		foreach (var artikul in bonusResult.artikuls)
 		{
 			for(int j = 0; j < artikul.Value; j++)
 			{
-				cnikl.Add(artikul.Key);
+				artikulIds.Add(artikul.Key);
 			}
 		}
 		
 		// Stops once all the slots are taken; the rest of the batch is not spawned.
-		for(int i = 0; i < cnikl.Count && listSpawnedMons.Count < roseOfWind.Count; i++)
+		for(int i = 0; i < artikulIds.Count && listSpawnedMons.Count < roseOfWind.Count; i++)
 		{		
-			SpawnPixelMonByID(cnikl[i]);
+			SpawnPixelMonByID(artikulIds[i]);
 		}
 
 		SpawnNext();
