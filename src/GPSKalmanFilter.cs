@@ -54,7 +54,7 @@ public sealed class GPSKalmanFilter
         double newCoordinate = locationInfo.latitude;
         // The horizontal accuracy in metres becomes measurement noise in degrees, e.g. 10 m *
         // (1/111225) ≈ 0.00009.
-        double newSpeed = accuracy * METER_TO_DEG;
+        double newNoise = accuracy * METER_TO_DEG;
 
         // Must run before _oldLatitude/_oldLongitude are overwritten, since it measures against
         // the previous fix; on the first fix this is the distance from (0,0).
@@ -63,24 +63,24 @@ public sealed class GPSKalmanFilter
         if (mLatitudeTracker == null)
         {
             mLatitudeTracker = new Kalmen1DFilter(TIME_STEP, COORDINATE_NOISE);
-            mLatitudeTracker.setState(newCoordinate, 0, newSpeed);
+            mLatitudeTracker.setState(newCoordinate, 0, newNoise);
         }
 
         mLatitudeTracker.predict(0);
-        mLatitudeTracker.update(newCoordinate, newSpeed);
+        mLatitudeTracker.update(newCoordinate, newNoise);
 
         newCoordinate = locationInfo.longitude;
         // A degree of longitude shrinks by cos(latitude), so the same metres are more degrees.
-        newSpeed = accuracy / Math.Cos(locationInfo.latitude * Mathf.Deg2Rad) * METER_TO_DEG;
+        newNoise = accuracy / Math.Cos(locationInfo.latitude * Mathf.Deg2Rad) * METER_TO_DEG;
 
         if (mLongitudeTracker == null)
         {
             mLongitudeTracker = new Kalmen1DFilter(TIME_STEP, COORDINATE_NOISE);
-            mLongitudeTracker.setState(newCoordinate, 0, newSpeed);
+            mLongitudeTracker.setState(newCoordinate, 0, newNoise);
         }
 
         mLongitudeTracker.predict(0);
-        mLongitudeTracker.update(newCoordinate, newSpeed);
+        mLongitudeTracker.update(newCoordinate, newNoise);
 
         _oldLatitude = locationInfo.latitude;
         _oldLongitude = locationInfo.longitude;
