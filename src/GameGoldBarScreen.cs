@@ -33,25 +33,25 @@ public class GameGoldBarScreen : BaseGameScreen
     public override void Init()
     {
         base.Init();
-        ShowUICatch();
+        ShowUIGoldBar();
     }
 
     public override void Release()
     {
-        DestroyUICatch();
+        DestroyUIGoldBar();
     }
 
     /// <summary>
     /// OnShow needs the parameters stored by Show, so Show must run before Init.
     /// </summary>
-    void ShowUICatch()
+    void ShowUIGoldBar()
     {
          _goldBarUI = ScreenController.Get.LoadUI("UIGoldBar", true);
         UIGoldBar view = _goldBarUI.GetComponent<UIGoldBar>();
         view.OnShow(_prms);
     }
     
-    void DestroyUICatch()
+    void DestroyUIGoldBar()
     {
         // OnHide runs before destroying so the view drops its static instance and catch field
         // first.
