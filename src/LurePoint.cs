@@ -42,7 +42,7 @@ public class LurePoint : MapGamePoint
 		Init(_userLureData.latitude, _userLureData.longitude);
 		AppearPoint();
 		// The time left: e.g. Time 50, cTime 40 and lifeTime 30 pass 20.
-		SetlifeTime((float)(_userLureData.cTime + _lureData.lifeTime - Utility.Time));
+		SetlifeTime(_userLureData.cTime + _lureData.lifeTime - Utility.Time);
 
 		// First batch 5 seconds after placement; later batches come from SpawnNext.
 		Invoke("SpawnExtraMons", 5);
@@ -116,24 +116,23 @@ public class LurePoint : MapGamePoint
 		if(listSpawnedMons.Count >= _lureData.maxMonAtLure || !LureController.Get.IsActive)
 			return;
 
-		int result = _lureData.lureBonusId;
-		BonusResult bonusResult = BonusController.Get.ProcessBonus(result);
+		BonusResult bonusResult = BonusController.Get.ProcessBonus(_lureData.lureBonusId);
 		
-		List<int> cnikl = new List<int>();
+		List<int> artikulIds = new List<int>();
 		
 		// Each artikul key is repeated by its count, e.g. {7:2} spawns two of id 7.
 		foreach (var artikul in bonusResult.artikuls)
 		{
 			for(int j = 0; j < artikul.Value; j++)
 			{
-				cnikl.Add(artikul.Key);
+				artikulIds.Add(artikul.Key);
 			}
 		}
 		
 		// Stops once all the slots are taken; the rest of the batch is not spawned.
-		for(int i = 0; i < cnikl.Count && listSpawnedMons.Count < roseOfWind.Count; i++)
+		for(int i = 0; i < artikulIds.Count && listSpawnedMons.Count < roseOfWind.Count; i++)
 		{		
-			SpawnPixelMonByID(cnikl[i]);
+			SpawnPixelMonByID(artikulIds[i]);
 		}
 
 		SpawnNext();
@@ -146,7 +145,7 @@ public class LurePoint : MapGamePoint
 		GameObject ressource = Resources.Load(pathToPixMon) as GameObject;				
 
 		// Created at the origin with coordinates 0,0; placed below once a free slot is found.
-		GameObject newPixMon = (GameObject)Object.Instantiate(ressource, Vector3.zero, Quaternion.Euler(0, Random.Range(0, 360), 0));
+		GameObject newPixMon = Object.Instantiate(ressource, Vector3.zero, Quaternion.Euler(0, Random.Range(0, 360), 0));
 		newPixMon.transform.parent = LureController.Get.mapPointsContainer.transform;
 		PixelMonPoint pixMon = newPixMon.GetComponent<PixelMonPoint>();	
 		pixMon.SetPixelMonData(0, 0, pmd);
