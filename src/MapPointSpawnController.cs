@@ -255,7 +255,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         var trainerData = ArtikulController.Get.GetTrainerDataByArtikulId(id_);
         var trainerPath = Path.Combine(PrefabDefinitions.PathToTrainers, trainerData.prefabName);
         var trainerObj = Resources.Load(trainerPath) as GameObject;
-        var trainerInstance = (GameObject)Instantiate(trainerObj, Vector3.zero, 
+        var trainerInstance = Instantiate(trainerObj, Vector3.zero, 
             Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
         trainerInstance.transform.parent = mapPointsContainer.transform;
         var trainerPoint = trainerInstance.GetComponent<TrainerPoint>();
@@ -384,7 +384,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         var pixelMonData = ArtikulController.Get.GetPixelMonDataByArtikulId(id_);
         var monPath = Path.Combine(PrefabDefinitions.PathToPixelMons, pixelMonData.prefabName);
         var monObj = Resources.Load(monPath) as GameObject;
-        var monInstance = (GameObject)Instantiate(monObj, Vector3.zero,
+        var monInstance = Instantiate(monObj, Vector3.zero,
             Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
         monInstance.transform.parent = mapPointsContainer.transform;
         var monPoint = monInstance.GetComponent<PixelMonPoint>();
@@ -459,7 +459,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
     {
         var monPath = Path.Combine(PrefabDefinitions.PathToAds, "AdvertCube");
         var monObj = Resources.Load(monPath) as GameObject;
-        var monInstance = (GameObject)Instantiate(monObj, Vector3.zero, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
+        var monInstance = Instantiate(monObj, Vector3.zero, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
         monInstance.transform.parent = mapPointsContainer.transform;
         var monPoint = monInstance.GetComponent<ADSPoint>();
         monPoint.SetADS(i, j);
@@ -482,7 +482,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         var fxPath = Path.Combine(PrefabDefinitions.PathToFX, "Portal");
         var portal = Resources.Load(fxPath) as GameObject;
         pos.y += 5;
-        portalAnimation = (GameObject)Instantiate(portal, pos, Quaternion.identity);
+        portalAnimation = Instantiate(portal, pos, Quaternion.identity);
         portalParticle = portalAnimation.GetComponent<ParticleSystem>();
         // The enemy appears at 30% of the particle duration and scales in over another 50%. The
         // portal is destroyed only when the scale tween completes.
@@ -498,7 +498,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         // stands ahead of the new position.
         var pos = MapUnitsController.Get.MyPlayer.position + MapUnitsController.Get.MyPlayer.forward * 7;
         // The enemy faces back toward the player and starts at zero scale for the tween.
-        enemy = (GameObject)Instantiate(trainerObj, pos, Quaternion.LookRotation(-MapUnitsController.Get.MyPlayer.forward, Vector3.up));
+        enemy = Instantiate(trainerObj, pos, Quaternion.LookRotation(-MapUnitsController.Get.MyPlayer.forward, Vector3.up));
         enemy.transform.localScale = Vector3.zero;
 
         var anim = enemy.transform.GetChild(0).GetComponent<Animator>();
