@@ -41,7 +41,7 @@ public class QuadController : MonoBehaviour
         Vector3 tpos = Vector3.zero;
         tpos.y = -1f;
 
-        var tmpQuad = Instantiate(quad, tpos, quad.transform.rotation) as GameObject;
+        var tmpQuad = Instantiate(quad, tpos, quad.transform.rotation);
         tmpQuad.gameObject.SetActive(true);
 
         var tempPoss = new Vector2(Convert.ToInt32(_playerCacheTransform.position.x / quad.transform.localScale.x), Convert.ToInt32(_playerCacheTransform.position.z / quad.transform.localScale.z));
@@ -86,7 +86,7 @@ public class QuadController : MonoBehaviour
         {
             Vector3 tpos = new Vector3(indx.x * quad.transform.localScale.x, -1f, indx.y * quad.transform.localScale.z);
 
-            var tmpQuad = Instantiate(quad, tpos, quad.transform.rotation) as GameObject;
+            var tmpQuad = Instantiate(quad, tpos, quad.transform.rotation);
             tmpQuad.gameObject.SetActive(true);
             
             quads[indx] = tmpQuad;
