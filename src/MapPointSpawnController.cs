@@ -439,14 +439,12 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         adsInSectionsRegistration[sectionKey] = ISystemInfo.Get.IsLowDevice ? 3 : 5;
 
         int count = adsInSectionsRegistration[sectionKey];
-        int cn = 0;
 
         Vector3 sectionPos = new Vector3(i * tileSize - tileSize / 2, 1.05f, j * tileSize - tileSize / 2);
 
         while (adsInSections.ContainsKey(sectionKey) && adsInSections[sectionKey].Count < count)
         {
             MapGamePoint ad = SpawnAds(i, j, sectionKey);
-            cn += 1;
 
             mapGrid.Add(ad, sectionKey, sectionPos, true);
             mapGrid.Add(ad, sectionKey);
@@ -475,7 +473,7 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         trainerData = ArtikulController.Get.GetTrainerDataByArtikulId(artikulId);
 
         var trainerPath = Path.Combine(PrefabDefinitions.PathToEnemies, trainerData.prefabName);
-        var trainerObj = Resources.Load(trainerPath) as GameObject;
+        Resources.Load(trainerPath);
 
         // The portal appears 7 units ahead of the player and 5 units higher.
         var pos = MapUnitsController.Get.MyPlayer.position + MapUnitsController.Get.MyPlayer.forward * 7;
