@@ -93,6 +93,6 @@ public sealed class RespawnUnitsController : MonoSingleton<RespawnUnitsControlle
 		int randomBotId = FightController.Get.ProcessModeFight.Mapdata.botIDs[UnityEngine.Random.Range(0, FightController.Get.ProcessModeFight.Mapdata.botIDs.Count)];
 		NPCData currBotData = NPCDataStorageData.Get.Data[randomBotId];
 		// A scene object belongs to the room rather than to this client.
-		var botCar = PhotonNetwork.InstantiateSceneObject(Path.Combine(PrefabDefinitions.PathToBotCars, currBotData.prefabName), respawn.position, respawn.rotation, 0, null);
+		PhotonNetwork.InstantiateSceneObject(Path.Combine(PrefabDefinitions.PathToBotCars, currBotData.prefabName), respawn.position, respawn.rotation, 0, null);
 	}
 }
