@@ -53,8 +53,6 @@ public sealed class ProcessClassicRaceModeFight : ProcessBaseModeFight
    
     public override MapRewardData GetMapRewardData(int photonId)
     {
-        List<MapRewardData> mapRewardData = Mapdata.mapRewards;
-
         return null;
     }
 
