@@ -45,7 +45,7 @@ public sealed class PlayerStateController : MonoBehaviour
     {
         Dispatch(PlayerEvents.GPS_STATUS_FAILED, new PlayerStateController.EventData
         {
-            int_val_0 = (int)status
+            intValue = (int)status
         });
     }
     
@@ -58,12 +58,12 @@ public sealed class PlayerStateController : MonoBehaviour
     {
         Dispatch(PlayerEvents.UseConsumables, new EventData
                  {
-                     int_val_0 = artikulId
+                     intValue = artikulId
                  });
     }
 
     public sealed class EventData
     {
-        public int int_val_0;
+        public int intValue;
     }
 }

@@ -165,7 +165,7 @@ public class MapTests
             // Location switched off: one error message and one GPS_STATUS_FAILED at a time; Ok
             // starts the service again, which fails again while location stays off.
             var failed = new List<int>();
-            Player.playerComponents.playerStateController.Subscribe(PlayerStateController.PlayerEvents.GPS_STATUS_FAILED, e => failed.Add(e.int_val_0));
+            Player.playerComponents.playerStateController.Subscribe(PlayerStateController.PlayerEvents.GPS_STATUS_FAILED, e => failed.Add(e.intValue));
             Host("gps off\nwait 0.3");
             Assert.Equal(new[] { (int)LocationServiceStatus.Failed }, failed);
             Assert.Equal("Error GPS Status: Failed", GameRun.Find<MessageWindow>().messageLabel.text);
