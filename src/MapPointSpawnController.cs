@@ -455,14 +455,14 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
     
     MapGamePoint SpawnAds(int i, int j, string sectionKey)
     {
-        var monPath = Path.Combine(PrefabDefinitions.PathToAds, "AdvertCube");
-        var monObj = Resources.Load(monPath) as GameObject;
-        var monInstance = Instantiate(monObj, Vector3.zero, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
-        monInstance.transform.parent = mapPointsContainer.transform;
-        var monPoint = monInstance.GetComponent<ADSPoint>();
-        monPoint.SetADS(i, j);
-        adsInSections[sectionKey].Add(monPoint);
-        return monPoint;
+        var adPath = Path.Combine(PrefabDefinitions.PathToAds, "AdvertCube");
+        var adObj = Resources.Load(adPath) as GameObject;
+        var adInstance = Instantiate(adObj, Vector3.zero, Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0));
+        adInstance.transform.parent = mapPointsContainer.transform;
+        var adPoint = adInstance.GetComponent<ADSPoint>();
+        adPoint.SetADS(i, j);
+        adsInSections[sectionKey].Add(adPoint);
+        return adPoint;
     }
     #endregion
 
