@@ -253,14 +253,14 @@ public class PokemonCatchPokeball : MonoBehaviour
 
             // Final spot lies on a circle of radius 1.1 above the target, at the ball's x. Abs
             // keeps Sqrt defined when |dx| > 1.1. Example: dx 0.66 gives y = goal.y + 0.88.
-            float z = maxDistance * maxDistance - (goalPos.x - curLocalPos.x) * (goalPos.x - curLocalPos.x);
+            float dySquared = maxDistance * maxDistance - (goalPos.x - curLocalPos.x) * (goalPos.x - curLocalPos.x);
 
-            float curZ1 = goalPos.y - Mathf.Sqrt(Mathf.Abs(z));
-            float curZ2 = goalPos.y + Mathf.Sqrt(Mathf.Abs(z));
+            float curY1 = goalPos.y - Mathf.Sqrt(Mathf.Abs(dySquared));
+            float curY2 = goalPos.y + Mathf.Sqrt(Mathf.Abs(dySquared));
 
-            float curZ = curZ1 > curZ2 ? curZ1 : curZ2;
+            float curY = curY1 > curY2 ? curY1 : curY2;
 
-            curLocalPos.y = curZ;
+            curLocalPos.y = curY;
 
 
             Vector2 v12 = new Vector2(goalPos.x, goalPos.y);
