@@ -41,15 +41,15 @@ public sealed class PlayerAnimationProcess : BaseProcess
 
     public void UpdateAnimForMobile()
     {
-        float rotateAnim = 0;
+        float targetSpeedAnim = 0;
         if (_timeMovingPlayer != 0 && _timeMovingPlayer > _currentTimeMovingPlayer)
         {
-            rotateAnim = 1;
+            targetSpeedAnim = 1;
             _currentTimeMovingPlayer += Time.deltaTime;
         }
 
         // A factor of 10 per second makes the blend settle in a few tenths of a second.
-        _currentSpeedAnim = Mathf.Lerp(_currentSpeedAnim, rotateAnim, Time.deltaTime * 10);
+        _currentSpeedAnim = Mathf.Lerp(_currentSpeedAnim, targetSpeedAnim, Time.deltaTime * 10);
         _data.fpController.playerComponents.AnimatorController.SetSpeedRunMoving(_currentSpeedAnim);
     }
 
