@@ -24,7 +24,7 @@ public class PokemonCatchField : MonoBehaviour
     void Start()
     {
         // Background scaled by screen height over 1920. Example: 960 px gives 0.5.
-        float proba = (Screen.height / 1920f);
-        bkg.transform.GetComponent<RectTransform>().localScale = Vector3.one * proba;
+        float scale = (Screen.height / 1920f);
+        bkg.transform.GetComponent<RectTransform>().localScale = Vector3.one * scale;
     }
 }
