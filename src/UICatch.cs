@@ -430,8 +430,8 @@ public class UICatch : MonoBehaviour
         GameObject temp = GameObject.Find("PokemonCatcherField");
         if (temp == null)
         {
-            temp = Resources.Load<GameObject>(CatchPrefab) as GameObject;
-            temp = GameObject.Instantiate(temp, new Vector3(0, globalYshift, 0), Quaternion.identity) as GameObject;
+            temp = Resources.Load<GameObject>(CatchPrefab);
+            temp = GameObject.Instantiate(temp, new Vector3(0, globalYshift, 0), Quaternion.identity);
         }
         else
         {
@@ -473,7 +473,7 @@ public class UICatch : MonoBehaviour
         this.GreenCircle.SetActive(true);
 
         // setting radius
-        float scale = (float)(Screen.height) / 1920f;
+        float scale = Screen.height / 1920f;
         this.WhiteCircleCT.localScale = Vector3.one * scale;
         this.GreenCircleCT.localScale = Vector3.one * scale;
 
@@ -540,7 +540,7 @@ public class UICatch : MonoBehaviour
         }
 
         GameObject pokemonPrefab = Resources.Load(pokemonPath) as GameObject;
-        GameObject pokemon = (GameObject)GameObject.Instantiate(pokemonPrefab, Vector3.zero, new Quaternion());
+        GameObject pokemon = GameObject.Instantiate(pokemonPrefab, Vector3.zero, new Quaternion());
         NGUITools.SetLayer(pokemon, LayerMask.NameToLayer("PokemonCatchScene"));
         this.pokemonObject = pokemon;
 
