@@ -154,7 +154,7 @@ public class UIGoldBar: MonoBehaviour
 		GameObject catchField = GameObject.Find ("PokemonCatcherField");
 		if (catchField == null) {
 			catchField = Resources.Load<GameObject> (CatchPrefab);
-			catchField = Instantiate (catchField, new Vector3 (0f, globalYshift, 0f), Quaternion.identity) as GameObject; 
+			catchField = Instantiate (catchField, new Vector3 (0f, globalYshift, 0f), Quaternion.identity); 
 		} else {
 			catchField.transform.position = new Vector3(0f, globalYshift, 0f);
 		}
@@ -195,7 +195,7 @@ public class UIGoldBar: MonoBehaviour
 
 		string goldBarPrefab = "Prefabs/Game/" + miniGameData.prefab;
 		GameObject pkmPrefab = Resources.Load(goldBarPrefab) as GameObject;
-		GameObject pkmObj = (GameObject)Instantiate(pkmPrefab, Vector3.zero, new Quaternion());
+		GameObject pkmObj = Instantiate(pkmPrefab, Vector3.zero, new Quaternion());
         NGUITools.SetLayer(pkmObj, LayerMask.NameToLayer("PokemonCatchScene"));
 
 		pokemonObject = pkmObj;
@@ -384,7 +384,7 @@ public class UIGoldBar: MonoBehaviour
 	{
 		if (miniGameData.winBonusId > 0) 
 		{
-			BonusController.Get.ProcessBonus((int)miniGameData.winBonusId).Apply(true);
+			BonusController.Get.ProcessBonus(miniGameData.winBonusId).Apply(true);
 		}
 
         MapScreen.Get.Show();
