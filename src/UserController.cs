@@ -153,8 +153,8 @@ public class UserController
         // CurrentUser.
         InitUser();
 
-        int iMoney = SettingsController.Get.StartBonus;
-        if (iMoney != 0) BonusController.Get.ProcessBonus(iMoney).Apply(true);
+        int startBonusId = SettingsController.Get.StartBonus;
+        if (startBonusId != 0) BonusController.Get.ProcessBonus(startBonusId).Apply(true);
     }
 
     private void InitUser()
