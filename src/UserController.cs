@@ -638,13 +638,13 @@ public class UserController
     {
         UserData curUser = CurrentUser;
         
-        Dictionary<SkillId, SkillData> oldCache = curUser.CachedSkills;
+        Dictionary<SkillId, SkillData> cachedSkills = curUser.CachedSkills;
         Dictionary<SkillId, SkillData> tempDictionary = curUser.CachedSkillsTemp;
 
         tempDictionary.Clear();
-        oldCache.ToDictionary( tempDictionary );
+        cachedSkills.ToDictionary( tempDictionary );
 
-        oldCache.Clear();
+        cachedSkills.Clear();
 
         NeedData unusedNeedData = null;
         foreach( var item in curUser.skillStorage)
@@ -652,7 +652,7 @@ public class UserController
             if( !NeedsController.Get.CheckNeeds( item.Value.needs, out unusedNeedData) )
                 continue;
 
-            oldCache.Add(item.Key, item.Value);
+            cachedSkills.Add(item.Key, item.Value);
         }
 
         List<int> slots = new List<int>();
@@ -666,10 +666,10 @@ public class UserController
             slots.Add(slotData.artikulid);
         }
 
-        ArtikulController.Get.ApplySkillsForArtikuls(oldCache, slots.ToArray());
+        ArtikulController.Get.ApplySkillsForArtikuls(cachedSkills, slots.ToArray());
 
         // New cache first and old second; SKILL_ADD and SKILL_REMOVE depend on this order.
-        SendEventsChangeSkills( oldCache, tempDictionary );
+        SendEventsChangeSkills( cachedSkills, tempDictionary );
     }
 
     private void SendEventsChangeSkills( Dictionary<SkillId, SkillData> cacheUserSkillsNew, Dictionary<SkillId, SkillData> cacheUserSkillsOld )
