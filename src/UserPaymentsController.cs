@@ -82,7 +82,7 @@ public class UserPaymentsController
         userPayment.localizedPrice = result.product.LocalizedPrice;
         userPayment.currencyCode = result.product.CurrencyCode;
         userPayment.actualPrice = result.product.ActualPrice;
-        userPayment.clientVersion = "1.8.31";
+        userPayment.clientVersion = AppVersion.VersionName;
         userPayment.deployVersion = AppVersion.DeployVersion;
         userPayment.time = Utility.Time;
         userPayment.moneyType = bankData.moneyType;
