@@ -45,8 +45,7 @@ public class UIDebugInfo : MonoBehaviour
         int memoryMB = SystemInfo.systemMemorySize; 
         ShowInfo(keyDeviceInfo, String.Format("WXH:{0}x{1}; CPUS:{2}; CPUFrq:{3}; MEM:{4}", Screen.width, Screen.height, cpuCount, freqCPU, memoryMB));
 
-        // The three leading version numbers are fixed literals here, not read from AppVersion.
-        ShowInfo(keyAppInfo, String.Format("V:{0}.{1}.{2}; D:{3}; DS:{4}; LOW:{5}", 1, 8, 31, AppVersion.DeployVersion, string.Join(";", AppVersion.DeployVersions), ISystemInfo.Get.IsLowDevice)); 
+        ShowInfo(keyAppInfo, String.Format("V:{0}.{1}.{2}; D:{3}; DS:{4}; LOW:{5}", AppVersion.VersionMajor, AppVersion.VersionMinor, AppVersion.VersionBuild, AppVersion.DeployVersion, string.Join(";", AppVersion.DeployVersions), ISystemInfo.Get.IsLowDevice)); 
     }
             
     void Update()
