@@ -17,8 +17,7 @@ namespace engine.data
         {
             get
             {
-                string fileName = _settings.FileName;
-                return fileName;
+                return _settings.FileName;
             }
         }
 

@@ -30,8 +30,7 @@ namespace engine.data
             {
                 // Each call reads from a new stream over the given bytes; the stream is disposed
                 // before returning.
-                T temp = (T)_serializer.Deserialize(reader, null, typeof(T));
-                return temp;
+                return (T)_serializer.Deserialize(reader, null, typeof(T));
             }  
         }
 

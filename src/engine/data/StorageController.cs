@@ -189,9 +189,8 @@ namespace engine.data
         private void CreateUserStorageData(IUserLocalStorageData storageInstance)
         {
             var storageType = storageInstance.GetType();
-            var str = storageType.ToString();
             // The full type name is the table name; ClearDB drops tables by the same string.
-            storageInstance.TableName = str;
+            storageInstance.TableName = storageType.ToString();
             storageInstance.SqlConnect = StorageDataSQLiteProvider.Connect;
             storageInstance.Serializer = ProtobufDataSerializer.Get;
         }

@@ -24,10 +24,9 @@ namespace engine.unity
                         // Awake sets the instance while AddComponent runs, so Init may use Get. A
                         // singleton naming its prefab (static PathToPrefabInstance) is made from it.
                         var prefab = typeof(T).GetProperty("PathToPrefabInstance", BindingFlags.Static | BindingFlags.Public);
-                        T created = prefab != null
+                        _instance = prefab != null
                             ? ((GameObject)Instantiate(Resources.Load((string)prefab.GetValue(null, null)))).GetComponent<T>()
                             : new GameObject(typeof(T).Name).AddComponent<T>();
-                        _instance = created;
                     }
                 }
                 return _instance;
