@@ -96,9 +96,9 @@ public class UserArtikulController
     /// <summary>
     /// The user's placed lure by its row id.
     /// </summary>
-    public UserLureData GetUserLureByUserLureArtikulId(int artikulId)
+    public UserLureData GetUserLureByUserLureArtikulId(int userLureId)
     {
-        return UserLureStorageData.Get.GetObjectByKey(artikulId);
+        return UserLureStorageData.Get.GetObjectByKey(userLureId);
     }
 
     /// <summary>
