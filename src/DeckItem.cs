@@ -31,10 +31,7 @@ public class DeckItem : MonoBehaviour
     private PixelMonData _data;
     private Action<PixelMonData> _callback;
 
-    /// <summary>
-    /// flag marks the card as selected.
-    /// </summary>
-    public void SetData(PixelMonData data, Action<PixelMonData> callback, bool flag)
+    public void SetData(PixelMonData data, Action<PixelMonData> callback, bool selected)
     {
         _data = data;
         _callback = callback;
@@ -43,7 +40,7 @@ public class DeckItem : MonoBehaviour
         icon.mainTexture = Resources.Load(data.iconName) as Texture;
         element.spriteName = ArtikulController.Get.GetPixelmonElementTypeByID(data.id).ToString();
         rarity.text = LocalizationManager.GetTranslate(string.Format("rarity_type_{0}", data.rarityType));
-        selectedMark.SetActive(flag);
+        selectedMark.SetActive(selected);
     }
 
     /// <summary>
