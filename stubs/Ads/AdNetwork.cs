@@ -1,5 +1,5 @@
 // Stand-in for the rewarded video ad SDK that the game's ads integration shows its ads through (the
-// first commit names none): Show plays an ad, which here is watched to its end at once, and Finished
+// game names none): Show plays an ad, which here is watched to its end at once, and Finished
 // tells it.
 using System;
 
