@@ -219,7 +219,7 @@ public class PointsTests
             Assert.Equal(LocalizationManager.GetTranslate("trainer_to_far_away.info"), Message);
             Ok();
             WalkTo(ShortOf(trainer, 10f));
-            // The fight window itself is the fight's job.
+            // The fight window itself is tested in FightTests.
             Record.Exception(() => trainer.OnClickPoint());
             Assert.NotNull(FightWindow.Get);
         }
