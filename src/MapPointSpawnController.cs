@@ -472,9 +472,6 @@ public class MapPointSpawnController : MonoSingleton<MapPointSpawnController>
         var artikulId = enamiesArtikuls[UnityEngine.Random.Range(0, enamiesArtikuls.Count)].id;
         trainerData = ArtikulController.Get.GetTrainerDataByArtikulId(artikulId);
 
-        var trainerPath = Path.Combine(PrefabDefinitions.PathToEnemies, trainerData.prefabName);
-        Resources.Load(trainerPath);
-
         // The portal appears 7 units ahead of the player and 5 units higher.
         var pos = MapUnitsController.Get.MyPlayer.position + MapUnitsController.Get.MyPlayer.forward * 7;
         var fxPath = Path.Combine(PrefabDefinitions.PathToFX, "Portal");
