@@ -17,8 +17,8 @@ public sealed class CameraInputProcess : BaseProcess
     {
         base.Init(data);
 
-        _axisDeltaRotateX = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis(2));
-        _axisDeltaZoom = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis(3));
+        _axisDeltaRotateX = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis((int)InputAxis.CAMERA_DELTA_ROTATE_X));
+        _axisDeltaZoom = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis((int)InputAxis.CAMERA_DELTA_ZOOM));
     }
 
     public override void Update()

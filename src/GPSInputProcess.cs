@@ -22,9 +22,9 @@ public sealed class GPSInputProcess : BaseProcess
     {
         base.Init(data);
 
-        _axisMoveX = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis(0));
+        _axisMoveX = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis((int)InputAxis.PLAYER_MOVE_X));
         _axisMoveX.Update(0, 1);
-        _axisMoveY = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis(1));
+        _axisMoveY = VirtualInputController.RegisterVirtualAxis(new VirtualInputAxis((int)InputAxis.PLAYER_MOVE_Y));
         _axisMoveY.Update(0, 1);
 
         StartGPS();

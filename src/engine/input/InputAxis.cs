@@ -1,7 +1,7 @@
 namespace engine.input
 {
     /// <summary>
-    /// Ids of the virtual axes; GPSInputProcess and CameraInputProcess use the same numbers.
+    /// Ids of the virtual axes.
     /// </summary>
     public enum InputAxis
     {
