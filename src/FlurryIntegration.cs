@@ -44,7 +44,7 @@ public class FlurryIntegration : IIntegration
 	{
 		Flurry.Instance.SetLogLevel(LogLevel.None); 
 		Flurry.Instance.StartSession(IOSApiKey, AndroidApiKey);
-		Flurry.Instance.LogAppVersion("1.8.31");
+		Flurry.Instance.LogAppVersion(AppVersion.VersionName);
 		return true;
 	}
 

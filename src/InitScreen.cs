@@ -159,7 +159,7 @@ public class InitScreen:BaseGameScreen {
 		StorageController.Get.Subscribe(InitDataError, StorageController.StatusEvent.LOADING_DATA_ERROR);
 		StorageController.Get.Subscribe(InitDataError, StorageController.StatusEvent.INIT_DATA_ERROR);
 		StorageController.Get.Subscribe(InitDataComplete, StorageController.StatusEvent.INIT_DATA_COMPLETE);
-		StorageController.Get.Init("static/deploy", "DataScheme", AppVersion.DeployVersion);
+		StorageController.Get.Init(AppVersion.DeployPath, AppVersion.DeploySchemeName, AppVersion.DeployVersion);
 	}
 		
 	/// <summary>
