@@ -58,8 +58,8 @@ public class MapGridRegistrator {
 		{
 			do 
 			{
-                x = UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize));
-                z = UnityEngine.Random.Range(0, Convert.ToInt32(_tileSize / _gridCellSize));
+                x = UnityEngine.Random.Range(0, cells);
+                z = UnityEngine.Random.Range(0, cells);
                 p = sectionKey + "_" +  (x + "_" + z);
             } while (globalGrid.ContainsKey(p));
 
